@@ -116,7 +116,7 @@ public class FriendList : MonoBehaviour
             }
 
             print("FriendList" + abc);
-            loginScreenScript.instance.gotoSettingScreen(); //goto setting screen on friendslist recieved
+            LoginScreenHandler._login.gotoSettingScreen(); //goto setting screen on friendslist recieved
         }
     
     }

@@ -57,6 +57,14 @@ public class LoginScreenHandler : MonoBehaviour {
 		return Regex.IsMatch(email, @"\A[a-z0-9]+([-._][a-z0-9]+)*@([a-z0-9]+(-[a-z0-9]+)*\.)+[a-z]{2,4}\z") && Regex.IsMatch(email, @"^(?=.{1,64}@.{4,64}$)(?=.{6,100}$).*");
 	}
 	
+	public void hideLoading(){
+		loginScreen.SetActive (false);
+	}
+
+	public void gotoSettingScreen(){
+		Application.LoadLevel ("\u0010settingScreen");
+	}
+
 	public void ClosePopUP() {
 		popupbox.gameObject.SetActive (false);
 	}

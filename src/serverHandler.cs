@@ -177,7 +177,7 @@ public class serverHandler : MonoBehaviour
 	public void hideLoad()
 	{
 		popUp.SetActive(false);
-		loginScreenScript.instance.hideLoading();
+		LoginScreenHandler._login.hideLoading();
 	}
 	 
 	//Register the user
@@ -186,7 +186,7 @@ public class serverHandler : MonoBehaviour
 
 		SoundManagerScript.Instance.ClickSound ();
 		RegisterWithGuest ();
-		loginScreenScript.instance.showLoading ();
+		LoginScreenHandler._login.showloading ();
 		// These run after RegisterWithGuest, so they override the values it sets. The final state
 		// is always guest, whether or not the request went out.
 		friendManager.loggedInWithFacebook = false;
@@ -232,7 +232,7 @@ public class serverHandler : MonoBehaviour
 				print ("data" +data.GetValue("flag"));
 				// The scene load takes effect at the end of the frame, so the name below is still
 				// saved before the scene changes.
-				Application.LoadLevel ("settingScreen");
+				Application.LoadLevel ("\u0010settingScreen");
 				if(flag=="1") 
 				{
 					PlayerPrefs.SetString("name",data.GetValue("username").ToString().Replace("\"",string.Empty));

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>The scenes of the game, built in code, in the order of the build settings.</summary>
+public static class Scenes
+{
+	public const string Settings = "\u0010settingScreen";
+
+	public static void Register()
+	{
+		Engine.AddScene("loginScreen", LoginScreen);
+		Engine.AddScene(Settings, SettingsScene);
+	}
+
+	static void LoginScreen()
+	{
+		GameObject ui = Build.Obj("UI Root");
+		SoundManagerScript sound = Build.Add<SoundManagerScript>("SoundManager");
+		sound.source = sound.gameObject.AddComponent<AudioSource>();
+		sound.click = new AudioClip { name = "click" };
+		Build.Add<OnlineStatus>("OnlineStatus").tag = "OnlineStatus";
+		FriendList friends = Build.Add<FriendList>("ForwardGame");
+
+		LoginScreenHandler login = Build.Add<LoginScreenHandler>("loginScreenScript", ui);
+		login.loginScreen = Build.Obj("Loading", ui, false);
+		login.progress = Build.Add<UISlider>("Progress Bar", login.loginScreen);
+		login.popupbox = Build.Obj("PopupBox", ui, false).transform;
+		login.poptext = Build.Label("PopText", login.popupbox.gameObject).transform;
+
+		serverHandler server = Build.Add<serverHandler>("serverHandler");
+		server.friendManager = friends;
+		server.loginFbBTN = Build.Button("FacebookButton", ui).gameObject;
+		server.logonGuestBTN = Build.Button("GuestButton", ui).gameObject;
+		server.textMessage = Build.Popup("PopUp", server.gameObject, out server.popUp);
+		server.click = sound.click;
+	}
+
+	static void SettingsScene()
+	{
+		GameObject ui = Build.Obj("UI Root");
+		Build.Label("PlayerName", ui, PlayerPrefs.GetString("name"));
+	}
+}
