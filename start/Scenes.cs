@@ -26,6 +26,7 @@ public static class Scenes
 		login.popupbox = Build.Obj("PopupBox", ui, false).transform;
 		login.poptext = Build.Label("PopText", login.popupbox.gameObject).transform;
 
+		Build.Add<FacebookHandlerScript>("FacebookHandler", ui).friendList = friends;
 		serverHandler server = Build.Add<serverHandler>("serverHandler");
 		server.friendManager = friends;
 		server.loginFbBTN = Build.Button("FacebookButton", ui).gameObject;
