@@ -47,7 +47,7 @@ public class checkFriendRequest : MonoBehaviour {
 					PlayerPrefs.SetString("friendreqID",friendreqID);
 					string senderID =  data.GetString("senderid");
 					print("Sender ID: " + senderID);
-					PlayerPrefs.SetString("senderID",senderID);
+					PlayerPrefs.SetString("senderFbID",senderID);
 					string reqstatus =  data.GetString("status");
 					print("Request Status: " + reqstatus);
 					PlayerPrefs.SetString("reqstatus",reqstatus);

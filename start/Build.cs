@@ -38,6 +38,19 @@ public static class Build
 		return button;
 	}
 
+	/// <summary>A row of choice buttons, each with its sprite on the same object.</summary>
+	public static UIButton[] Options(GameObject parent, out UISprite[] sprites, params string[] names)
+	{
+		UIButton[] buttons = new UIButton[names.Length];
+		sprites = new UISprite[names.Length];
+		for (int i = 0; i < names.Length; i++)
+		{
+			buttons[i] = Button(names[i], parent);
+			sprites[i] = buttons[i].gameObject.AddComponent<UISprite>();
+		}
+		return buttons;
+	}
+
 	/// <summary>A popup: an inactive panel with a label.</summary>
 	public static UILabel Popup(string name, GameObject parent, out GameObject popup)
 	{

@@ -38,6 +38,17 @@ public static class Scenes
 	static void SettingsScene()
 	{
 		GameObject ui = Build.Obj("UI Root");
-		Build.Label("PlayerName", ui, PlayerPrefs.GetString("name"));
+		SettingsScreen settings = Build.Add<SettingsScreen>("SettingsScreen", ui);
+		settings.playerName = new[] { Build.Label("PlayerName", ui) };
+		settings.dominoColorBtn = Build.Options(ui, out settings.DominoSprite, "BlackDominos", "WhiteDominos");
+		settings.spotStyleBTn = Build.Options(ui, out settings.spotStyleSprite, "MonotoneSpot", "ColoredSpot");
+		settings.soundEffectBTN = Build.Options(ui, out settings.soundEffectSprite, "SoundOn", "SoundOff");
+		settings.tableColorBTN = Build.Options(ui, out settings.tableColorSprite, "TableColor3", "TableColor1", "TableColor2");
+
+		checkFriendRequest requests = Build.Add<checkFriendRequest>("checkFriendRequest", ui);
+		requests.ReqPopup = Build.Obj("RequestPopup", ui, false);
+		requests.ReqText = Build.Add<UnityEngine.UI.Text>("Text", requests.ReqPopup);
+		requests.ResponsePopup = Build.Obj("ResponsePopup", ui, false);
+		requests.ResponseText = Build.Add<UnityEngine.UI.Text>("Text", requests.ResponsePopup);
 	}
 }

@@ -38,7 +38,7 @@ public sealed class Game : IDisposable
 
 	public static void Press(string target) { Assert.StartsWith("pressed", Program.Press(target)); }
 
-	public static void Until(Func<bool> condition, float seconds = 60f) { Assert.True(Engine.RunUntil(condition, seconds)); }
+	public static void Until(Func<bool> condition, float seconds = 60f) { Assert.True(Engine.RunUntil(condition, seconds, 1f / 30f, 5)); }
 
 	public void Dispose()
 	{

@@ -55,7 +55,6 @@ namespace WebServer
 		public WebStandIn(int port) { Port = port; }
 
 		public int Port { get; private set; }
-		public Func<DateTime> Clock { get; set; } = () => DateTime.UtcNow;
 
 		// Copies taken under the lock: users, friend fbids by user id, requests, last
 		// check_online_status time by user id, send_game_status reports by fbid.
@@ -151,7 +150,7 @@ namespace WebServer
 					User u = UserById(Get(f, "user_id"));
 					if (u == null)
 						return new { flag = 0 };
-					lastOnline[u.Id] = Clock();
+					lastOnline[u.Id] = DateTime.UtcNow;
 					return new { flag = 1 };
 				}
 				case "get_new_fr_request.php":
@@ -186,7 +185,7 @@ namespace WebServer
 					List<object> data = new List<object>();
 					foreach (User friend in fbids.Select(UserByFbid).Where(x => x != null))
 					{
-						bool online = lastOnline.TryGetValue(friend.Id, out DateTime t) && (Clock() - t).TotalSeconds <= OnlineSeconds;
+						bool online = lastOnline.TryGetValue(friend.Id, out DateTime t) && (DateTime.UtcNow - t).TotalSeconds <= OnlineSeconds;
 						data.Add(new { name = friend.Name, fbid = friend.Fbid, user_status = online ? "Online" : "Offline", is_online = online ? "1" : "0" });
 					}
 					return new { count = data.Count, allfriends_request_data = data };
