@@ -38,6 +38,17 @@ public class CutthroatRandomNew : Photon.MonoBehaviour {
 	
 	#region Joining
 
+	// Joins a free random room of 4 players, and opens one when none is free.
+	void OnJoinedLobby()
+	{
+		PhotonNetwork.JoinRandomRoom(null, 4);
+	}
+
+	void OnPhotonRandomJoinFailed()
+	{
+		PhotonNetwork.CreateRoom(null, new RoomOptions() { maxPlayers = 4 }, null);
+	}
+
 	void OnJoinedRoom()
 	{
 		Debug.Log(PhotonNetwork.playerList.ToString());

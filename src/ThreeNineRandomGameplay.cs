@@ -527,8 +527,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     {
         int i = 1;
         Quaternion _rotation = Quaternion.Euler(0f, 0f, 0f);
-        int _valueUp = _currentPose.GetComponent<PoseRankScript>().LeftRank;
-        int _valueDown = _currentPose.GetComponent<PoseRankScript>().RightRank;
+        int _valueUp = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
+        int _valueDown = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
 
         MakeItNormalPose(_currentPose);
         int _tileNumber = int.Parse(go.name);
@@ -974,7 +974,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         }
         for (int i = 0; i < playerB.Count; i++)
         {
-            if (playerB[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || playerB[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || playerB[i].GetComponent<PoseRankScript>().RightRank == _lastUp || playerB[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
+            if ((int)playerB[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerB[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerB[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerB[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
             {
                 playerB[i].GetComponent<BoxCollider>().enabled = true;
                 UIEventListener.Get(playerB[i]).onClick += PoseGotClicked;
@@ -1002,7 +1002,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         }
         for (int i = 0; i < playerC.Count; i++)
         {
-            if (playerC[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || playerC[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || playerC[i].GetComponent<PoseRankScript>().RightRank == _lastUp || playerC[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
+            if ((int)playerC[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerC[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerC[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerC[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
             {
                 playerC[i].GetComponent<BoxCollider>().enabled = true;
                 UIEventListener.Get(playerC[i]).onClick += PoseGotClicked;
@@ -1029,7 +1029,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
 
         for (int i = 0; i < playerA.Count; i++)
         {
-            if (playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || playerA[i].GetComponent<PoseRankScript>().RightRank == _lastUp || playerA[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
+            if ((int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
             {
                 playerA[i].GetComponent<BoxCollider>().enabled = true;
                 UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
@@ -1089,8 +1089,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     public void PoseGotClicked(GameObject go)
     {
         _currentPose = go;
-        int _valueUp = _currentPose.GetComponent<PoseRankScript>().LeftRank;
-        int _valueDown = _currentPose.GetComponent<PoseRankScript>().RightRank;
+        int _valueUp = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
+        int _valueDown = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
 
         domimoPlaces.place.FillSpace(go);
         print("_last up" + _lastUp + "down" + _lastDown + " Current up" + _valueUp + "now down" + _valueDown);
@@ -1280,40 +1280,40 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         {
             // Only doubles count. The strict "<" keeps the first seat found when two hands would
             // tie, scanning A, then B, then C at each index.
-            if (playerA[i].GetComponent<PoseRankScript>().LeftRank == playerA[i].GetComponent<PoseRankScript>().RightRank)
+            if ((int)playerA[i].GetComponent<PoseRankScript>().LeftRank == (int)playerA[i].GetComponent<PoseRankScript>().RightRank)
             {
-                if (_max < playerA[i].GetComponent<PoseRankScript>().LeftRank)
+                if (_max < (int)playerA[i].GetComponent<PoseRankScript>().LeftRank)
                 {
-                    _max = playerA[i].GetComponent<PoseRankScript>().LeftRank;
+                    _max = (int)playerA[i].GetComponent<PoseRankScript>().LeftRank;
                     _value = 0;
                     _tilePos = i;
-                    _lastUp = playerA[i].GetComponent<PoseRankScript>().LeftRank;
-                    _lastDown = playerA[i].GetComponent<PoseRankScript>().RightRank;
+                    _lastUp = (int)playerA[i].GetComponent<PoseRankScript>().LeftRank;
+                    _lastDown = (int)playerA[i].GetComponent<PoseRankScript>().RightRank;
                     _placePosition = Position.North;
                 }
 
             }
-            if (playerB[i].GetComponent<PoseRankScript>().LeftRank == playerB[i].GetComponent<PoseRankScript>().RightRank)
+            if ((int)playerB[i].GetComponent<PoseRankScript>().LeftRank == (int)playerB[i].GetComponent<PoseRankScript>().RightRank)
             {
-                if (_max < playerB[i].GetComponent<PoseRankScript>().LeftRank)
+                if (_max < (int)playerB[i].GetComponent<PoseRankScript>().LeftRank)
                 {
-                    _max = playerB[i].GetComponent<PoseRankScript>().LeftRank;
+                    _max = (int)playerB[i].GetComponent<PoseRankScript>().LeftRank;
                     _value = 1;
                     _tilePos = i;
-                    _lastUp = playerB[i].GetComponent<PoseRankScript>().LeftRank;
-                    _lastDown = playerB[i].GetComponent<PoseRankScript>().RightRank;
+                    _lastUp = (int)playerB[i].GetComponent<PoseRankScript>().LeftRank;
+                    _lastDown = (int)playerB[i].GetComponent<PoseRankScript>().RightRank;
                     _placePosition = Position.East;
                 }
             }
-            if (playerC[i].GetComponent<PoseRankScript>().LeftRank == playerC[i].GetComponent<PoseRankScript>().RightRank)
+            if ((int)playerC[i].GetComponent<PoseRankScript>().LeftRank == (int)playerC[i].GetComponent<PoseRankScript>().RightRank)
             {
-                if (_max < playerC[i].GetComponent<PoseRankScript>().LeftRank)
+                if (_max < (int)playerC[i].GetComponent<PoseRankScript>().LeftRank)
                 {
-                    _max = playerC[i].GetComponent<PoseRankScript>().LeftRank;
+                    _max = (int)playerC[i].GetComponent<PoseRankScript>().LeftRank;
                     _value = 2;
                     _tilePos = i;
-                    _lastUp = playerC[i].GetComponent<PoseRankScript>().LeftRank;
-                    _lastDown = playerC[i].GetComponent<PoseRankScript>().RightRank;
+                    _lastUp = (int)playerC[i].GetComponent<PoseRankScript>().LeftRank;
+                    _lastDown = (int)playerC[i].GetComponent<PoseRankScript>().RightRank;
                     _placePosition = Position.South;
                 }
             }
@@ -3112,7 +3112,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
 
         for (int i = 0; i < playerA.Count; i++)
         {
-            if (playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || playerA[i].GetComponent<PoseRankScript>().RightRank == _lastUp || playerA[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
+            if ((int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
             {
                 playerA[i].GetComponent<BoxCollider>().enabled = true;
                 UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
@@ -3194,7 +3194,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             }
             for (int i = 0; i < playerB.Count; i++)
             {
-                if (playerB[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || playerB[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || playerB[i].GetComponent<PoseRankScript>().RightRank == _lastUp || playerB[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
+                if ((int)playerB[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerB[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerB[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerB[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
                 {
 
                     // selected1 allows only the first matching tile to enter Indicate, so the
@@ -3235,8 +3235,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         print("SelectPose: " + selectPose);
                         opponentCurrentPos = Indicate[selectPose];
                         MakeItNormalPose(opponentCurrentPos);
-                        currentUp = Indicate[selectPose].GetComponent<PoseRankScript>().LeftRank;
-                        currentDown = Indicate[selectPose].GetComponent<PoseRankScript>().RightRank;
+                        currentUp = (int)Indicate[selectPose].GetComponent<PoseRankScript>().LeftRank;
+                        currentDown = (int)Indicate[selectPose].GetComponent<PoseRankScript>().RightRank;
                         MoveOpponentPoses1();
                         FillOpponentPoses1(oppoTile.name, opponentCurrentPos.name, Indicate[selectPose].transform.rotation);
                         getoppotime1 = false;
@@ -3256,8 +3256,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         }
         opponentCurrentPos = Indicate[randpose];
         MakeItNormalPose(opponentCurrentPos);
-        currentUp = opponentCurrentPos.GetComponent<PoseRankScript>().LeftRank;
-        currentDown = opponentCurrentPos.GetComponent<PoseRankScript>().RightRank;
+        currentUp = (int)opponentCurrentPos.GetComponent<PoseRankScript>().LeftRank;
+        currentDown = (int)opponentCurrentPos.GetComponent<PoseRankScript>().RightRank;
     }
     [RPC]
     void getactivePlacesDC(GameObject leftactive, GameObject rightactive)
@@ -3342,7 +3342,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
 
             for (int i = 0; i < playerC.Count; i++)
             {
-                if (playerC[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || playerC[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || playerC[i].GetComponent<PoseRankScript>().RightRank == _lastUp || playerC[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
+                if ((int)playerC[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerC[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerC[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerC[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
                 {
                     if (!selected2)
                     {
@@ -3380,8 +3380,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         print("SelectPose: " + selectPose);
                         opponentCurrentPos = Indicate[selectPose];
                         MakeItNormalPose(opponentCurrentPos);
-                        currentUp = Indicate[selectPose].GetComponent<PoseRankScript>().LeftRank;
-                        currentDown = Indicate[selectPose].GetComponent<PoseRankScript>().RightRank;
+                        currentUp = (int)Indicate[selectPose].GetComponent<PoseRankScript>().LeftRank;
+                        currentDown = (int)Indicate[selectPose].GetComponent<PoseRankScript>().RightRank;
                         MoveOpponentPoses2();
                         FillOpponentPoses2(oppoTile.name, opponentCurrentPos.name, Indicate[selectPose].transform.rotation);
                         getoppotime2 = false;

@@ -36,6 +36,17 @@ public class ThreeRandomGameManager : Photon.MonoBehaviour
 	}
 	
 
+	// Joins a free random room of 3 players, and opens one when none is free.
+	void OnJoinedLobby()
+	{
+		PhotonNetwork.JoinRandomRoom(null, 3);
+	}
+
+	void OnPhotonRandomJoinFailed()
+	{
+		PhotonNetwork.CreateRoom(null, new RoomOptions() { maxPlayers = 3 }, null);
+	}
+
 	void OnJoinedRoom() {
 		Debug.Log(PhotonNetwork.playerList.ToString());
 		foreach (var item in PhotonNetwork.GetRoomList()) {

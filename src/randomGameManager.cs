@@ -39,6 +39,17 @@ public class randomGameManager : Photon.MonoBehaviour {
 		startTime = Time.time;
 	}
 
+	// Joins a free random room of 2 players, and opens one when none is free.
+	void OnJoinedLobby()
+	{
+		PhotonNetwork.JoinRandomRoom(null, 2);
+	}
+
+	void OnPhotonRandomJoinFailed()
+	{
+		PhotonNetwork.CreateRoom(null, new RoomOptions() { maxPlayers = 2 }, null);
+	}
+
 	void OnJoinedRoom()
 	{		
 		Debug.Log(PhotonNetwork.playerList.ToString());

@@ -6,6 +6,8 @@ using UnityEngine;
 public class UIRect : MonoBehaviour
 {
 	public float alpha = 1f;
+	/// <summary>The nearest rectangle above this one.</summary>
+	public UIRect parent { get { return transform.parent == null ? null : transform.parent.GetComponentInParent<UIRect>(); } }
 }
 
 public class UIWidget : UIRect
@@ -37,9 +39,21 @@ public class UI2DSprite : UIWidget
 	public Sprite sprite2D;
 }
 
+/// <summary>A bar whose value stays in [0, 1]; a sprite foreground fills to the value.</summary>
 public class UIProgressBar : MonoBehaviour
 {
-	public float value;
+	public UIWidget foregroundWidget;
+	float current;
+	public float value
+	{
+		get { return current; }
+		set
+		{
+			current = Mathf.Clamp01(value);
+			if (foregroundWidget is UISprite fill)
+				fill.fillAmount = current;
+		}
+	}
 }
 
 public class UISlider : UIProgressBar

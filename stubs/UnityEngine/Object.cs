@@ -166,6 +166,13 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() { return gameObjectValue.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return gameObjectValue.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObjectValue.GetComponentsInChildren<T>(includeInactive); }
+		public T GetComponentInParent<T>()
+		{
+			for (Transform t = transform; t != null; t = t.parent)
+				if (t.GetComponent<T>() is T found && found != null)
+					return found;
+			return default(T);
+		}
 		public void SendMessage(string method) { gameObjectValue.SendMessage(method); }
 		public void SendMessage(string method, object value) { gameObjectValue.SendMessage(method, value); }
 	}

@@ -57,7 +57,7 @@ namespace UnityEngine
 		}
 
 		public static void Save() { File.WriteAllText(Path, JsonSerializer.Serialize(Values)); }
-		public static void SetString(string key, string value) { Set(key, value); }
+		public static void SetString(string key, string value) { Set(key, value ?? string.Empty); }
 		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
 		public static void SetFloat(string key, float value) { Set(key, value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
 		public static string GetString(string key) { return GetString(key, string.Empty); }
