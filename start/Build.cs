@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>Small helpers for building scene objects in code.</summary>
@@ -49,6 +52,38 @@ public static class Build
 			sprites[i] = buttons[i].gameObject.AddComponent<UISprite>();
 		}
 		return buttons;
+	}
+
+	/// <summary>
+	/// Gives each named public field of a script its own object under the parent, named after the
+	/// field: a plain object for a GameObject (inactive for panels, popups and buttons), the
+	/// component for a component type, a blank placeholder for a picture. Fields already set stay.
+	/// </summary>
+	public static void Fields(object script, GameObject parent, params string[] names)
+	{
+		foreach (string name in names)
+		{
+			FieldInfo field = script.GetType().GetField(name) ?? throw new ArgumentException(script.GetType().Name + " has no field " + name);
+			if (field.GetValue(script) != null)
+				continue;
+			Type type = field.FieldType;
+			object value;
+			if (type == typeof(GameObject))
+				value = Obj(name, parent, !new[] { "panel", "popup", "disconnected", "btn" }.Any(name.ToLowerInvariant().Contains));
+			else if (typeof(Component).IsAssignableFrom(type))
+				value = Obj(name, parent).AddComponent(type);
+			else if (type == typeof(Sprite))
+				value = new Sprite { name = name };
+			else
+				value = Picture(name);
+			field.SetValue(script, value);
+		}
+	}
+
+	/// <summary>A blank placeholder picture.</summary>
+	public static Texture2D Picture(string name)
+	{
+		return new Texture2D(16, 16) { name = name };
 	}
 
 	/// <summary>A popup: an inactive panel with a label.</summary>

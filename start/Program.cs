@@ -82,14 +82,24 @@ public static class Program
 		return "pressed " + target;
 	}
 
-	public static string Click(string name)
+	/// <summary>Clicks the active object at the end of the path (for example PlayerMe/3 or _places/2) whose collider takes clicks.</summary>
+	public static string Click(string path)
 	{
-		GameObject go = GameObject.Find(name ?? string.Empty);
+		string[] names = (path ?? string.Empty).Split('/');
+		GameObject go = Engine.AllObjects().FirstOrDefault(g => g.activeInHierarchy && EndsWith(g.transform, names) && (g.GetComponent<BoxCollider>() == null || g.GetComponent<BoxCollider>().enabled));
 		UIEventListener listener = go == null ? null : go.GetComponent<UIEventListener>();
 		if (listener == null || listener.onClick == null)
-			return "nothing to click at " + name;
+			return "nothing to click at " + path;
 		listener.onClick(go);
-		return "clicked " + name;
+		return "clicked " + path;
+	}
+
+	static bool EndsWith(Transform t, string[] names)
+	{
+		for (int i = names.Length - 1; i >= 0; i--, t = t.parent)
+			if (t == null || t.name != names[i])
+				return false;
+		return true;
 	}
 
 	/// <summary>What the screen shows: the active objects, with their texts, sprites and pictures.</summary>
@@ -115,6 +125,7 @@ public static class Program
 				case UITexture p: screen.Append(" picture=").Append(p.mainTexture == null ? "none" : p.mainTexture.width + "x" + p.mainTexture.height); break;
 				case UIProgressBar b: screen.Append(" value=").Append(b.value.ToString("F2")); break;
 				case UIEventListener _: screen.Append(" [clickable]"); break;
+				case SpriteRenderer r: screen.Append(" ").Append(r.sprite == null ? "no sprite" : r.sprite.name); break;
 			}
 		}
 		screen.Append('\n');

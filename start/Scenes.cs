@@ -9,6 +9,31 @@ public static class Scenes
 	{
 		Engine.AddScene("loginScreen", LoginScreen);
 		Engine.AddScene(Settings, SettingsScene);
+		Engine.AddScene("Random1v1", Random1v1);
+		Engine.AddScene("Random1v1Draw", DrawScenes.Random1v1Draw);
+		Engine.AddScene("Facebook1v1Draw", DrawScenes.Facebook1v1Draw);
+		Engine.AddScene("Random3Draw", ThreeDrawScenes.Random3Draw);
+		Engine.AddScene("Facebook3Draw", ThreeDrawScenes.Facebook3Draw);
+		Engine.AddScene("Random3", ThreeBlockScenes.Random3);
+		Engine.AddScene("Facebook3Random", ThreeBlockScenes.Facebook3Random);
+		Engine.AddScene("Random39", ThreeBlockScenes.Random39);
+		Engine.AddScene("Facebook39", ThreeBlockScenes.Facebook39);
+		Engine.AddScene("Random4Cut", FourScenes.Random4Cut);
+		Engine.AddScene("Facebook4Cut", FourScenes.Facebook4Cut);
+		Engine.AddScene("Random4six", FourScenes.Random4six);
+		Engine.AddScene("Facebook4six", FourScenes.Facebook4six);
+		GameScenes.TileSets();
+	}
+
+	static void Random1v1()
+	{
+		GameObject gameplay = GameScenes.RandomLobby(out randomGameManager lobby);
+		GameScenes.Table<DistributePoses>(gameplay, 28, game =>
+		{
+			game.myName = lobby.myGameName;
+			game.player2name = lobby.myOppoName;
+			game.opponentTimer = (UISprite)game._opponentTimer.foregroundWidget;
+		});
 	}
 
 	static void LoginScreen()
@@ -38,6 +63,7 @@ public static class Scenes
 	static void SettingsScene()
 	{
 		GameObject ui = Build.Obj("UI Root");
+		Build.Add<settingScreenScript>("settingScreenScript", ui);
 		SettingsScreen settings = Build.Add<SettingsScreen>("SettingsScreen", ui);
 		settings.playerName = new[] { Build.Label("PlayerName", ui) };
 		settings.dominoColorBtn = Build.Options(ui, out settings.DominoSprite, "BlackDominos", "WhiteDominos");

@@ -12,16 +12,23 @@ using Xunit;
 public sealed class Game : IDisposable
 {
 	public readonly WebStandIn Web;
+	public readonly PhotonServer.GameServer Photon;
 	readonly string prefs = Path.GetTempFileName();
+	readonly string photonSettings = Path.GetTempFileName();
 
 	public Game(string scene = "loginScreen")
 	{
 		Web = new WebStandIn(FreePort());
 		Web.Start();
+		Photon = new PhotonServer.GameServer(FreePort());
+		Photon.Start();
+		File.WriteAllText(photonSettings, "{\"ServerAddress\":\"127.0.0.1\",\"ServerPort\":" + Photon.Port + "}");
+		Environment.SetEnvironmentVariable("PHOTON_SETTINGS", photonSettings);
 		File.Delete(prefs);
 		Environment.SetEnvironmentVariable("DOMINOES_PREFS", prefs);
 		Environment.SetEnvironmentVariable("DOMINOES_WEB", "http://127.0.0.1:" + Web.Port);
 		Environment.SetEnvironmentVariable("DOMINOES_PROBE", "127.0.0.1:" + Web.Port);
+		PhotonNetwork.Disconnect();
 		Engine.Reset();
 		Scenes.Register();
 		Engine.LoadNow(scene);
@@ -42,7 +49,10 @@ public sealed class Game : IDisposable
 
 	public void Dispose()
 	{
+		PhotonNetwork.Disconnect();
+		Photon.Stop();
 		Web.Stop();
 		File.Delete(prefs);
+		File.Delete(photonSettings);
 	}
 }
