@@ -1182,6 +1182,13 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	void distributeBool(){
 		distributeNext = true;
 	}
+	[RPC]
+	void GameBreak(){
+		meWon = false;
+		oppoWon1 = false;
+		oppoWon2 = false;
+		oppoWon3 = false;
+	}
 
 	/// <summary>
 	/// Makes every tile in our hand clickable, but only when it is our turn.
