@@ -940,7 +940,8 @@ public class DistributePoses : Photon.MonoBehaviour
             SingleMovePoses(go.name, _currentPose.name, startRot);
             print("Single Turn is Called");
         }
-        if (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0)
+        // Offline, winConditions has already scored the round inside SingleMovePoses.
+        if (!PhotonNetwork.offlineMode && (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0))
         {
             print("Game Over");
                 Photonview.RPC("displayScore", PhotonTargets.AllBuffered);
@@ -2024,6 +2025,7 @@ public class DistributePoses : Photon.MonoBehaviour
                 playerB.Add(Player2.transform.GetChild(i).gameObject);
             }
             singleTurn = 2;
+            myWin = playerA.Count;
             _myTimer.value = 0f;
             getoppotime = true;
             shutMyPoses();
@@ -2054,6 +2056,8 @@ public class DistributePoses : Photon.MonoBehaviour
                 playerB.Add(Player2.transform.GetChild(i).gameObject);
             }
             singleTurn = 1;
+            // Offline no opponentNumber call counts the computer's tiles, so they are counted here.
+            opponentWin = playerB.Count;
 
             domimoPlaces.place.closeSpace();
             _opponentTimer.value = 0f;

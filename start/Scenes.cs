@@ -10,6 +10,7 @@ public static class Scenes
 		Engine.AddScene("loginScreen", LoginScreen);
 		Engine.AddScene(Settings, SettingsScene);
 		Engine.AddScene("Random1v1", Random1v1);
+		Engine.AddScene("Facebook1v1", Facebook1v1);
 		Engine.AddScene("Random1v1Draw", DrawScenes.Random1v1Draw);
 		Engine.AddScene("Facebook1v1Draw", DrawScenes.Facebook1v1Draw);
 		Engine.AddScene("Random3Draw", ThreeDrawScenes.Random3Draw);
@@ -23,6 +24,16 @@ public static class Scenes
 		Engine.AddScene("Random4six", FourScenes.Random4six);
 		Engine.AddScene("Facebook4six", FourScenes.Facebook4six);
 		GameScenes.TileSets();
+	}
+
+	static void Facebook1v1()
+	{
+		GameObject gameplay = Build.Obj("GameplayScene", Build.Obj("UI Root"));
+		GameScenes.Table<DistributePoses>(gameplay, 28, game =>
+		{
+			game.player2name = game.oppoName = Build.Label("oppoName", gameplay);
+			game.opponentTimer = (UISprite)game._opponentTimer.foregroundWidget;
+		});
 	}
 
 	static void Random1v1()
