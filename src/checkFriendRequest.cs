@@ -54,6 +54,7 @@ public class checkFriendRequest : MonoBehaviour {
 					string senderName =  data.GetString("name");
 					print("Sender Name: " + senderName);
 					PlayerPrefs.SetString("senderName",senderName);
+					PlayerPrefs.SetString("roomName",data.GetString("room_name"));
 					ReqPopup.SetActive(true);
 					ReqText.text = senderName + " wants to add you as friend in Dominos";
 				}
@@ -100,6 +101,8 @@ public class checkFriendRequest : MonoBehaviour {
 
 	public void OnAccept(){
 		AcceptRequest ();
+		// settingScreenScript joins the room saved as "roomName" once connected.
+		PhotonNetwork.ConnectUsingSettings ("1.0");
 		ReqPopup.SetActive (false);
 		ResponseText.text = PlayerPrefs.GetString("senderName") + " is added as friend";
 		ResponsePopup.SetActive (true);

@@ -94,6 +94,18 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 		gridPos = grid.transform.localPosition;
 		for(i = 0; i<friendName.Length; i++)
 		{
+			// One row a friend under the grid: child 0 the name, 1 the invite button, 2 the delete button.
+			player = Instantiate(playerInGrid) as GameObject;
+			player.transform.parent = grid.transform;
+			player.name = i.ToString();
+			player.transform.localPosition = pos[i] = new Vector3(0, 60 * -i, 0);
+			player.transform.localScale = new Vector3(1f, 1f, 1f);
+			friendName[i] = player.transform.GetChild(0).GetComponent<UILabel>();
+			friendName[i].text = friendManager.listOfFriends[i];
+			inviteButtons[i] = player.transform.GetChild(1).GetComponent<UIButton>();
+			deleteButtons[i] = player.transform.GetChild(2).GetComponent<UIButton>();
+			deleteButtons[i].gameObject.SetActive(false);
+			Friend_id[i] = friendManager.id[i];
 		}
 	}
 

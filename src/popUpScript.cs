@@ -5,10 +5,10 @@ using UnityEngine;
 /// </summary>
 public class popUpScript : MonoBehaviour {
 
-	public string text;
 	public UILabel label;
 
-	void Update () {
-		label.text = text;
+	public string text {
+		get { return label.text; }
+		set { label.text = value; }
 	}
 }

@@ -11,7 +11,7 @@ using UnityEngine;
 /// The start: registers the scenes, loads "loginScreen" and runs the frame loop in real time, 30
 /// frames a second. Typed input, one command a line:
 ///   press Script.Method [argument]   call a public method of a script in the scene, as a button's OnClick does
-///   click ObjectName                  fire the object's UIEventListener.onClick (tiles and board slots)
+///   click Path [N]                    fire the UIEventListener.onClick of the (Nth) active object at the end of the path (tiles, board slots, row buttons)
 ///   look                              print what the screen shows
 ///   wait Seconds                      hold the next commands back for that long
 ///   quit
@@ -82,11 +82,15 @@ public static class Program
 		return "pressed " + target;
 	}
 
-	/// <summary>Clicks the active object at the end of the path (for example PlayerMe/3 or _places/2) whose collider takes clicks.</summary>
+	/// <summary>
+	/// Clicks the active object at the end of the path (for example PlayerMe/3 or _places/2) whose
+	/// collider takes clicks; a number after the path picks a later one of several such objects.
+	/// </summary>
 	public static string Click(string path)
 	{
-		string[] names = (path ?? string.Empty).Split('/');
-		GameObject go = Engine.AllObjects().FirstOrDefault(g => g.activeInHierarchy && EndsWith(g.transform, names) && (g.GetComponent<BoxCollider>() == null || g.GetComponent<BoxCollider>().enabled));
+		string[] words = (path ?? string.Empty).Split(' ');
+		string[] names = words[0].Split('/');
+		GameObject go = Engine.AllObjects().Where(g => g.activeInHierarchy && EndsWith(g.transform, names) && (g.GetComponent<BoxCollider>() == null || g.GetComponent<BoxCollider>().enabled)).ElementAtOrDefault(words.Length > 1 ? int.Parse(words[1]) - 1 : 0);
 		UIEventListener listener = go == null ? null : go.GetComponent<UIEventListener>();
 		if (listener == null || listener.onClick == null)
 			return "nothing to click at " + path;

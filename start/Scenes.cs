@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 /// <summary>The scenes of the game, built in code, in the order of the build settings.</summary>
@@ -9,6 +10,7 @@ public static class Scenes
 	{
 		Engine.AddScene("loginScreen", LoginScreen);
 		Engine.AddScene(Settings, SettingsScene);
+		Engine.AddScene("playwithFriends", FriendsLobby);
 		Engine.AddScene("Random1v1", Random1v1);
 		Engine.AddScene("Facebook1v1", Facebook1v1);
 		Engine.AddScene("Random1v1Draw", DrawScenes.Random1v1Draw);
@@ -24,6 +26,64 @@ public static class Scenes
 		Engine.AddScene("Random4six", FourScenes.Random4six);
 		Engine.AddScene("Facebook4six", FourScenes.Facebook4six);
 		GameScenes.TileSets();
+	}
+
+	/// <summary>
+	/// The friends lobby: the player's Facebook friends (rows made by friendsManagerScript from
+	/// playerInGrid, inviting with ClickFriend), the friends that the server knows (rows made by
+	/// fetchFriends from playerField, inviting with AddGameFriend), the three invite slots, the
+	/// next button and the decline popup.
+	/// </summary>
+	static void FriendsLobby()
+	{
+		GameObject ui = Build.Obj("UI Root");
+		friendsManagerScript friends = Build.Add<friendsManagerScript>("friendsManager", ui);
+		friends.gameObject.AddComponent<PhotonView>().viewID = 1;
+		friends.friendName = new UILabel[FriendList.frndList.friendsPic?.Length ?? 0];
+		friends.grid = Build.Obj("Grid", ui);
+		friends.grid.AddComponent<UICenterOnChild>();
+		friends.playerInGrid = Engine.BuildAsset("FriendRow", () => FriendRow(g => g.transform.parent.GetComponent<PlayerCount>().ClickFriend(g.transform.parent.name)));
+		GameObject selected = Build.Obj("Selected", ui);
+		friends.selectedFriendspic = new[] { 0, 1, 2 }.Select(i => Build.Add<UITexture>("SelectedPic" + i, selected)).ToArray();
+		friends.selectedFriends = new GameObject[3];
+		friends.noFriendAddedPic = Build.Picture("noFriendAdded");
+		friends.next = Build.Add<nextButton>("next", ui).gameObject;
+		Build.Fields(friends, ui, "playerName", "myPlayerNAme", "playerPic", "myPlayerPic", "search");
+
+		fetchFriends fetch = Build.Add<fetchFriends>("Get Friends", ui);
+		fetch.friendScript = friends;
+		GameObject invited = Build.Obj("Invited", ui);
+		fetch.waitingText = new[] { 0, 1, 2 }.Select(i => Build.Obj("Waiting" + i, invited)).ToArray();
+		fetch.friendsPic = new[] { 0, 1, 2 }.Select(i => Build.Obj("InvitedFriend" + i, invited, false)).ToArray();
+		fetch.invitedFriendsName = fetch.friendsPic.Select(f => Build.Label("Name", f)).ToArray();
+		UITexture[] pictures = fetch.friendsPic.Select(f => Build.Add<UITexture>("Picture", f)).ToArray();
+		fetch.pic1 = pictures[0];
+		fetch.pic2 = pictures[1];
+		fetch.pic3 = pictures[2];
+		fetch.pic4 = Build.Add<UITexture>("Picture4", invited);
+		fetch.onlineStatusTexture = new[] { Build.Picture("online"), Build.Picture("offline") };
+		fetch.playerField = Engine.BuildAsset("ServerFriendRow", () => FriendRow(g => g.transform.parent.GetComponent<PlayerCount>().AddGameFriend()));
+		fetch.PopUp = Engine.BuildAsset("PopUp", () =>
+		{
+			GameObject popup = new GameObject("PopUp");
+			popUpScript message = Build.Add<popUpScript>("Message", popup);
+			message.label = message.gameObject.AddComponent<UILabel>();
+			return popup;
+		});
+	}
+
+	/// <summary>A friend row: 0 the name, 1 invite, 2 delete (its name is the invite slot), 3 the status, 4 the online light.</summary>
+	static GameObject FriendRow(UIEventListener.VoidDelegate invite)
+	{
+		GameObject row = new GameObject("FriendRow");
+		row.AddComponent<UISprite>();
+		row.AddComponent<PlayerCount>();
+		Build.Label("Name", row);
+		UIEventListener.Get(Build.Button("invite", row).gameObject).onClick = invite;
+		UIEventListener.Get(Build.Button("delete", row).gameObject).onClick = g => g.transform.parent.GetComponent<PlayerCount>().DeleteFriend(g.name);
+		Build.Label("Status", row);
+		Build.Add<UITexture>("Online", row);
+		return row;
 	}
 
 	static void Facebook1v1()

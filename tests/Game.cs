@@ -43,6 +43,20 @@ public sealed class Game : IDisposable
 		return port;
 	}
 
+	/// <summary>The first active object at the end of the path, as the start's click finds it.</summary>
+	public static GameObject Find(string path)
+	{
+		string[] names = path.Split('/');
+		return System.Linq.Enumerable.FirstOrDefault(Engine.AllObjects(), g =>
+		{
+			Transform t = g.transform;
+			for (int i = names.Length - 1; i >= 0; i--, t = t.parent)
+				if (t == null || t.name != names[i])
+					return false;
+			return g.activeInHierarchy;
+		});
+	}
+
 	public static void Press(string target) { Assert.StartsWith("pressed", Program.Press(target)); }
 
 	public static void Until(Func<bool> condition, float seconds = 60f) { Assert.True(Engine.RunUntil(condition, seconds, 1f / 30f, 5)); }

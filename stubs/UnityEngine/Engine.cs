@@ -47,6 +47,7 @@ namespace UnityEngine
 			try
 			{
 				GameObject go = build();
+				Deserialized(go);
 				resources[path] = go;
 				return go;
 			}
@@ -97,8 +98,25 @@ namespace UnityEngine
 			building = true;
 			try { scenes[SceneIndex(name)].Value(); }
 			finally { building = false; }
+			foreach (GameObject g in roots.Where(r => !r.keepOnLoad))
+				Deserialized(g);
 			foreach (GameObject g in roots.ToList().Where(r => !r.keepOnLoad))
 				Activated(g, new HashSet<GameObject>());
+		}
+
+		/// <summary>As Unity's loading of a scene or prefab does, scripts' public lists and arrays left unset are empty, not null.</summary>
+		static void Deserialized(GameObject root)
+		{
+			foreach (MonoBehaviour b in root.transform.SelfAndDescendants().SelectMany(t => t.gameObject.components.OfType<MonoBehaviour>()))
+			{
+				foreach (FieldInfo f in b.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => f.GetValue(b) == null))
+				{
+					if (f.FieldType.IsArray)
+						f.SetValue(b, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+					else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
+						f.SetValue(b, Activator.CreateInstance(f.FieldType));
+				}
+			}
 		}
 
 		/// <summary>One frame: posted input, Start, Update, Invoke, coroutines, LateUpdate, then destruction and a pending scene load.</summary>

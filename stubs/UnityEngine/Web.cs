@@ -56,7 +56,7 @@ namespace UnityEngine
 		{
 			Uri original = new Uri(url);
 			Uri web = new Uri(Environment.GetEnvironmentVariable("DOMINOES_WEB") ?? "http://127.0.0.1:8080");
-			return new Uri(web, original.PathAndQuery);
+			return new Uri(web.GetLeftPart(UriPartial.Authority) + original.PathAndQuery);
 		}
 
 		public bool isDone { get { return task.IsCompleted; } }

@@ -1,0 +1,60 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class FriendsTests
+{
+	/// <summary>B (account 1002) signs in first; then this player, A (1001), opens the 1v1-with-friends lobby.</summary>
+	static Player OpenLobbyWithFriendSignedIn(Game game)
+	{
+		Player friend = new Player("1002");
+		friend.Send("press FacebookHandlerScript.LoginWithFacebook");
+		friend.WaitFor("ResponseFB");
+		Environment.SetEnvironmentVariable("FB_ACCOUNT", "1001");
+		Game.Press("FacebookHandlerScript.LoginWithFacebook");
+		Game.Until(() => Application.loadedLevelName == Scenes.Settings && PlayerPrefs.GetString("userID") != "");
+		Engine.Frame(0.1f);
+		Game.Press("settingScreenScript.PlayWithFriends 1");
+		Game.Until(() => Application.loadedLevelName == "playwithFriends" && Game.Find("Grid/0/invite") != null, 20f);
+		Assert.Equal("Ben Okafor", Game.Find("Grid/0/Name").GetComponent<UILabel>().text);
+		return friend;
+	}
+
+	[Fact]
+	public void AnAcceptedInviteBringsTheFriendIntoTheRoomAndBothIntoTheGame()
+	{
+		using (Game game = new Game())
+		using (Player friend = OpenLobbyWithFriendSignedIn(game))
+		{
+			Assert.StartsWith("clicked", Program.Click("Grid/0/invite"));
+			Assert.Equal(PlayerPrefs.GetString("roomName"), game.Web.Requests.Single().RoomName);
+			friend.LookFor("Ana Lima wants to add you as friend in Dominos");
+			friend.Send("press checkFriendRequest.OnAccept");
+			Game.Until(() => Application.loadedLevelName == "Facebook1v1", 30f);
+			Assert.Equal(2, PhotonNetwork.room.playerCount);
+			friend.LookFor("scene Facebook1v1");
+		}
+	}
+
+	[Fact]
+	public void ADeclinedInviteShowsThePopupAndALonelyRequestIsDeleted()
+	{
+		using (Game game = new Game())
+		using (Player friend = OpenLobbyWithFriendSignedIn(game))
+		{
+			Game.Until(() => Engine.AllObjects().Count(g => g.name == "0" && g.transform.parent.name == "Grid") == 2, 10f);
+			Engine.Frame(0.1f);
+			// The Facebook row's invite (SelectFriends), then, that one hidden, the server row's (AddGameFriend).
+			Assert.StartsWith("clicked", Program.Click("Grid/0/invite"));
+			Assert.StartsWith("clicked", Program.Click("Grid/0/invite"));
+			Game.Until(() => game.Web.Requests.Count == 2);
+			friend.LookFor("wants to add you as friend in Dominos");
+			friend.Send("press checkFriendRequest.OnDecline");
+			Game.Until(() => game.Web.Requests.Count == 1, 70f);
+			Game.Until(() => GameObject.Find("PopUp(Clone)") != null, 10f);
+			Assert.Equal("Ben Okafor has declined your request", Game.Find("PopUp(Clone)/Message").GetComponent<UILabel>().text);
+			Assert.Equal(WebServer.FriendRequest.Declined, game.Web.Requests.Single().Status);
+		}
+	}
+}
