@@ -562,6 +562,10 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	{
 		distributeNext = true;
 	}
+	[RPC]
+	void GameBreak(){
+		meWon = oppoWon1 = oppoWon2 = false;
+	}
 
 	public void selectAll()
 	{
