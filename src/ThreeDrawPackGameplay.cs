@@ -1141,14 +1141,14 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			if(_myPlace == Position.East)
 			{
-				sendopponent1(oppodraw);
+				sendopponent2(oppodraw);
 				
 			}
 			
 			
 			else if(_myPlace == Position.South)
 			{
-				sendopponent2(oppodraw);
+				sendopponent1(oppodraw);
 			}
 			
 		}
@@ -1158,25 +1158,25 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			if(_myPlace == Position.South)
 			{
-				sendopponent1(oppodraw);
+				sendopponent2(oppodraw);
 				
 			}
 			
 			else if(_myPlace == Position.North)
 			{
-				sendopponent2(oppodraw);
+				sendopponent1(oppodraw);
 			}
 		}
 		
 		else if(_turnValue == 2)
 		{
-			if(_myPlace == Position.South)
+			if(_myPlace == Position.East)
 			{
 				sendopponent1(oppodraw);
 				
 			}
 			
-			else if(_myPlace == Position.East)
+			else if(_myPlace == Position.North)
 			{
 				sendopponent2(oppodraw);
 			}
@@ -3918,6 +3918,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		
 		
 		oppoCount ++;
+		getotherPoses();
 		
 	}
 
