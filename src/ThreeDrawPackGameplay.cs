@@ -448,7 +448,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 
 		}
 		
-		StartGame();
+		// The master deals a second later, so that the others have run Start when its deal arrives.
+		Invoke("StartGame",PhotonNetwork.isMasterClient ? 1 : 0);
 
 	}
 
@@ -3053,11 +3054,12 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		// next deal.
 		CancelInvoke();
 
-		// The next round is dealt after two seconds unless someone has reached six round wins,
-		// which ends the set.
+		// The next round is dealt after two seconds (three on the master, so that the others have
+		// their new set before its deal arrives) unless someone has reached six round wins, which
+		// ends the set.
 		if(player1Counter <6 && player2Counter < 6 && player3Counter < 6)
 		{
-			Invoke("NewRound",2);
+			Invoke("NewRound",PhotonNetwork.isMasterClient ? 3 : 2);
 			
 
 		}
