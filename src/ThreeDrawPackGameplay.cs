@@ -1954,8 +1954,6 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		
 		Indicate.Clear();
 		
-		PassTheTurn();
-
 		// Only a move made on this seat's own turn clears the missed-turn count.
 		if(_myPlace == Position.North)
 		{
@@ -2001,6 +1999,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 
 		}
 		
+		PassTheTurn();
 	}
 	
 	//After Opponent Next poses is moved
