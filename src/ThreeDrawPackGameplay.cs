@@ -1008,6 +1008,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				{
 					
 					drawButton.GetComponent<TweenColor>().enabled = true;
+					// With the boneyard now empty, the pass button takes the place of the draw button.
+					if(drawPoses.Count == 0)
+						showSinglePass();
 					
 					
 					
