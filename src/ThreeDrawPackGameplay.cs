@@ -1911,6 +1911,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		{
 			
 			print("Game Over");
+			Photonview.RPC("opponentNumber",PhotonTargets.AllBuffered,PlayerMe.transform.childCount,myID);
 			Photonview.RPC("displayScore",PhotonTargets.AllBuffered);
 
 			Photonview.RPC("ClearTheGame",PhotonTargets.AllBuffered);
@@ -6929,7 +6930,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			roundwinnerName.gameObject.SetActive(false);
 
 			roundwinnerName1.text = myName.text;
-			roundwinnerName.text = player2name.text;
+			roundwinnerName2.text = player2name.text;
 			wonroundPic.mainTexture = ingamePic.mainTexture;
 		}
 		
@@ -6944,7 +6945,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			roundwinnerName.gameObject.SetActive(false);
 
 			roundwinnerName1.text = myName.text;
-			roundwinnerName.text = player3name.text;
+			roundwinnerName2.text = player3name.text;
 			wonroundPic.mainTexture = ingamePic.mainTexture;
 		}
 		
