@@ -255,8 +255,11 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	[RPC]
 	void senID(string fbid, string username, string userid,int id)
 	{
-		// Matches the sender's Photon ID to one of the two opponent slots. A message with this
-		// client's own ID updates nothing.
+		// Matches the sender's Photon ID to one of the two opponent slots, taken here as in Start
+		// because this can arrive before Start has run. A message with this client's own ID
+		// updates nothing.
+		oppoID1 = PhotonNetwork.otherPlayers [0].ID;
+		oppoID2 = PhotonNetwork.otherPlayers [1].ID;
 		if(id == oppoID1) {
 
 			oppoFBid1=fbid;
