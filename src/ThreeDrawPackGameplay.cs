@@ -255,8 +255,11 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	[RPC]
 	void senID(string fbid, string username, string userid,int id)
 	{
-		// Matches the sender's Photon ID to one of the two opponent slots. A message with this
-		// client's own ID updates nothing.
+		// Matches the sender's Photon ID to one of the two opponent slots, taken here as in Start
+		// because this can arrive before Start has run. A message with this client's own ID
+		// updates nothing.
+		oppoID1 = PhotonNetwork.otherPlayers [0].ID;
+		oppoID2 = PhotonNetwork.otherPlayers [1].ID;
 		if(id == oppoID1) {
 
 			oppoFBid1=fbid;
@@ -448,7 +451,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 
 		}
 		
-		StartGame();
+		// The master deals a second later, so that the others have run Start when its deal arrives.
+		Invoke("StartGame",PhotonNetwork.isMasterClient ? 1 : 0);
 
 	}
 
@@ -561,6 +565,10 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	void distributeBool()
 	{
 		distributeNext = true;
+	}
+	[RPC]
+	void GameBreak(){
+		meWon = oppoWon1 = oppoWon2 = false;
 	}
 
 	public void selectAll()
@@ -1003,6 +1011,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				{
 					
 					drawButton.GetComponent<TweenColor>().enabled = true;
+					// With the boneyard now empty, the pass button takes the place of the draw button.
+					if(drawPoses.Count == 0)
+						showSinglePass();
 					
 					
 					
@@ -1137,14 +1148,14 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			if(_myPlace == Position.East)
 			{
-				sendopponent1(oppodraw);
+				sendopponent2(oppodraw);
 				
 			}
 			
 			
 			else if(_myPlace == Position.South)
 			{
-				sendopponent2(oppodraw);
+				sendopponent1(oppodraw);
 			}
 			
 		}
@@ -1154,25 +1165,25 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			if(_myPlace == Position.South)
 			{
-				sendopponent1(oppodraw);
+				sendopponent2(oppodraw);
 				
 			}
 			
 			else if(_myPlace == Position.North)
 			{
-				sendopponent2(oppodraw);
+				sendopponent1(oppodraw);
 			}
 		}
 		
 		else if(_turnValue == 2)
 		{
-			if(_myPlace == Position.South)
+			if(_myPlace == Position.East)
 			{
 				sendopponent1(oppodraw);
 				
 			}
 			
-			else if(_myPlace == Position.East)
+			else if(_myPlace == Position.North)
 			{
 				sendopponent2(oppodraw);
 			}
@@ -1903,6 +1914,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		{
 			
 			print("Game Over");
+			Photonview.RPC("opponentNumber",PhotonTargets.AllBuffered,PlayerMe.transform.childCount,myID);
 			Photonview.RPC("displayScore",PhotonTargets.AllBuffered);
 
 			Photonview.RPC("ClearTheGame",PhotonTargets.AllBuffered);
@@ -1949,8 +1961,6 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		
 		Indicate.Clear();
 		
-		PassTheTurn();
-
 		// Only a move made on this seat's own turn clears the missed-turn count.
 		if(_myPlace == Position.North)
 		{
@@ -1996,6 +2006,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 
 		}
 		
+		PassTheTurn();
 	}
 	
 	//After Opponent Next poses is moved
@@ -3049,11 +3060,12 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		// next deal.
 		CancelInvoke();
 
-		// The next round is dealt after two seconds unless someone has reached six round wins,
-		// which ends the set.
+		// The next round is dealt after two seconds (three on the master, so that the others have
+		// their new set before its deal arrives) unless someone has reached six round wins, which
+		// ends the set.
 		if(player1Counter <6 && player2Counter < 6 && player3Counter < 6)
 		{
-			Invoke("NewRound",2);
+			Invoke("NewRound",PhotonNetwork.isMasterClient ? 3 : 2);
 			
 
 		}
@@ -3914,6 +3926,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		
 		
 		oppoCount ++;
+		getotherPoses();
 		
 	}
 
@@ -6920,7 +6933,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			roundwinnerName.gameObject.SetActive(false);
 
 			roundwinnerName1.text = myName.text;
-			roundwinnerName.text = player2name.text;
+			roundwinnerName2.text = player2name.text;
 			wonroundPic.mainTexture = ingamePic.mainTexture;
 		}
 		
@@ -6935,7 +6948,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			roundwinnerName.gameObject.SetActive(false);
 
 			roundwinnerName1.text = myName.text;
-			roundwinnerName.text = player3name.text;
+			roundwinnerName2.text = player3name.text;
 			wonroundPic.mainTexture = ingamePic.mainTexture;
 		}
 		
