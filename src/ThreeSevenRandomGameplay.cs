@@ -1210,6 +1210,12 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         distributeNext = true;
     }
 
+    [RPC]
+    void GameBreak()
+    {
+        meWon = oppoWon1 = oppoWon2 = false;
+    }
+
     //Distribute and check of there is a double
     public void DistributeTwo()
     {
