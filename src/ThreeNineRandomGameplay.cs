@@ -1221,6 +1221,12 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         distributeNext = true;
     }
 
+    [RPC]
+    void GameBreak()
+    {
+        meWon = oppoWon1 = oppoWon2 = false;
+    }
+
     public void selectAll()
     {
         if (_myPlace == Position.North && _turnValue == 0)
