@@ -1670,8 +1670,9 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		print ("Hello" + passingNumber);
 		passingNumber = pass;
         // Three passes in a row mean no one can play. The round is scored by the tiles left in
-        // each hand (myWin and opponentWin1–3), and fewer tiles is better.
-        if (passingNumber == 3)
+        // each hand (myWin and opponentWin1–3), and fewer tiles is better. Offline the computers'
+        // moves send no 0, so there winConditions ends a blocked round.
+        if (!PhotonNetwork.offlineMode && passingNumber == 3)
         {
 			Debug.Log ("Round Complete");
 			//after end of round every body pass, compare each player's elemenated  pose
@@ -3662,7 +3663,6 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					MoveOpponentPoses3();
 					FillOpponentPoses3 (oppoTile.name, opponentCurrentPos.name, Indicate [selectPose].transform.rotation);
 					getoppotime3 = false;
-					SingleMyTurn();
 				}
 			}
 		}
@@ -4447,6 +4447,11 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	/// three times each.
 	/// </summary>
 	public void winConditions(){
+		// Offline no opponentNumber call counts the computers' tiles, so the hands are counted here.
+		myWin = PlayerMe.transform.childCount;
+		opponentWin1 = Player2.transform.childCount;
+		opponentWin2 = Player3.transform.childCount;
+		opponentWin3 = Player4.transform.childCount;
 		if (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0 || Player3.transform.childCount == 0 || Player4.transform.childCount == 0) {
 			print ("Game Over");
 			displayScore ();

@@ -341,9 +341,9 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 
         }
 
-        // The round ends as soon as any hand holds no children. The score and clear RPCs are sent
-        // even in offline mode, and the method returns before the turn passes.
-        if ((PlayerMe.transform.childCount == 0) || (Player2.transform.childCount == 0) || (Player3.transform.childCount == 0) || (Player4.transform.childCount == 0))
+        // The round ends as soon as any hand holds no children. Offline, winConditions has already
+        // scored the round inside SingleMovePoses; online the method returns before the turn passes.
+        if (!PhotonNetwork.offlineMode && ((PlayerMe.transform.childCount == 0) || (Player2.transform.childCount == 0) || (Player3.transform.childCount == 0) || (Player4.transform.childCount == 0)))
         {
             print("Game Over");
             Photonview.RPC("displayScore", PhotonTargets.AllBuffered);

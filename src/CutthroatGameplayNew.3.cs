@@ -346,8 +346,9 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour
         // The round is scored only when the third pass arrives. The count comes in as an absolute
         // value from the sender, not as an increment, so a repeated or late call with the same
         // number does not move it further. Any value other than 3 just stores the count and does
-        // nothing else, and ClearTheGame is not sent.
-        if (this.passingNumber == 3)
+        // nothing else, and ClearTheGame is not sent. Offline the computers' moves send no 0, so
+        // there winConditions ends a blocked round.
+        if (!PhotonNetwork.offlineMode && this.passingNumber == 3)
         {
             Debug.Log("Round Complete");
             // Comparing each player score badge

@@ -583,6 +583,11 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 	/// three times each.
 	/// </summary>
 	public void winConditions(){
+		// Offline no opponentNumber call counts the computers' tiles, so the hands are counted here.
+		myWin = PlayerMe.transform.childCount;
+		opponentWin1 = Player2.transform.childCount;
+		opponentWin2 = Player3.transform.childCount;
+		opponentWin3 = Player4.transform.childCount;
 		if (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0 || Player3.transform.childCount == 0 || Player4.transform.childCount == 0) {
 			print ("Game Over");
 			displayScore ();

@@ -498,9 +498,6 @@ public partial class CutthroatGameplayNew{
 					FillOpponentPoses3(oppoTile.name,opponentCurrentPos.name,Indicate[selectPose].transform.rotation);
 					getoppotime3 = false;
 					
-					// After the third opponent, offline play goes straight back to the local
-					// player.
-					SingleMyTurn();
 				}
 			}
 		}
