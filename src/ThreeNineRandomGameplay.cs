@@ -3003,6 +3003,9 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             playerC.Add(Player3.transform.GetChild(i).gameObject);
         }
         singleTurn = 1;
+        // Offline no opponentNumber call counts the computers' tiles, so each hand is counted after its move.
+        opponentWin1 = playerB.Count;
+        opponentWin2 = playerC.Count;
         domimoPlaces.place.closeSpace();
         computertimer1.value = 0;
         computertimer2.value = 0;
@@ -3043,6 +3046,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         }
 
         singleTurn = 2;
+        myWin = playerA.Count;
         myTimer.value = 0;
         computertimer2.value = 0;
         opponentTimer2.value = 0;
@@ -3082,6 +3086,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         }
 
         singleTurn = 3;
+        opponentWin1 = playerB.Count;
         myTimer.value = 0;
         computertimer1.value = 0;
         opponentTimer1.value = 0;
@@ -3391,7 +3396,6 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         MoveOpponentPoses2();
                         FillOpponentPoses2(oppoTile.name, opponentCurrentPos.name, Indicate[selectPose].transform.rotation);
                         getoppotime2 = false;
-                        SingleMyTurn();
                     }
                 }
             }

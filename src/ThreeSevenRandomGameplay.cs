@@ -3069,6 +3069,9 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         }
 
         singleTurn = 1;
+        // Offline no opponentNumber call counts the computers' tiles, so each hand is counted after its move.
+        opponentWin1 = playerB.Count;
+        opponentWin2 = playerC.Count;
         domimoPlaces.place.closeSpace();
         computertimer1.value = 0;
         computertimer2.value = 0;
@@ -3115,6 +3118,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         }
 
         singleTurn = 2;
+        myWin = playerA.Count;
         myTimer.value = 0;
         computertimer2.value = 0;
         opponentTimer2.value = 0;
@@ -3159,6 +3163,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         }
 
         singleTurn = 3;
+        opponentWin1 = playerB.Count;
         myTimer.value = 0;
         computertimer1.value = 0;
         opponentTimer1.value = 0;
@@ -3457,7 +3462,6 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     MoveOpponentPoses2();
                     FillOpponentPoses2(oppoTile.name, opponentCurrentPos.name, Indicate[selectPose].transform.rotation);
                     getoppotime2 = false;
-                    SingleMyTurn();
                 }
             }
         }
