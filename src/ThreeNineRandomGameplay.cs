@@ -259,6 +259,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         newRound = true;
         RoundCompletePanel.SetActive(false);
         gamedrawPanel.SetActive(false);
+        roundCounter1 = roundCounter2 = roundCounter3 = 0;
 
         if (Application.loadedLevelName == "Facebook39" && PlayerPrefs.GetInt("DominosColor") == 1 && PlayerPrefs.GetInt("SpotStyle") == 0)
         {
@@ -4426,7 +4427,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             roundwinnerName2.gameObject.SetActive(true);
             roundwinnerName.gameObject.SetActive(false);
             roundwinnerName1.text = myName.text;
-            roundwinnerName.text = player2name.text;
+            roundwinnerName2.text = player2name.text;
             wonroundPic.mainTexture = ingamePic.mainTexture;
         }
 
@@ -4438,7 +4439,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             roundwinnerName2.gameObject.SetActive(true);
             roundwinnerName.gameObject.SetActive(false);
             roundwinnerName1.text = myName.text;
-            roundwinnerName.text = player3name.text;
+            roundwinnerName2.text = player3name.text;
             wonroundPic.mainTexture = ingamePic.mainTexture;
         }
         else if (roundCounter2 > roundCounter1 && roundCounter2 == roundCounter3 && player1Counter != 6 && player2Counter != 6 && player3Counter != 6)

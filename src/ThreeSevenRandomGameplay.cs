@@ -313,6 +313,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         newRound = true;
         RoundCompletePanel.SetActive(false);
         gamedrawPanel.SetActive(false);
+        roundCounter1 = roundCounter2 = roundCounter3 = 0;
         //Load the deck of card/Domino
        
         if (Application.loadedLevelName == "Facebook3Random" &&PlayerPrefs.GetInt("DominosColor")==1 && PlayerPrefs.GetInt("SpotStyle") == 0)
