@@ -1953,6 +1953,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         // Tile counts are reset to a common value so no stale count decides the next round before
         // each player reports its own.
         myWin = opponentWin1 = opponentWin2 = 7;
+        mypassing = opponentpassing1 = opponentpassing2 = 0;
         Destroy(allPoses);
         playerA.Clear();
         playerB.Clear();
