@@ -169,7 +169,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         {
             
             PhotonNetwork.room.open = false;
-            Photonview.RPC("senID", PhotonTargets.All, myFBid, PlayerPrefs.GetString("name"), myuserID, myID);
+            // A second later, so that the others, who open the game in the same moment, have started.
+            Invoke("SendID", 1f);
         }
 
 
@@ -224,6 +225,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
 
             pic.mainTexture = loader.texture;
         }
+    }
+
+    void SendID()
+    {
+        Photonview.RPC("senID", PhotonTargets.All, myFBid, PlayerPrefs.GetString("name"), myuserID, myID);
     }
 
     /// <summary>
@@ -356,7 +362,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
 
         if (PhotonNetwork.isMasterClient)
         {
-            DistributeTwo();
+            // A second later, so that the others, who open the game in the same moment, have built their decks.
+            Invoke("DistributeTwo", 1f);
         }
     }
 
@@ -885,6 +892,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             // legal moves are computed from the new ends.
             Photonview.RPC("UpdateUpAndDown", PhotonTargets.AllBuffered, _lastUp, _lastDown);
             Photonview.RPC("FilledPosition", PhotonTargets.AllBuffered, go.name, _currentPose.name, _rotation);
+            // The hand's new count, as the round can end before this player's next turn sends it.
+            Photonview.RPC("opponentNumber", PhotonTargets.AllBuffered, PlayerMe.transform.childCount, myID);
         }
         else {
             // Offline, only singleTurn 1, the human's turn, moves a tile from here. The computer
@@ -1988,7 +1997,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         // turn clocks.
         CancelInvoke();
         if (player1Counter < 6 && player2Counter < 6 && player3Counter < 6) {
-            Invoke("NewRound", 2);
+            // The master deals a second later, once the others have built their new decks.
+            Invoke("NewRound", PhotonNetwork.isMasterClient ? 3 : 2);
         }
     }
     [RPC]

@@ -250,7 +250,8 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             // The room is closed once three players are present, so no fourth player can join
             // mid-game.
             PhotonNetwork.room.open = false;
-            Photonview.RPC("senID", PhotonTargets.All, myFBid, PlayerPrefs.GetString("name"),myuserID, myID);
+            // A second later, so that the others, who open the game in the same moment, have started.
+            Invoke("SendID", 1f);
         }
 
         if (PhotonNetwork.isMasterClient)
@@ -285,6 +286,11 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         }
     }
 
+
+    void SendID()
+    {
+        Photonview.RPC("senID", PhotonTargets.All, myFBid, PlayerPrefs.GetString("name"),myuserID, myID);
+    }
 
     //Update the player pictures in the beginning 
     [RPC]
@@ -417,7 +423,8 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         //Create a random number which you can interchange with a on place
         if (PhotonNetwork.isMasterClient)
         {
-            DistributeTwo();
+            // A second later, so that the others, who open the game in the same moment, have built their decks.
+            Invoke("DistributeTwo", 1f);
             
         }
     }
@@ -876,6 +883,8 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             // with the move.
             Photonview.RPC("UpdateUpAndDown", PhotonTargets.AllBuffered, _lastUp, _lastDown);
             Photonview.RPC("FilledPosition", PhotonTargets.AllBuffered, go.name, (_currentPose.name), _rotation);
+            // The hand's new count, as the round can end before this player's next turn sends it.
+            Photonview.RPC("opponentNumber", PhotonTargets.AllBuffered, PlayerMe.transform.childCount, myID);
         }
         else if (singleTurn == 1)
         {
@@ -1965,8 +1974,9 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         // then the only scheduled call.
         CancelInvoke();
         //Invoke the new round to start
+        // The master deals a second later, once the others have built their new decks.
         if (player1Counter < 6 && player2Counter < 6 && player3Counter < 6)
-            Invoke("NewRound", 2f);
+            Invoke("NewRound", PhotonNetwork.isMasterClient ? 3f : 2f);
     }
 
     [RPC]

@@ -46,6 +46,7 @@ public static class Round
 			other.Send("press settingScreenScript.RandomGame " + scene);
 		}
 		Game.Until(() => GameObject.Find("GameplayScene") != null, 30f);
+		Game.Until(() => GameObject.Find("PlayerMe").transform.childCount > 0);
 		foreach (Player other in players)
 			other.Dispose();
 		Game.Until(() => PhotonNetwork.offlineMode, 30f);
