@@ -169,7 +169,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         {
             
             PhotonNetwork.room.open = false;
-            Photonview.RPC("senID", PhotonTargets.All, myFBid, PlayerPrefs.GetString("name"), myuserID, myID);
+            // A second later, so that the others, who open the game in the same moment, have started.
+            Invoke("SendID", 1f);
         }
 
 
@@ -226,6 +227,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         }
     }
 
+    void SendID()
+    {
+        Photonview.RPC("senID", PhotonTargets.All, myFBid, PlayerPrefs.GetString("name"), myuserID, myID);
+    }
+
     /// <summary>
     /// Each client sends its identity to all. A receiver fills only the opponent slot whose Photon
     /// ID matches and ignores its own message.
@@ -259,6 +265,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         newRound = true;
         RoundCompletePanel.SetActive(false);
         gamedrawPanel.SetActive(false);
+        roundCounter1 = roundCounter2 = roundCounter3 = 0;
 
         if (Application.loadedLevelName == "Facebook39" && PlayerPrefs.GetInt("DominosColor") == 1 && PlayerPrefs.GetInt("SpotStyle") == 0)
         {
@@ -355,7 +362,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
 
         if (PhotonNetwork.isMasterClient)
         {
-            DistributeTwo();
+            // A second later, so that the others, who open the game in the same moment, have built their decks.
+            Invoke("DistributeTwo", 1f);
         }
     }
 
@@ -884,6 +892,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             // legal moves are computed from the new ends.
             Photonview.RPC("UpdateUpAndDown", PhotonTargets.AllBuffered, _lastUp, _lastDown);
             Photonview.RPC("FilledPosition", PhotonTargets.AllBuffered, go.name, _currentPose.name, _rotation);
+            // The hand's new count, as the round can end before this player's next turn sends it.
+            Photonview.RPC("opponentNumber", PhotonTargets.AllBuffered, PlayerMe.transform.childCount, myID);
         }
         else {
             // Offline, only singleTurn 1, the human's turn, moves a tile from here. The computer
@@ -1952,6 +1962,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         // Tile counts are reset to a common value so no stale count decides the next round before
         // each player reports its own.
         myWin = opponentWin1 = opponentWin2 = 7;
+        mypassing = opponentpassing1 = opponentpassing2 = 0;
         Destroy(allPoses);
         playerA.Clear();
         playerB.Clear();
@@ -1986,7 +1997,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         // turn clocks.
         CancelInvoke();
         if (player1Counter < 6 && player2Counter < 6 && player3Counter < 6) {
-            Invoke("NewRound", 2);
+            // The master deals a second later, once the others have built their new decks.
+            Invoke("NewRound", PhotonNetwork.isMasterClient ? 3 : 2);
         }
     }
     [RPC]
@@ -3003,6 +3015,9 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             playerC.Add(Player3.transform.GetChild(i).gameObject);
         }
         singleTurn = 1;
+        // Offline no opponentNumber call counts the computers' tiles, so each hand is counted after its move.
+        opponentWin1 = playerB.Count;
+        opponentWin2 = playerC.Count;
         domimoPlaces.place.closeSpace();
         computertimer1.value = 0;
         computertimer2.value = 0;
@@ -3043,6 +3058,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         }
 
         singleTurn = 2;
+        myWin = playerA.Count;
         myTimer.value = 0;
         computertimer2.value = 0;
         opponentTimer2.value = 0;
@@ -3082,6 +3098,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         }
 
         singleTurn = 3;
+        opponentWin1 = playerB.Count;
         myTimer.value = 0;
         computertimer1.value = 0;
         opponentTimer1.value = 0;
@@ -3391,7 +3408,6 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         MoveOpponentPoses2();
                         FillOpponentPoses2(oppoTile.name, opponentCurrentPos.name, Indicate[selectPose].transform.rotation);
                         getoppotime2 = false;
-                        SingleMyTurn();
                     }
                 }
             }
@@ -4422,7 +4438,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             roundwinnerName2.gameObject.SetActive(true);
             roundwinnerName.gameObject.SetActive(false);
             roundwinnerName1.text = myName.text;
-            roundwinnerName.text = player2name.text;
+            roundwinnerName2.text = player2name.text;
             wonroundPic.mainTexture = ingamePic.mainTexture;
         }
 
@@ -4434,7 +4450,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             roundwinnerName2.gameObject.SetActive(true);
             roundwinnerName.gameObject.SetActive(false);
             roundwinnerName1.text = myName.text;
-            roundwinnerName.text = player3name.text;
+            roundwinnerName2.text = player3name.text;
             wonroundPic.mainTexture = ingamePic.mainTexture;
         }
         else if (roundCounter2 > roundCounter1 && roundCounter2 == roundCounter3 && player1Counter != 6 && player2Counter != 6 && player3Counter != 6)

@@ -250,7 +250,8 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             // The room is closed once three players are present, so no fourth player can join
             // mid-game.
             PhotonNetwork.room.open = false;
-            Photonview.RPC("senID", PhotonTargets.All, myFBid, PlayerPrefs.GetString("name"),myuserID, myID);
+            // A second later, so that the others, who open the game in the same moment, have started.
+            Invoke("SendID", 1f);
         }
 
         if (PhotonNetwork.isMasterClient)
@@ -286,6 +287,11 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     }
 
 
+    void SendID()
+    {
+        Photonview.RPC("senID", PhotonTargets.All, myFBid, PlayerPrefs.GetString("name"),myuserID, myID);
+    }
+
     //Update the player pictures in the beginning 
     [RPC]
     private void senID(string fbid, string username,string userid, int id)
@@ -313,6 +319,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         newRound = true;
         RoundCompletePanel.SetActive(false);
         gamedrawPanel.SetActive(false);
+        roundCounter1 = roundCounter2 = roundCounter3 = 0;
         //Load the deck of card/Domino
        
         if (Application.loadedLevelName == "Facebook3Random" &&PlayerPrefs.GetInt("DominosColor")==1 && PlayerPrefs.GetInt("SpotStyle") == 0)
@@ -416,7 +423,8 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         //Create a random number which you can interchange with a on place
         if (PhotonNetwork.isMasterClient)
         {
-            DistributeTwo();
+            // A second later, so that the others, who open the game in the same moment, have built their decks.
+            Invoke("DistributeTwo", 1f);
             
         }
     }
@@ -875,6 +883,8 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             // with the move.
             Photonview.RPC("UpdateUpAndDown", PhotonTargets.AllBuffered, _lastUp, _lastDown);
             Photonview.RPC("FilledPosition", PhotonTargets.AllBuffered, go.name, (_currentPose.name), _rotation);
+            // The hand's new count, as the round can end before this player's next turn sends it.
+            Photonview.RPC("opponentNumber", PhotonTargets.AllBuffered, PlayerMe.transform.childCount, myID);
         }
         else if (singleTurn == 1)
         {
@@ -1964,8 +1974,9 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         // then the only scheduled call.
         CancelInvoke();
         //Invoke the new round to start
+        // The master deals a second later, once the others have built their new decks.
         if (player1Counter < 6 && player2Counter < 6 && player3Counter < 6)
-            Invoke("NewRound", 2f);
+            Invoke("NewRound", PhotonNetwork.isMasterClient ? 3f : 2f);
     }
 
     [RPC]
@@ -3069,6 +3080,9 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         }
 
         singleTurn = 1;
+        // Offline no opponentNumber call counts the computers' tiles, so each hand is counted after its move.
+        opponentWin1 = playerB.Count;
+        opponentWin2 = playerC.Count;
         domimoPlaces.place.closeSpace();
         computertimer1.value = 0;
         computertimer2.value = 0;
@@ -3115,6 +3129,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         }
 
         singleTurn = 2;
+        myWin = playerA.Count;
         myTimer.value = 0;
         computertimer2.value = 0;
         opponentTimer2.value = 0;
@@ -3159,6 +3174,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         }
 
         singleTurn = 3;
+        opponentWin1 = playerB.Count;
         myTimer.value = 0;
         computertimer1.value = 0;
         opponentTimer1.value = 0;
@@ -3457,7 +3473,6 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     MoveOpponentPoses2();
                     FillOpponentPoses2(oppoTile.name, opponentCurrentPos.name, Indicate[selectPose].transform.rotation);
                     getoppotime2 = false;
-                    SingleMyTurn();
                 }
             }
         }
