@@ -14,7 +14,7 @@ public class FacebookCut : Photon.MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (!PhotonNetwork.isMasterClient && PhotonNetwork.room.playerCount == 3 &&  !gamecalled) {
+		if (!PhotonNetwork.isMasterClient && PhotonNetwork.room.playerCount == 4 &&  !gamecalled) {
 			gotoGame();
 			gamecalled = true;
 		} 
