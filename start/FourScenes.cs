@@ -3,6 +3,9 @@ using UnityEngine;
 /// <summary>The 4-player games' scenes (CutthroatGameplayNew, CutthroatGameplay).</summary>
 public static class FourScenes
 {
+	/// <summary>The opening slot and 27 on each end, as all 28 tiles can go down one end.</summary>
+	const int Slots = 55;
+
 	public static void Random4Cut()
 	{
 		Random<CutthroatGameplayNew>();
@@ -27,7 +30,7 @@ public static class FourScenes
 	static void Random<T>() where T : MonoBehaviour, new()
 	{
 		GameObject gameplay = GameScenes.RandomLobby(out CutthroatRandomNew lobby);
-		GameScenes.Table<T>(gameplay, 28, game =>
+		GameScenes.Table<T>(gameplay, Slots, game =>
 		{
 			Computers(game, gameplay);
 			dynamic script = game;
@@ -48,7 +51,11 @@ public static class FourScenes
 		waiting.GameplayScene = gameplay;
 		waiting.playerWaiting = Build.Obj("PlayerWaiting", ui);
 		waiting.serverproblem = Build.Obj("ServerProblem", ui, false);
-		GameScenes.Table<T>(gameplay, 28, game => Computers(game, gameplay));
+		GameScenes.Table<T>(gameplay, Slots, game =>
+		{
+			Computers(game, gameplay);
+			Build.Fields(game, gameplay, "player2name", "player3name", "player4name");
+		});
 	}
 
 	/// <summary>The computers' turn bars.</summary>
