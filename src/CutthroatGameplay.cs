@@ -293,7 +293,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
         // profile so the others can fill names and pictures.
         if (System.Linq.Enumerable.Count(PhotonNetwork.playerList) == 4) {
             PhotonNetwork.room.open = false;
-            Photonview.RPC("senID", PhotonTargets.All, UnityEngine.PlayerPrefs.GetString("name"), myFBid, myuserID, myID);
+            Photonview.RPC("senID", PhotonTargets.All, myFBid, UnityEngine.PlayerPrefs.GetString("name"), myuserID, myID);
         }
 
         if (PhotonNetwork.isMasterClient) {
@@ -854,6 +854,8 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		if(!PhotonNetwork.offlineMode){
 			Photonview.RPC ("UpdateUpAndDown", PhotonTargets.AllBuffered, _lastUp, _lastDown);
 			Photonview.RPC ("FilledPosition", PhotonTargets.AllBuffered, go.name, _currentPose.name, _rotation);
+			// The tiles left after the move, so that a round this move ends is scored on them.
+			Photonview.RPC ("opponentNumber", PhotonTargets.AllBuffered, PlayerMe.transform.childCount, myID);
 		}else if(singleTurn == 1){
 			UpdateUpAndDown(_lastUp, _lastDown);
 			SingleMovePoses(go.name, _currentPose.name, _rotation);
@@ -2392,6 +2394,11 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 
 	[RPC]
 	void OpponentPosesRecieved(string name1, string name2, string name3, string name4){
+		// The master's next deal can come before this client's own NewRound; the tiles are made now.
+		if (arrayList.Count == 0) {
+			CancelInvoke ("NewRound");
+			NewRound ();
+		}
 		// Every name must parse as an index into this client's arrayList. Anything else drops the
 		// whole deal message, so nothing is half-applied.
 		if (!IsPoseIndex(name1) || !IsPoseIndex(name2) || !IsPoseIndex(name3) || !IsPoseIndex(name4)) {

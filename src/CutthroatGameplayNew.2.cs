@@ -328,6 +328,8 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
         {
             Photonview.RPC("UpdateUpAndDown", PhotonTargets.AllBuffered, _lastUp, _lastDown);
             Photonview.RPC("FilledPosition", PhotonTargets.AllBuffered, go.name, _currentPose.name, rotationOfMatchedPoses);
+            // The tiles left after the move, so that a round this move ends is scored on them.
+            Photonview.RPC("opponentNumber", PhotonTargets.AllBuffered, PlayerMe.transform.childCount, myID);
         }
         else
         {

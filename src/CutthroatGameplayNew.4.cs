@@ -712,6 +712,12 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 	void OpponentPosesRecieved(string name1,string name2,string name3,string name4)
 	{
 		int index1, index2, index3, index4;
+		// The master's next deal can come before this client's own NewRound; the tiles are made now.
+		if (arrayList.Count == 0)
+		{
+			CancelInvoke("NewRound");
+			NewRound();
+		}
 		// All four indexes are checked before anything is moved, so the int.Parse calls below
 		// cannot throw or index past arrayList. If any one fails, the whole round is skipped.
 		if (!TryParseDealtIndex(name1, out index1) || !TryParseDealtIndex(name2, out index2) ||

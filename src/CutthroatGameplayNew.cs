@@ -382,8 +382,9 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 				{
 			PhotonNetwork.room.open = false;
 			// The RPC also reaches the sender, but senID ignores its own id because that id
-			// matches none of the opponent ids.
-			Photonview.RPC("senID", PhotonTargets.All, myFBid, PlayerPrefs.GetString("name"), myuserID, myID);
+			// matches none of the opponent ids. It goes a second later, once every client has
+			// started and knows its opponents' ids.
+			Invoke("sendID", 1f);
 				}
 
 		if(PhotonNetwork.isMasterClient)
@@ -422,6 +423,11 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 			pic.mainTexture = loader.texture;
 	}
 	
+	void sendID()
+	{
+		Photonview.RPC("senID", PhotonTargets.All, myFBid, PlayerPrefs.GetString("name"), myuserID, myID);
+	}
+
 	[RPC]
 	void senID(string fbid, string username, string userid , int id)
 	{
