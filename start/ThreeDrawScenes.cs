@@ -30,10 +30,13 @@ public static class ThreeDrawScenes
 		});
 	}
 
-	/// <summary>The table, with the computer seats' timers and the draw button (hidden until a hand has nothing to play).</summary>
+	/// <summary>
+	/// The table, with board slots for all 28 tiles on one side of the opening one, the computer
+	/// seats' timers and the draw button (hidden until a hand has nothing to play).
+	/// </summary>
 	static void Table(GameObject gameplay, System.Action<ThreeDrawPackGameplay> shared)
 	{
-		GameScenes.Table<ThreeDrawPackGameplay>(gameplay, 28, game =>
+		GameScenes.Table<ThreeDrawPackGameplay>(gameplay, 55, game =>
 		{
 			shared(game);
 			Build.Fields(game, gameplay, "computertimer1", "computertimer2");
