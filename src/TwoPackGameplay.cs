@@ -434,9 +434,9 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   public void getotherPoses()
   {
     drawPoses.Clear();
-    // The lookup uses the name of the default deck prefab, so the draw pile is found only when the
-    // deck was loaded from "Poses New". Its remaining children are the tiles still left to draw.
-    otherPoses = GameObject.Find("Poses New(Clone)");
+    // The draw pile is the deck loaded for this round, whichever tile set it came from. Its
+    // remaining children are the tiles still left to draw.
+    otherPoses = allPoses;
     for (int j = 0; j < otherPoses.transform.childCount; j++)
     {
       
