@@ -980,7 +980,8 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
       print("Single Turn is Called");
     }
     //game over condition
-    if (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0)
+    // Offline, winConditions has already scored the round inside SingleMovePoses.
+    if (!PhotonNetwork.offlineMode && (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0))
     {
             print("Game Over");
             Photonview.RPC("displayScore", PhotonTargets.AllBuffered);
@@ -1048,8 +1049,8 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
     CancelInvoke("OpponentTurn");
     MyTurnOn();
     Indicate.Clear();
-    // The hand size is sent at the start of every local turn. Round scoring compares these values,
-    // not the live hands.
+    // The hand size is sent at the start of every local turn. A blocked round (SetMyPassing) is
+    // scored on these values.
     myWin = playerA.Count;
     Photonview.RPC("opponentNumber", PhotonTargets.AllBuffered, myWin, myID);
     for (int i = 0; i < playerA.Count; i++)
@@ -1913,6 +1914,9 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   void displayScore()
   {
     Debug.Log("gameComplete");
+    // The round is over, so both hands are counted as they are now.
+    myWin = PlayerMe.transform.childCount;
+    opponentWin = Player2.transform.childCount;
     if (myWin < opponentWin)
     {
       player1Counter += 1;

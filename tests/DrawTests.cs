@@ -1,8 +1,86 @@
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 public class DrawTests
 {
+	/// <summary>The hands at the end of each frame, before the board is cleared, until a round ends.</summary>
+	class Hands : MonoBehaviour
+	{
+		public TwoPackGameplay game;
+		public int mine = 7, computers = 7;
+		public bool over;
+
+		void LateUpdate()
+		{
+			if (over)
+				return;
+			mine = game.PlayerMe.transform.childCount;
+			computers = game.opponentPoses.transform.childCount;
+			over = game.RoundCompletePanel.activeSelf || game.gamedrawPanel.activeSelf;
+		}
+	}
+
+	static int Field(object o, string name)
+	{
+		return (int)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+	}
+
+	static bool Fits(Transform tile, int left, int right)
+	{
+		PoseRankScript rank = tile.GetComponent<PoseRankScript>();
+		return new[] { (int)rank.LeftRank, (int)rank.RightRank }.Any(end => end == left || end == right);
+	}
+
+	/// <summary>When the draw button shows, no tile in the hand fits; a press moves one tile from the boneyard to the hand.</summary>
+	static int Draw(TwoPackGameplay game)
+	{
+		if (!game.drawButton.activeInHierarchy)
+			return 0;
+		int left = Field(game, "_lastUp"), right = Field(game, "_lastDown");
+		Assert.DoesNotContain(game.PlayerMe.transform.Cast<Transform>(), tile => Fits(tile, left, right));
+		Transform boneyard = game.otherPoses.transform;
+		int hand = game.PlayerMe.transform.childCount, pile = boneyard.childCount;
+		Game.Press("TwoPackGameplay.OndrawpackSingle");
+		Assert.Equal(hand + 1, game.PlayerMe.transform.childCount);
+		Assert.Equal(pile - 1, boneyard.childCount);
+		return 1;
+	}
+
+	[Fact]
+	public void ARoundAgainstTheComputerDrawsWhenNothingFitsAndEndsWithTheWinnerAndTheScore()
+	{
+		using (Game game = new Game())
+		{
+			TwoPackGameplay draw = Round.AgainstTheComputer<TwoPackGameplay>("Random1v1Draw", 1);
+			Assert.Equal("Computer", draw.player2name.text);
+			Assert.Equal(7, draw.PlayerMe.transform.childCount + draw.UsedPosed.transform.childCount);
+			Assert.Equal(7, draw.opponentPoses.transform.childCount);
+			Assert.Equal(14, draw.otherPoses.transform.childCount);
+			Hands hands = new GameObject("Hands").AddComponent<Hands>();
+			hands.game = draw;
+			int placed = 0, draws = 0;
+			string winner = null, score = null;
+			Round.PlayUntil(() =>
+			{
+				if (winner == null)
+					placed = System.Math.Max(placed, draw.UsedPosed.transform.childCount);
+				if (winner == null && (draw.RoundCompletePanel.activeSelf || draw.gamedrawPanel.activeSelf))
+				{
+					winner = draw.gamedrawPanel.activeSelf ? "draw" : draw.roundwinnerName.text;
+					score = draw.myWinText.text + " " + draw.OppoWinText.text;
+				}
+				draws += Draw(draw);
+				return winner != null && draws > 0;
+			}, "TwoPackGameplay");
+			int mine = hands.mine, computers = hands.computers;
+			Assert.True(placed > 2);
+			Assert.Equal(mine < computers ? PlayerPrefs.GetString("name") : mine > computers ? "Computer" : "draw", winner);
+			Assert.Equal(winner == "draw" ? "0 0" : mine < computers ? "1 0" : "0 1", score);
+		}
+	}
+
 	[Fact]
 	public void TheFriendsTableDrawsFromTheTileSetChosenInTheSettings()
 	{
