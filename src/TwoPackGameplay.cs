@@ -237,7 +237,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
       // is taken as a blocked round and scores it by tiles held.
       master = true;
     }
-    StartGame();
+    if (allPoses == null) StartGame();
   }
 
   IEnumerator LoadOpponentPicture(UITexture pic)
@@ -1627,7 +1627,8 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
     // Six round wins end the match, so no new round is scheduled once either counter reaches 6.
     if (player1Counter < 6 && player2Counter < 6)
     {
-      Invoke("NewRound", 3f);
+      // The master, who deals, starts a second after the other client has its new deck.
+      Invoke("NewRound", master ? 4f : 3f);
     }
   }
   [RPC]
@@ -1867,6 +1868,10 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   [RPC]
   void OpponentPosesRecieved(string name)
   {
+    // The first deal can come in the same dispatch as the RPC that opens this client's gameplay,
+    // before its Start: the view and the deck are taken here then.
+    Photonview = GetComponent<PhotonView>();
+    if (allPoses == null) StartGame();
     int num;
     // The name is the child index of the tile in the deck, so it must parse and fall inside
     // arrayList. Anything else is ignored.
