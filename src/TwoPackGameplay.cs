@@ -495,8 +495,11 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
       else
       {
           // If the drawn tile cannot be played, the draw button stays visible and is highlighted
-          // so the player draws again.
+          // so the player draws again; once the pile is empty the pass button is offered instead.
           drawButton.GetComponent<TweenColor>().enabled = true;
+          drawButton.SetActive(drawPoses.Count != 0);
+          passBtn.SetActive(drawPoses.Count == 0);
+          passBtn.GetComponent<BoxCollider>().enabled = drawPoses.Count == 0;
       }
     }
   }
