@@ -1217,6 +1217,8 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
         
       }
     }
+    // The round's winner leads, whoever was on turn when a blocked round ended.
+    Photonview.RPC("UpdateTurns", PhotonTargets.AllBuffered, meWon ? 0 : 1);
     Photonview.RPC("PassingTurn", PhotonTargets.AllBuffered);
 
     // If the master won the last round, it may lay any tile to open the new one, so every tile in
