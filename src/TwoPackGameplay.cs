@@ -237,7 +237,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
       // is taken as a blocked round and scores it by tiles held.
       master = true;
     }
-    StartGame();
+    if (allPoses == null) StartGame();
   }
 
   IEnumerator LoadOpponentPicture(UITexture pic)
@@ -434,9 +434,9 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   public void getotherPoses()
   {
     drawPoses.Clear();
-    // The lookup uses the name of the default deck prefab, so the draw pile is found only when the
-    // deck was loaded from "Poses New". Its remaining children are the tiles still left to draw.
-    otherPoses = GameObject.Find("Poses New(Clone)");
+    // The draw pile is the deck loaded for this round, whichever tile set it came from. Its
+    // remaining children are the tiles still left to draw.
+    otherPoses = allPoses;
     for (int j = 0; j < otherPoses.transform.childCount; j++)
     {
       
@@ -495,8 +495,11 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
       else
       {
           // If the drawn tile cannot be played, the draw button stays visible and is highlighted
-          // so the player draws again.
+          // so the player draws again; once the pile is empty the pass button is offered instead.
           drawButton.GetComponent<TweenColor>().enabled = true;
+          drawButton.SetActive(drawPoses.Count != 0);
+          passBtn.SetActive(drawPoses.Count == 0);
+          passBtn.GetComponent<BoxCollider>().enabled = drawPoses.Count == 0;
       }
     }
   }
@@ -980,7 +983,8 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
       print("Single Turn is Called");
     }
     //game over condition
-    if (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0)
+    // Offline, winConditions has already scored the round inside SingleMovePoses.
+    if (!PhotonNetwork.offlineMode && (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0))
     {
             print("Game Over");
             Photonview.RPC("displayScore", PhotonTargets.AllBuffered);
@@ -1048,8 +1052,8 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
     CancelInvoke("OpponentTurn");
     MyTurnOn();
     Indicate.Clear();
-    // The hand size is sent at the start of every local turn. Round scoring compares these values,
-    // not the live hands.
+    // The hand size is sent at the start of every local turn. A blocked round (SetMyPassing) is
+    // scored on these values.
     myWin = playerA.Count;
     Photonview.RPC("opponentNumber", PhotonTargets.AllBuffered, myWin, myID);
     for (int i = 0; i < playerA.Count; i++)
@@ -1213,6 +1217,8 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
         
       }
     }
+    // The round's winner leads, whoever was on turn when a blocked round ended.
+    Photonview.RPC("UpdateTurns", PhotonTargets.AllBuffered, meWon ? 0 : 1);
     Photonview.RPC("PassingTurn", PhotonTargets.AllBuffered);
 
     // If the master won the last round, it may lay any tile to open the new one, so every tile in
@@ -1626,7 +1632,8 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
     // Six round wins end the match, so no new round is scheduled once either counter reaches 6.
     if (player1Counter < 6 && player2Counter < 6)
     {
-      Invoke("NewRound", 3f);
+      // The master, who deals, starts a second after the other client has its new deck.
+      Invoke("NewRound", master ? 4f : 3f);
     }
   }
   [RPC]
@@ -1866,6 +1873,10 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   [RPC]
   void OpponentPosesRecieved(string name)
   {
+    // The first deal can come in the same dispatch as the RPC that opens this client's gameplay,
+    // before its Start: the view and the deck are taken here then.
+    Photonview = GetComponent<PhotonView>();
+    if (allPoses == null) StartGame();
     int num;
     // The name is the child index of the tile in the deck, so it must parse and fall inside
     // arrayList. Anything else is ignored.
@@ -1913,6 +1924,9 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   void displayScore()
   {
     Debug.Log("gameComplete");
+    // The round is over, so both hands are counted as they are now.
+    myWin = PlayerMe.transform.childCount;
+    opponentWin = Player2.transform.childCount;
     if (myWin < opponentWin)
     {
       player1Counter += 1;
