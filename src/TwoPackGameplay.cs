@@ -1358,6 +1358,8 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
 
   public void shutMyPoses()
   {
+    // A turn can also be ended by the other side's timer: the draw button goes with it.
+    drawButton.SetActive(false);
     domimoPlaces.place.ColliderOff();
     for (int i = 0; i < playerA.Count; i++)
     {
