@@ -2133,6 +2133,9 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
       Indicate.Clear();
     }
       singleTurn = 1;
+    // Offline no opponentNumber call counts the computer's tiles, so a blocked round
+    // (SetMyPassing, from SingleMyPoses) would compare against a stale count.
+    opponentWin = playerB.Count;
     domimoPlaces.place.closeSpace();
     _opponentTimer.value = 0;
     getmytime = true;
