@@ -1358,6 +1358,8 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
 
   public void shutMyPoses()
   {
+    // A turn can also be ended by the other side's timer: the draw button goes with it.
+    drawButton.SetActive(false);
     domimoPlaces.place.ColliderOff();
     for (int i = 0; i < playerA.Count; i++)
     {
@@ -2131,6 +2133,9 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
       Indicate.Clear();
     }
       singleTurn = 1;
+    // Offline no opponentNumber call counts the computer's tiles, so a blocked round
+    // (SetMyPassing, from SingleMyPoses) would compare against a stale count.
+    opponentWin = playerB.Count;
     domimoPlaces.place.closeSpace();
     _opponentTimer.value = 0;
     getmytime = true;
