@@ -52,9 +52,11 @@ public class ThreeDrawTests
 		return (seat == 0 ? game.PlayerMe : seat == 1 ? game.opponentPoses1 : game.opponentPoses2).transform;
 	}
 
+	/// <summary>The three hands, the boneyard (-1 between rounds, when no deck is dealt) and the board.</summary>
 	static int[] Table(ThreeDrawPackGameplay game)
 	{
-		return new[] { Hand(game, 0).childCount, Hand(game, 1).childCount, Hand(game, 2).childCount, GameObject.Find("Poses New(Clone)").transform.childCount, game.UsedPosed.transform.childCount };
+		GameObject deck = GameObject.Find("Poses New(Clone)");
+		return new[] { Hand(game, 0).childCount, Hand(game, 1).childCount, Hand(game, 2).childCount, deck == null ? -1 : deck.transform.childCount, game.UsedPosed.transform.childCount };
 	}
 
 	static bool Over(ThreeDrawPackGameplay game)
@@ -151,6 +153,73 @@ public class ThreeDrawTests
 		ThreeDrawPackGameplay game = UnityEngine.Object.FindObjectOfType<ThreeDrawPackGameplay>();
 		Until(() => game.PlayerMe.transform.childCount == 7);
 		return game;
+	}
+
+	/// <summary>
+	/// The game has no play against the computer (a player leaving ends it for all), so the round
+	/// is played online: the opening double, turns North, East, South with every placed or drawn
+	/// tile on all three screens, the winner and the score on every screen; then a player leaves.
+	/// </summary>
+	[Fact]
+	public void ARoundOfThreeEndsWithTheWinnerAndTheScoreOnEveryScreen()
+	{
+		using (Game run = new Game())
+		{
+			Player[] others = { new Player(), new Player() };
+			try
+			{
+				ThreeDrawPackGameplay game = Meet(others);
+				string[] names = { game.myName.text, game.player2name.text, game.player3name.text };
+				Assert.Equal(new[] { 7, 7, 7, 7, 0 }, Table(game));
+				SameTable(game, others);
+				int highest = Enumerable.Range(0, 3).SelectMany(s => Hand(game, s).Cast<Transform>()).Select(t => t.GetComponent<PoseRankScript>())
+					.Where(r => (int)r.LeftRank == (int)r.RightRank).Max(r => (int)r.LeftRank);
+				int last = -1;
+				int[] before = Table(game);
+				string done = null;
+				Until(() =>
+				{
+					if (Over(game))
+						return true;
+					int seat = Field(game, "_turnValue");
+					before = Table(game);
+					string did = before[3] < 0 ? null : Turn(game, others, seat);
+					if (did == null)
+						return false;
+					if (done == null)
+						Assert.Equal("tile " + highest + "|" + highest, game.UsedPosed.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite.name);
+					done = did;
+					if (did != "drew")
+					{
+						Assert.True(last < 0 || seat == (last + 1) % 3, "turn of seat " + seat + " after seat " + last);
+						last = seat;
+					}
+					if (!Over(game) && Hand(game, seat).childCount > 0)
+						SameTable(game, others);
+					return false;
+				}, 1200f);
+
+				int[] held = before.Take(3).ToArray();
+				int[] winners = done == "placed" && Hand(game, last).childCount == 0 ? new[] { last } : Enumerable.Range(0, 3).Where(s => held[s] == held.Min()).ToArray();
+				int[] score = Enumerable.Range(0, 3).Select(s => winners.Length < 3 && winners.Contains(s) ? 1 : 0).ToArray();
+				Assert.Equal(string.Join(" ", score), game.myWinText.text + " " + game.OppoWinText1.text + " " + game.OppoWinText2.text);
+				if (winners.Length == 1)
+					Assert.Equal(names[winners[0]], game.roundwinnerName.text);
+				Until(() => Label(Send(others[0], "look"), "myWinText") == score[1] + "" && Label(Send(others[1], "look"), "myWinText") == score[2] + "");
+				string east = Send(others[0], "look"), south = Send(others[1], "look");
+				Assert.Equal(score[0] + " " + score[2], Label(east, "OppoWinText1") + " " + Label(east, "OppoWinText2"));
+				Assert.Equal(score[0] + " " + score[1], Label(south, "OppoWinText1") + " " + Label(south, "OppoWinText2"));
+
+				others[1].Send("quit");
+				Until(() => Application.loadedLevelName == Scenes.Settings, 30f);
+				Until(() => Send(others[0], "look").Contains("scene \\u0010settingScreen"));
+			}
+			finally
+			{
+				foreach (Player other in others)
+					other.Dispose();
+			}
+		}
 	}
 
 	[Fact]
