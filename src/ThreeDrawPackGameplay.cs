@@ -913,9 +913,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	{
 
 		drawPoses.Clear();
-		// Finds the undealt tiles by the clone name of the default set only. Other colour sets
-		// instantiate under different names.
-		otherPoses = GameObject.Find("Poses New(Clone)");
+		// The undealt tiles are the deck loaded for this round, whichever tile set it came from.
+		otherPoses = allPoses;
 		for(int loop = 0; loop<otherPoses.transform.childCount ; loop++)
 		{
 			drawPoses.Add(otherPoses.transform.GetChild(loop).gameObject);

@@ -258,4 +258,46 @@ public class ThreeDrawTests
 			}
 		}
 	}
+
+	/// <summary>Ben (1002) and Chloe (1003) sign in; Ana (1001, this process, white coloured dominoes) invites both to a 3-player draw room; they accept.</summary>
+	[Fact]
+	public void TheFriendsTableDrawsFromTheTileSetChosenInTheSettings()
+	{
+		using (Game run = new Game())
+		{
+			Player[] friends = { new Player("1002"), new Player("1003") };
+			try
+			{
+				foreach (Player friend in friends)
+				{
+					friend.Send("press FacebookHandlerScript.LoginWithFacebook");
+					friend.WaitFor("ResponseFB");
+				}
+				Environment.SetEnvironmentVariable("FB_ACCOUNT", "1001");
+				Game.Press("FacebookHandlerScript.LoginWithFacebook");
+				Game.Until(() => Application.loadedLevelName == Scenes.Settings && PlayerPrefs.GetString("userID") != "");
+				Game.Press("SettingsScreen.SelectDominosColor 1");
+				Game.Press("SettingsScreen.SelectSpotStyle 1");
+				Game.Press("settingScreenScript.PlayWithFriends 37");
+				Game.Until(() => Application.loadedLevelName == "playwithFriends" && Game.Find("Grid/1/invite") != null, 20f);
+				Assert.StartsWith("clicked", Program.Click("Grid/0/invite"));
+				Assert.StartsWith("clicked", Program.Click("Grid/1/invite"));
+				foreach (Player friend in friends)
+				{
+					friend.LookFor("Ana Lima wants to add you as friend in Dominos");
+					friend.Send("press checkFriendRequest.OnAccept");
+				}
+				Game.Until(() => Application.loadedLevelName == "Facebook3Draw" && GameObject.Find("GameplayScene") != null, 30f);
+				ThreeDrawPackGameplay draw = UnityEngine.Object.FindObjectOfType<ThreeDrawPackGameplay>();
+				Until(() => draw.PlayerMe.transform.childCount == 7 && draw.drawPoses.Count == 7);
+				Transform deck = GameObject.Find("Poses White Colored New(Clone)").transform;
+				Assert.All(draw.drawPoses, tile => Assert.Equal(deck, tile.transform.parent));
+			}
+			finally
+			{
+				foreach (Player friend in friends)
+					friend.Dispose();
+			}
+		}
+	}
 }
