@@ -9,38 +9,41 @@ public static class ThreeBlockScenes
 
 	public static void Random3()
 	{
-		GameObject gameplay = GameScenes.RandomLobby(out ThreeRandomGameManager lobby);
-		GameScenes.Table<ThreeSevenRandomGameplay>(gameplay, Slots7, game =>
-		{
-			game.myName = lobby.myGameName;
-			game.player2name = lobby.myOppoName1;
-			game.player3name = lobby.myOppoName2;
-			Build.Fields(game, gameplay, "computertimer1", "computertimer2");
-		});
+		Random<ThreeSevenRandomGameplay>(Slots7);
 	}
 
 	public static void Facebook3Random()
 	{
-		GameObject gameplay = Waiting();
-		GameScenes.Table<ThreeSevenRandomGameplay>(gameplay, Slots7, game => Build.Fields(game, gameplay, "player2name", "player3name", "computertimer1", "computertimer2"));
+		Facebook<ThreeSevenRandomGameplay>(Slots7);
 	}
 
 	public static void Random39()
 	{
-		GameObject gameplay = GameScenes.RandomLobby(out ThreeRandomGameManager lobby);
-		GameScenes.Table<ThreeNineRandomGameplay>(gameplay, Slots9, game =>
-		{
-			game.myName = lobby.myGameName;
-			game.player2name = lobby.myOppoName1;
-			game.player3name = lobby.myOppoName2;
-			Build.Fields(game, gameplay, "computertimer1", "computertimer2");
-		});
+		Random<ThreeNineRandomGameplay>(Slots9);
 	}
 
 	public static void Facebook39()
 	{
+		Facebook<ThreeNineRandomGameplay>(Slots9);
+	}
+
+	static void Random<T>(int slots) where T : MonoBehaviour, new()
+	{
+		GameObject gameplay = GameScenes.RandomLobby(out ThreeRandomGameManager lobby);
+		GameScenes.Table<T>(gameplay, slots, game =>
+		{
+			dynamic script = game;
+			script.myName = lobby.myGameName;
+			script.player2name = lobby.myOppoName1;
+			script.player3name = lobby.myOppoName2;
+			Build.Fields(game, gameplay, "computertimer1", "computertimer2");
+		});
+	}
+
+	static void Facebook<T>(int slots) where T : MonoBehaviour, new()
+	{
 		GameObject gameplay = Waiting();
-		GameScenes.Table<ThreeNineRandomGameplay>(gameplay, Slots9, game => Build.Fields(game, gameplay, "player2name", "player3name", "computertimer1", "computertimer2"));
+		GameScenes.Table<T>(gameplay, slots, game => Build.Fields(game, gameplay, "player2name", "player3name", "computertimer1", "computertimer2"));
 	}
 
 	/// <summary>The waiting panel and Facebook3Seven (PhotonView 1), which opens the inactive GameplayScene when the room holds three.</summary>
