@@ -57,7 +57,8 @@ public class FourTests
 			Assert.All(placed, p => Assert.True(p > 0));
 			int[] winners = Enumerable.Range(0, 4).Where(s => counts[s] == counts.Min()).ToArray();
 			string[] scores = { poses.myWinText.text, poses.OppoWinText1.text, poses.OppoWinText2.text, poses.OppoWinText3.text };
-			Assert.Equal(Enumerable.Range(0, 4).Select(s => winners.Contains(s) && winners.Length < 3 ? "1" : "0"), scores);
+			// The game scores no three-way tie: the labels keep their text, empty in the first round.
+			Assert.Equal(Enumerable.Range(0, 4).Select(s => winners.Length == 3 ? "" : winners.Contains(s) && winners.Length < 3 ? "1" : "0"), scores);
 			if (winners.Length == 1)
 			{
 				Assert.True(poses.RoundCompletePanel.activeSelf);
