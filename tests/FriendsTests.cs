@@ -5,15 +5,25 @@ using Xunit;
 
 public class FriendsTests
 {
-	/// <summary>B (account 1002) signs in first; then this player, A (1001), opens the 1v1-with-friends lobby.</summary>
-	static Player OpenLobbyWithFriendSignedIn(Game game)
+	/// <summary>The friends (players with these accounts) sign in first; then this player, A (1001), reaches the settings screen.</summary>
+	public static Player[] SignInAfterFriends(params string[] accounts)
 	{
-		Player friend = new Player("1002");
-		friend.Send("press FacebookHandlerScript.LoginWithFacebook");
-		friend.WaitFor("ResponseFB");
+		Player[] friends = accounts.Select(account => new Player(account)).ToArray();
+		foreach (Player friend in friends)
+		{
+			friend.Send("press FacebookHandlerScript.LoginWithFacebook");
+			friend.WaitFor("ResponseFB");
+		}
 		Environment.SetEnvironmentVariable("FB_ACCOUNT", "1001");
 		Game.Press("FacebookHandlerScript.LoginWithFacebook");
 		Game.Until(() => Application.loadedLevelName == Scenes.Settings && PlayerPrefs.GetString("userID") != "");
+		return friends;
+	}
+
+	/// <summary>B (account 1002) signs in first; then this player, A (1001), opens the 1v1-with-friends lobby.</summary>
+	static Player OpenLobbyWithFriendSignedIn(Game game)
+	{
+		Player friend = SignInAfterFriends("1002")[0];
 		Engine.Frame(0.1f);
 		Game.Press("settingScreenScript.PlayWithFriends 1");
 		Game.Until(() => Application.loadedLevelName == "playwithFriends" && Game.Find("Grid/0/invite") != null, 20f);

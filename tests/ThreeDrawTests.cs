@@ -265,17 +265,9 @@ public class ThreeDrawTests
 	{
 		using (Game run = new Game())
 		{
-			Player[] friends = { new Player("1002"), new Player("1003") };
+			Player[] friends = FriendsTests.SignInAfterFriends("1002", "1003");
 			try
 			{
-				foreach (Player friend in friends)
-				{
-					friend.Send("press FacebookHandlerScript.LoginWithFacebook");
-					friend.WaitFor("ResponseFB");
-				}
-				Environment.SetEnvironmentVariable("FB_ACCOUNT", "1001");
-				Game.Press("FacebookHandlerScript.LoginWithFacebook");
-				Game.Until(() => Application.loadedLevelName == Scenes.Settings && PlayerPrefs.GetString("userID") != "");
 				Game.Press("SettingsScreen.SelectDominosColor 1");
 				Game.Press("SettingsScreen.SelectSpotStyle 1");
 				Game.Press("settingScreenScript.PlayWithFriends 37");
