@@ -271,7 +271,7 @@ public class ThreeDrawTests
 				Game.Press("SettingsScreen.SelectDominosColor 1");
 				Game.Press("SettingsScreen.SelectSpotStyle 1");
 				Game.Press("settingScreenScript.PlayWithFriends 37");
-				Game.Until(() => Application.loadedLevelName == "playwithFriends" && Game.Find("Grid/1/invite") != null, 20f);
+				Game.Until(() => Application.loadedLevelName == "playwithFriends" && Game.Find("Grid/1/invite") != null);
 				Assert.StartsWith("clicked", Program.Click("Grid/0/invite"));
 				Assert.StartsWith("clicked", Program.Click("Grid/1/invite"));
 				foreach (Player friend in friends)
@@ -279,7 +279,7 @@ public class ThreeDrawTests
 					friend.LookFor("Ana Lima wants to add you as friend in Dominos");
 					friend.Send("press checkFriendRequest.OnAccept");
 				}
-				Game.Until(() => Application.loadedLevelName == "Facebook3Draw" && GameObject.Find("GameplayScene") != null, 30f);
+				Game.Until(() => Application.loadedLevelName == "Facebook3Draw" && GameObject.Find("GameplayScene") != null);
 				ThreeDrawPackGameplay draw = UnityEngine.Object.FindObjectOfType<ThreeDrawPackGameplay>();
 				Until(() => draw.PlayerMe.transform.childCount == 7 && draw.drawPoses.Count == 7);
 				Transform deck = GameObject.Find("Poses White Colored New(Clone)").transform;
