@@ -17,6 +17,8 @@ public class FriendsTests
 		Environment.SetEnvironmentVariable("FB_ACCOUNT", "1001");
 		Game.Press("FacebookHandlerScript.LoginWithFacebook");
 		Game.Until(() => Application.loadedLevelName == Scenes.Settings && PlayerPrefs.GetString("userID") != "");
+		// The settings screen's first frame (its Start clears playerType), as a player sees it before pressing.
+		Engine.Frame(0.1f);
 		return friends;
 	}
 
@@ -24,7 +26,6 @@ public class FriendsTests
 	static Player OpenLobbyWithFriendSignedIn(Game game)
 	{
 		Player friend = SignInAfterFriends("1002")[0];
-		Engine.Frame(0.1f);
 		Game.Press("settingScreenScript.PlayWithFriends 1");
 		Game.Until(() => Application.loadedLevelName == "playwithFriends" && Game.Find("Grid/0/invite") != null, 20f);
 		Assert.Equal("Ben Okafor", Game.Find("Grid/0/Name").GetComponent<UILabel>().text);
