@@ -5,23 +5,6 @@ using Xunit;
 
 public class DrawTests
 {
-	/// <summary>The hands at the end of each frame, before the board is cleared, until a round ends.</summary>
-	class Hands : MonoBehaviour
-	{
-		public TwoPackGameplay game;
-		public int mine = 7, computers = 7;
-		public bool over;
-
-		void LateUpdate()
-		{
-			if (over)
-				return;
-			mine = game.PlayerMe.transform.childCount;
-			computers = game.opponentPoses.transform.childCount;
-			over = game.RoundCompletePanel.activeSelf || game.gamedrawPanel.activeSelf;
-		}
-	}
-
 	static int Field(object o, string name)
 	{
 		return (int)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
@@ -58,23 +41,26 @@ public class DrawTests
 			Assert.Equal(7, draw.PlayerMe.transform.childCount + draw.UsedPosed.transform.childCount);
 			Assert.Equal(7, draw.opponentPoses.transform.childCount);
 			Assert.Equal(14, draw.otherPoses.transform.childCount);
-			Hands hands = new GameObject("Hands").AddComponent<Hands>();
-			hands.game = draw;
-			int placed = 0, draws = 0;
+			int placed = 0, draws = 0, mine = 7, computers = 7;
 			string winner = null, score = null;
-			Round.PlayUntil(() =>
+			new GameObject("Probe").AddComponent<Round.Probe>().look = () =>
 			{
-				if (winner == null)
-					placed = System.Math.Max(placed, draw.UsedPosed.transform.childCount);
-				if (winner == null && (draw.RoundCompletePanel.activeSelf || draw.gamedrawPanel.activeSelf))
+				if (winner != null)
+					return;
+				placed = System.Math.Max(placed, draw.UsedPosed.transform.childCount);
+				mine = draw.PlayerMe.transform.childCount;
+				computers = draw.opponentPoses.transform.childCount;
+				if (draw.RoundCompletePanel.activeSelf || draw.gamedrawPanel.activeSelf)
 				{
 					winner = draw.gamedrawPanel.activeSelf ? "draw" : draw.roundwinnerName.text;
 					score = draw.myWinText.text + " " + draw.OppoWinText.text;
 				}
+			};
+			Round.PlayUntil(() =>
+			{
 				draws += Draw(draw);
 				return winner != null && draws > 0;
 			}, "TwoPackGameplay");
-			int mine = hands.mine, computers = hands.computers;
 			Assert.True(placed > 2);
 			Assert.Equal(mine < computers ? PlayerPrefs.GetString("name") : mine > computers ? "Computer" : "draw", winner);
 			Assert.Equal(winner == "draw" ? "0 0" : mine < computers ? "1 0" : "0 1", score);

@@ -42,19 +42,21 @@ public class OneVsOneTests
 			Assert.Equal(14, poses.PlayerMe.transform.childCount + poses.opponentPoses.transform.childCount + poses.UsedPosed.transform.childCount);
 			int placed = 0, mine = 7, computers = 7, refused = 0;
 			string winner = null, score = null;
-			Round.PlayUntil(() =>
+			new GameObject("Probe").AddComponent<Round.Probe>().look = () =>
 			{
-				if (winner == null && poses.PlayerMe.transform.childCount + poses.opponentPoses.transform.childCount > 0)
-				{
-					placed = System.Math.Max(placed, poses.UsedPosed.transform.childCount);
-					mine = poses.PlayerMe.transform.childCount;
-					computers = poses.opponentPoses.transform.childCount;
-				}
-				if (winner == null && (poses.RoundCompletePanel.activeSelf || poses.gamedrawPanel.activeSelf))
+				if (winner != null)
+					return;
+				placed = System.Math.Max(placed, poses.UsedPosed.transform.childCount);
+				mine = poses.PlayerMe.transform.childCount;
+				computers = poses.opponentPoses.transform.childCount;
+				if (poses.RoundCompletePanel.activeSelf || poses.gamedrawPanel.activeSelf)
 				{
 					winner = poses.gamedrawPanel.activeSelf ? "draw" : poses.roundwinnerName.text;
 					score = poses.myWinText.text + " " + poses.OppoWinText.text;
 				}
+			};
+			Round.PlayUntil(() =>
+			{
 				refused += TryTheWrongEnd(poses);
 				return winner != null && refused > 0;
 			}, "DistributePoses");

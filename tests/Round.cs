@@ -4,6 +4,13 @@ using UnityEngine;
 /// <summary>Plays the local player's turns as a user does: a playable tile, then an offered slot; the pass button when nothing fits.</summary>
 public static class Round
 {
+	/// <summary>Looks at the table at the end of every frame: after the moves, before the round's tiles are destroyed.</summary>
+	public class Probe : MonoBehaviour
+	{
+		public System.Action look;
+		void LateUpdate() { look(); }
+	}
+
 	static bool Clickable(GameObject go)
 	{
 		BoxCollider collider = go.GetComponent<BoxCollider>();

@@ -5,13 +5,6 @@ using Xunit;
 
 public class ThreeBlockTests
 {
-	/// <summary>Looks at the table at the end of every frame: after the moves, before the round's tiles are destroyed.</summary>
-	class Probe : MonoBehaviour
-	{
-		public System.Action look;
-		void LateUpdate() { look(); }
-	}
-
 	[Fact]
 	public void ARoundOfSevenEachAgainstTheComputersEndsWithTheWinnerAndTheScore()
 	{
@@ -44,7 +37,7 @@ public class ThreeBlockTests
 			List<string> moves = new List<string>();
 			string[] score = null, shown = null;
 			bool drawn = false, dealtAgain = false;
-			new GameObject("Probe").AddComponent<Probe>().look = () =>
+			new GameObject("Probe").AddComponent<Round.Probe>().look = () =>
 			{
 				if (score == null)
 				{
