@@ -41,29 +41,14 @@ public class DrawTests
 			Assert.Equal(7, draw.PlayerMe.transform.childCount + draw.UsedPosed.transform.childCount);
 			Assert.Equal(7, draw.opponentPoses.transform.childCount);
 			Assert.Equal(14, draw.otherPoses.transform.childCount);
-			int placed = 0, draws = 0, mine = 7, computers = 7;
-			string winner = null, score = null;
-			new GameObject("Probe").AddComponent<Round.Probe>().look = () =>
-			{
-				if (winner != null)
-					return;
-				placed = System.Math.Max(placed, draw.UsedPosed.transform.childCount);
-				mine = draw.PlayerMe.transform.childCount;
-				computers = draw.opponentPoses.transform.childCount;
-				if (draw.RoundCompletePanel.activeSelf || draw.gamedrawPanel.activeSelf)
-				{
-					winner = draw.gamedrawPanel.activeSelf ? "draw" : draw.roundwinnerName.text;
-					score = draw.myWinText.text + " " + draw.OppoWinText.text;
-				}
-			};
+			int draws = 0;
+			Round.FirstRound end = Round.WatchTheFirstRound(draw);
 			Round.PlayUntil(() =>
 			{
 				draws += Draw(draw);
-				return winner != null && draws > 0;
+				return end.winner != null && draws > 0;
 			}, "TwoPackGameplay");
-			Assert.True(placed > 2);
-			Assert.Equal(mine < computers ? PlayerPrefs.GetString("name") : mine > computers ? "Computer" : "draw", winner);
-			Assert.Equal(winner == "draw" ? "0 0" : mine < computers ? "1 0" : "0 1", score);
+			end.AssertTheWinnerAndTheScore();
 		}
 	}
 

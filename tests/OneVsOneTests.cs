@@ -40,29 +40,14 @@ public class OneVsOneTests
 			DistributePoses poses = Round.AgainstTheComputer<DistributePoses>("Random1v1", 1);
 			Assert.Equal("Computer", poses.player2name.text);
 			Assert.Equal(14, poses.PlayerMe.transform.childCount + poses.opponentPoses.transform.childCount + poses.UsedPosed.transform.childCount);
-			int placed = 0, mine = 7, computers = 7, refused = 0;
-			string winner = null, score = null;
-			new GameObject("Probe").AddComponent<Round.Probe>().look = () =>
-			{
-				if (winner != null)
-					return;
-				placed = System.Math.Max(placed, poses.UsedPosed.transform.childCount);
-				mine = poses.PlayerMe.transform.childCount;
-				computers = poses.opponentPoses.transform.childCount;
-				if (poses.RoundCompletePanel.activeSelf || poses.gamedrawPanel.activeSelf)
-				{
-					winner = poses.gamedrawPanel.activeSelf ? "draw" : poses.roundwinnerName.text;
-					score = poses.myWinText.text + " " + poses.OppoWinText.text;
-				}
-			};
+			int refused = 0;
+			Round.FirstRound end = Round.WatchTheFirstRound(poses);
 			Round.PlayUntil(() =>
 			{
 				refused += TryTheWrongEnd(poses);
-				return winner != null && refused > 0;
+				return end.winner != null && refused > 0;
 			}, "DistributePoses");
-			Assert.True(placed > 2);
-			Assert.Equal(mine < computers ? PlayerPrefs.GetString("name") : mine > computers ? "Computer" : "draw", winner);
-			Assert.Equal(winner == "draw" ? "0 0" : mine < computers ? "1 0" : "0 1", score);
+			end.AssertTheWinnerAndTheScore();
 
 			Game.Press("gameUIManager.showPanel Player");
 			Assert.NotNull(GameObject.Find("OptionPanel"));

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using Xunit;
 
 /// <summary>Plays the local player's turns as a user does: a playable tile, then an offered slot; the pass button when nothing fits.</summary>
 public static class Round
@@ -9,6 +10,41 @@ public static class Round
 	{
 		public System.Action look;
 		void LateUpdate() { look(); }
+	}
+
+	/// <summary>A 1v1 table against the computer as it stands at the end of the frame whose panel first shows a round's end.</summary>
+	public class FirstRound
+	{
+		public int placed, mine = 7, computers = 7;
+		public string winner, score;
+
+		/// <summary>The fewer tiles win the round, on the panel and on the score; equal hands are a draw.</summary>
+		public void AssertTheWinnerAndTheScore()
+		{
+			Assert.True(placed > 2);
+			Assert.Equal(mine < computers ? PlayerPrefs.GetString("name") : mine > computers ? "Computer" : "draw", winner);
+			Assert.Equal(winner == "draw" ? "0 0" : mine < computers ? "1 0" : "0 1", score);
+		}
+	}
+
+	/// <summary>Watches the table until the first round ends: the most tiles on the board, the hands, the panel's winner ("draw" on the draw panel) and the scores.</summary>
+	public static FirstRound WatchTheFirstRound(dynamic game)
+	{
+		FirstRound end = new FirstRound();
+		new GameObject("Probe").AddComponent<Probe>().look = () =>
+		{
+			if (end.winner != null)
+				return;
+			end.placed = System.Math.Max(end.placed, (int)game.UsedPosed.transform.childCount);
+			end.mine = game.PlayerMe.transform.childCount;
+			end.computers = game.opponentPoses.transform.childCount;
+			if (game.RoundCompletePanel.activeSelf || game.gamedrawPanel.activeSelf)
+			{
+				end.winner = game.gamedrawPanel.activeSelf ? "draw" : game.roundwinnerName.text;
+				end.score = game.myWinText.text + " " + game.OppoWinText.text;
+			}
+		};
+		return end;
 	}
 
 	static bool Clickable(GameObject go)
