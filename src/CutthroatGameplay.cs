@@ -3716,6 +3716,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			}
 			// Matching order: left end first, then right end. The Up face is checked before the
 			// Down face. No match counts as a pass for that computer player.
+			if (UsedPosed.transform.childCount == 0) _lastUp = _lastDown = currentUp;
 			if (currentUp == _lastUp) {
 				_matchWith = MATCH.Up;
 				opponentCurrentPos.transform.position = activeLeft.transform.position;
@@ -3808,6 +3809,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					}
 				}
 			}
+			if (UsedPosed.transform.childCount == 0) _lastUp = _lastDown = currentUp;
 			if (currentUp == _lastUp) {
 				_matchWith = MATCH.Up;
 				opponentCurrentPos.transform.position = activeLeft.transform.position;
@@ -3898,6 +3900,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					}
 				}
 			}
+			if (UsedPosed.transform.childCount == 0) _lastUp = _lastDown = currentUp;
 			if (currentUp == _lastUp) {
 				_matchWith = MATCH.Up;
 				opponentCurrentPos.transform.position = activeLeft.transform.position;
@@ -4459,7 +4462,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		opponentWin1 = Player2.transform.childCount;
 		opponentWin2 = Player3.transform.childCount;
 		opponentWin3 = Player4.transform.childCount;
-		if (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0 || Player3.transform.childCount == 0 || Player4.transform.childCount == 0) {
+		if (UsedPosed.transform.childCount != 0 && (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0 || Player3.transform.childCount == 0 || Player4.transform.childCount == 0)) {
 			print ("Game Over");
 			displayScore ();
 			ClearTheGame ();

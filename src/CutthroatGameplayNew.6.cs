@@ -27,6 +27,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 					}
 				}
 			}
+			if (UsedPosed.transform.childCount == 0) _lastUp = _lastDown = currentUp;
 			if (currentUp == _lastUp) {
 				_matchWith = MATCH.Up;
 				opponentCurrentPos.transform.position = activeLeft.transform.position;
@@ -579,8 +580,8 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Offline, the round ends when a hand is empty or when all four players have passed at least
-	/// three times each.
+	/// Offline, the round ends when a hand is empty while tiles lie on the board (between rounds no
+	/// hand holds any) or when all four players have passed at least three times each.
 	/// </summary>
 	public void winConditions(){
 		// Offline no opponentNumber call counts the computers' tiles, so the hands are counted here.
@@ -588,7 +589,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 		opponentWin1 = Player2.transform.childCount;
 		opponentWin2 = Player3.transform.childCount;
 		opponentWin3 = Player4.transform.childCount;
-		if (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0 || Player3.transform.childCount == 0 || Player4.transform.childCount == 0) {
+		if (UsedPosed.transform.childCount != 0 && (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0 || Player3.transform.childCount == 0 || Player4.transform.childCount == 0)) {
 			print ("Game Over");
 			displayScore ();
 			ClearTheGame ();

@@ -567,7 +567,8 @@ public partial class CutthroatGameplayNew{
 			}
 			// Matches are tried in a fixed order: the tile's up rank against _lastUp, then its
 			// down rank against _lastUp, then both against _lastDown. A tile that fits both ends
-			// always goes to the left.
+			// always goes to the left. A round's opening tile goes on slot "0", the left end's.
+			if (UsedPosed.transform.childCount == 0) _lastUp = _lastDown = currentUp;
 			if(currentUp == _lastUp)
 			{
 				_matchWith = MATCH.Up;
@@ -674,6 +675,7 @@ public partial class CutthroatGameplayNew{
 					}
 				}
 			}
+			if (UsedPosed.transform.childCount == 0) _lastUp = _lastDown = currentUp;
 			if(currentUp == _lastUp)
 			{
 				_matchWith = MATCH.Up;

@@ -2190,6 +2190,7 @@ public class DistributePoses : Photon.MonoBehaviour
             }
             
         }
+        if (UsedPosed.transform.childCount == 0) _lastUp = _lastDown = currentUp;
         if (currentUp == _lastUp)
         {
             _matchWith = MATCH.Up;
@@ -2396,7 +2397,7 @@ public class DistributePoses : Photon.MonoBehaviour
 
     public void winConditions()
     {
-        if (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0)
+        if (UsedPosed.transform.childCount != 0 && (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0))
         {
             print("Game Over");
 

@@ -3466,6 +3466,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                     }
                 }
             }
+            if (UsedPosed.transform.childCount == 0) _lastUp = _lastDown = currentUp;
             if (currentUp == _lastUp)
             {
                 _matchWith = MATCH.Up;
@@ -3621,6 +3622,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                     }
                 }
             }
+            if (UsedPosed.transform.childCount == 0) _lastUp = _lastDown = currentUp;
             if (currentUp == _lastUp)
             {
                 _matchWith = MATCH.Up;
@@ -4328,7 +4330,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     /// </summary>
     public void winConditions()
     {
-        if (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0 || Player3.transform.childCount == 0)
+        if (UsedPosed.transform.childCount != 0 && (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0 || Player3.transform.childCount == 0))
         {
             print("Game Over");
             displayScore();

@@ -3530,6 +3530,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 }
             }
             //if selected pose up is equal to the last place up then place to left (because 3 domimo ka ulta)
+            if (UsedPosed.transform.childCount == 0) _lastUp = _lastDown = currentUp;
             if (currentUp == _lastUp)
             {
                 _matchWith = MATCH.Up;
@@ -3672,6 +3673,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     }
                 }
             }
+            if (UsedPosed.transform.childCount == 0) _lastUp = _lastDown = currentUp;
             if (currentUp == _lastUp)
             {
                 _matchWith = MATCH.Up;
@@ -4249,7 +4251,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     public void winConditions()
     {
         //Win
-        if ((PlayerMe.transform.childCount == 0) || Player2.transform.childCount == 0 || Player3.transform.childCount == 0)
+        if (UsedPosed.transform.childCount != 0 && ((PlayerMe.transform.childCount == 0) || Player2.transform.childCount == 0 || Player3.transform.childCount == 0))
         {
             UnityEngine.MonoBehaviour.print("Game Over");
             displayScore();

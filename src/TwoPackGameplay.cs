@@ -2260,7 +2260,8 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
        }
     }
         // The left end (_lastUp) is tried before the right (_lastDown). A tile matching neither
-        // counts as one more computer pass.
+        // counts as one more computer pass. A round's opening tile goes on slot "0", the left end's.
+        if (UsedPosed.transform.childCount == 0) _lastUp = _lastDown = currentUp;
         if (currentUp == _lastUp)
         {
             _matchWith = MATCH.Up;
@@ -2465,7 +2466,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
 
   public void winConditions()
     {
-        if (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0)
+        if (UsedPosed.transform.childCount != 0 && (PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0))
         {
             print("Game Over");
             displayScore();
