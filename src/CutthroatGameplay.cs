@@ -290,10 +290,11 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
             }
         }
         // With four players the room is closed to new joiners, and each client broadcasts its
-        // profile so the others can fill names and pictures.
+        // profile so the others can fill names and pictures. It goes a second later, once every
+        // client has started and knows its opponents' ids.
         if (System.Linq.Enumerable.Count(PhotonNetwork.playerList) == 4) {
             PhotonNetwork.room.open = false;
-            Photonview.RPC("senID", PhotonTargets.All, myFBid, UnityEngine.PlayerPrefs.GetString("name"), myuserID, myID);
+            Invoke("sendID", 1f);
         }
 
         if (PhotonNetwork.isMasterClient) {
@@ -336,6 +337,10 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
         }
 	}
 		
+	void sendID() {
+		Photonview.RPC("senID", PhotonTargets.All, myFBid, UnityEngine.PlayerPrefs.GetString("name"), myuserID, myID);
+	}
+
 	[RPC]
     void senID(string fbid, string username, string userid, int id)
     {
