@@ -5,7 +5,7 @@ using Xunit;
 
 public class FourTests
 {
-	static int[] Counts(dynamic poses)
+	internal static int[] Counts(dynamic poses)
 	{
 		return new GameObject[] { poses.PlayerMe, poses.opponentPoses1, poses.opponentPoses2, poses.opponentPoses3 }.Select(h => h.transform.childCount).ToArray();
 	}
@@ -15,6 +15,27 @@ public class FourTests
 	{
 		int[] ends = new[] { "_lastUp", "_lastDown" }.Select(f => (int)poses.GetType().GetField(f, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(poses)).ToArray();
 		return hand.GetComponentsInChildren<PoseRankScript>().Any(t => ends.Contains((int)t.LeftRank) || ends.Contains((int)t.RightRank));
+	}
+
+	/// <summary>
+	/// The score labels after a round that left these tiles in the four hands, from the labels before
+	/// it (empty before the first score): the fewest tiles win a point each, but the game scores no
+	/// three-way tie (the labels keep their text). The round panel names the seat that then leads on
+	/// points alone. Returns the seats with the fewest tiles.
+	/// </summary>
+	internal static int[] AssertTheScore(MonoBehaviour game, int[] left, string[] before, string[] names)
+	{
+		dynamic poses = game;
+		int[] winners = Enumerable.Range(0, 4).Where(s => left[s] == left.Min()).ToArray();
+		int[] points = Enumerable.Range(0, 4).Select(s => (before[s] == "" ? 0 : int.Parse(before[s])) + (winners.Length < 3 && winners.Contains(s) ? 1 : 0)).ToArray();
+		string[] scores = { poses.myWinText.text, poses.OppoWinText1.text, poses.OppoWinText2.text, poses.OppoWinText3.text };
+		Assert.Equal(winners.Length == 3 ? before : points.Select(p => p.ToString()).ToArray(), scores);
+		if (points.Count(p => p == points.Max()) == 1)
+		{
+			Assert.True(poses.RoundCompletePanel.activeSelf);
+			Assert.Equal(names[System.Array.IndexOf(points, points.Max())], poses.roundwinnerName.text);
+		}
+		return winners;
 	}
 
 	/// <summary>
@@ -55,15 +76,7 @@ public class FourTests
 				counts[turn]--;
 			placed[turn] += moves ? 1 : 0;
 			Assert.All(placed, p => Assert.True(p > 0));
-			int[] winners = Enumerable.Range(0, 4).Where(s => counts[s] == counts.Min()).ToArray();
-			string[] scores = { poses.myWinText.text, poses.OppoWinText1.text, poses.OppoWinText2.text, poses.OppoWinText3.text };
-			// The game scores no three-way tie: the labels keep their text, empty in the first round.
-			Assert.Equal(Enumerable.Range(0, 4).Select(s => winners.Length == 3 ? "" : winners.Contains(s) && winners.Length < 3 ? "1" : "0"), scores);
-			if (winners.Length == 1)
-			{
-				Assert.True(poses.RoundCompletePanel.activeSelf);
-				Assert.Equal(names[winners[0]], poses.roundwinnerName.text);
-			}
+			int[] winners = AssertTheScore(found, counts, new[] { "", "", "", "" }, names);
 			// The next deal, unless all four tied.
 			if (winners.Length < 4)
 				Game.Until(() => Counts(found).Sum() == 28, 5f);

@@ -68,4 +68,38 @@ public class FriendsTests
 			Assert.Equal(WebServer.FriendRequest.Declined, game.Web.Requests.Single().Status);
 		}
 	}
+
+	/// <summary>Ana (this process) invites Ben, Chloe and Dev to a Facebook4six table; every table names its three opponents, whichever client opens it first.</summary>
+	[Fact]
+	public void EveryFourSixTableNamesItsThreeOpponents()
+	{
+		using (Game game = new Game())
+		{
+			Player[] friends = SignInAfterFriends("1002", "1003", "1004");
+			try
+			{
+				Game.Press("settingScreenScript.PlayWithFriends 46");
+				Game.Until(() => Application.loadedLevelName == "playwithFriends" && Game.Find("Grid/2/invite") != null, 20f);
+				for (int i = 0; i < 3; i++)
+					Assert.StartsWith("clicked", Program.Click("Grid/" + i + "/invite"));
+				foreach (Player friend in friends)
+				{
+					friend.LookFor("Ana Lima wants to add you as friend in Dominos");
+					friend.Send("press checkFriendRequest.OnAccept");
+				}
+				Game.Until(() => GameObject.Find("GameplayScene") != null, 30f);
+				CutthroatGameplay table = UnityEngine.Object.FindObjectOfType<CutthroatGameplay>();
+				string[] names = { "Ana Lima", "Ben Okafor", "Chloe Martin", "Dev Patel" };
+				Game.Until(() => new[] { table.player2name, table.player3name, table.player4name }.Select(l => l.text).OrderBy(n => n).SequenceEqual(names.Skip(1)), 10f);
+				for (int i = 0; i < 3; i++)
+					foreach (string name in names.Where(n => n != names[i + 1]))
+						friends[i].LookFor("name \"" + name + "\"");
+			}
+			finally
+			{
+				foreach (Player friend in friends)
+					friend.Dispose();
+			}
+		}
+	}
 }

@@ -11,6 +11,7 @@ public sealed class Player : IDisposable
 	readonly Process process;
 	readonly StringBuilder output = new StringBuilder();
 	readonly string prefs = Path.GetTempFileName();
+	bool disposed;
 
 	public Player(string fbAccount = null)
 	{
@@ -60,10 +61,17 @@ public sealed class Player : IDisposable
 		}
 	}
 
+	/// <summary>Ends the player's process; once is enough, later calls do nothing.</summary>
 	public void Dispose()
 	{
+		if (disposed)
+			return;
+		disposed = true;
 		if (!process.HasExited)
+		{
 			process.Kill();
+			process.WaitForExit();
+		}
 		process.Dispose();
 		File.Delete(prefs);
 	}

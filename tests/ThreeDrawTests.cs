@@ -12,19 +12,19 @@ using Xunit;
 /// </summary>
 public class ThreeDrawTests
 {
-	static int Field(object o, string name)
+	internal static int Field(object o, string name)
 	{
 		return (int)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 	}
 
 	/// <summary>Runs this process's frames in real time, as the other players' processes run theirs, until the condition holds.</summary>
-	static void Until(Func<bool> condition, float seconds = 60f)
+	internal static void Until(Func<bool> condition, float seconds = 60f)
 	{
 		Assert.True(Engine.RunUntil(condition, seconds, 1f / 30f, 33));
 	}
 
 	/// <summary>What the player prints for the command; an unknown script's reply marks the end.</summary>
-	static string Send(Player p, string command)
+	internal static string Send(Player p, string command)
 	{
 		int mark = p.Output.Length;
 		p.Send(command);
@@ -34,7 +34,7 @@ public class ThreeDrawTests
 	}
 
 	/// <summary>How many objects lie right under the named object on the screen, -1 when it is not shown.</summary>
-	static int Count(string screen, string name)
+	internal static int Count(string screen, string name)
 	{
 		string[] lines = screen.Split('\n');
 		int at = Array.FindIndex(lines, l => l.Trim() == name || l.TrimStart().StartsWith(name + " "));
@@ -82,13 +82,48 @@ public class ThreeDrawTests
 	}
 
 	/// <summary>
+	/// The seat's player lays a tile as the player does, the tile chosen from its hand as this
+	/// process's table shows it: the highest double on the empty board (slot 0), else a tile that
+	/// fits an open end, on that end's next slot. True once the tile reached the board (or the round
+	/// ended), false when no tile fits, null while the player's screen does not take the click yet.
+	/// </summary>
+	internal static bool? Lay(MonoBehaviour game, Player player, Transform hand, Func<bool> over)
+	{
+		int up = Field(game, "_lastUp"), down = Field(game, "_lastDown");
+		dynamic table = game;
+		Transform board = table._places.transform, used = table.UsedPosed.transform;
+		bool opening = used.childCount == 0;
+		Transform tile = hand.Cast<Transform>().Where(t => opening ? t.GetComponent<PoseRankScript>().LeftRank == (GameEnum.UP_RANK)t.GetComponent<PoseRankScript>().RightRank : Fits(t, up, down))
+			.OrderByDescending(t => (int)t.GetComponent<PoseRankScript>().LeftRank).FirstOrDefault();
+		if (tile == null)
+			return false;
+		bool left = new[] { (int)tile.GetComponent<PoseRankScript>().LeftRank, (int)tile.GetComponent<PoseRankScript>().RightRank }.Contains(up);
+		string slot = opening ? "0" : board.Cast<Transform>().Select(s => s.name).First(s => s != "0" && board.Find(s).tag == "empty" && int.Parse(s) % 2 == (left ? 0 : 1));
+		if (!Send(player, "click PlayerMe/" + tile.name).Contains("clicked"))
+			return null;
+		Assert.Contains("clicked", Send(player, "click _places/" + slot));
+		Until(() => tile.parent == used || over());
+		return true;
+	}
+
+	/// <summary>The seat's player presses the pass button its screen shows, and the turn moves on; null while the screen does not show it.</summary>
+	internal static string Pass(MonoBehaviour game, Player player, int seat, string screen)
+	{
+		if (Count(screen, "passBtn") < 0)
+			return null;
+		Send(player, "press " + game.GetType().Name + ".PassTheTurn");
+		Until(() => Field(game, "_turnValue") != seat);
+		return "passed";
+	}
+
+	/// <summary>
 	/// The move of the seat whose turn it is, as its player makes it: a playable tile and its slot
 	/// (the opening double on slot 0), else the draw button, else the pass button. Returns what was
 	/// done, or null while the seat's screen is not ready for it.
 	/// </summary>
 	static string Turn(ThreeDrawPackGameplay game, Player[] others, int seat)
 	{
-		int up = Field(game, "_lastUp"), down = Field(game, "_lastDown"), boneyard = Table(game)[3];
+		int boneyard = Table(game)[3];
 		if (seat == 0)
 		{
 			if (Round.Move())
@@ -105,20 +140,10 @@ public class ThreeDrawTests
 			return "passed";
 		}
 		Player player = others[seat - 1];
-		Transform hand = Hand(game, seat), board = game._places.transform;
-		bool opening = game.UsedPosed.transform.childCount == 0;
-		Transform tile = hand.Cast<Transform>().Where(t => opening ? t.GetComponent<PoseRankScript>().LeftRank == (GameEnum.UP_RANK)t.GetComponent<PoseRankScript>().RightRank : Fits(t, up, down))
-			.OrderByDescending(t => (int)t.GetComponent<PoseRankScript>().LeftRank).FirstOrDefault();
-		if (tile != null)
-		{
-			bool left = new[] { (int)tile.GetComponent<PoseRankScript>().LeftRank, (int)tile.GetComponent<PoseRankScript>().RightRank }.Contains(up);
-			string slot = opening ? "0" : board.Cast<Transform>().Select(s => s.name).First(s => s != "0" && board.Find(s).tag == "empty" && int.Parse(s) % 2 == (left ? 0 : 1));
-			if (!Send(player, "click PlayerMe/" + tile.name).Contains("clicked"))
-				return null;
-			Assert.Contains("clicked", Send(player, "click _places/" + slot));
-			Until(() => tile.parent == game.UsedPosed.transform || Over(game));
-			return "placed";
-		}
+		Transform hand = Hand(game, seat);
+		bool? laid = Lay(game, player, hand, () => Over(game));
+		if (laid != false)
+			return laid == true ? "placed" : null;
 		string screen = Send(player, "look");
 		int held = hand.childCount;
 		if (boneyard > 0 && Count(screen, "drawButton") >= 0)
@@ -128,29 +153,29 @@ public class ThreeDrawTests
 			return "drew";
 		}
 		Assert.True(boneyard > 0 || Count(screen, "drawButton") < 0, "a draw button with an empty boneyard");
-		if (Count(screen, "passBtn") < 0)
-			return null;
-		Send(player, "press ThreeDrawPackGameplay.PassTheTurn");
-		Until(() => Field(game, "_turnValue") != seat);
-		return "passed";
+		return Pass(game, player, seat, screen);
 	}
 
-	/// <summary>North opens the random room, East and then South join it; the game opens on all three and North deals.</summary>
-	static ThreeDrawPackGameplay Meet(Player[] others)
+	/// <summary>
+	/// This process opens the random room of the scene and so is its master (North); the others join
+	/// it one after another and so take the seats after it in turn (East, South, West). The game
+	/// opens on all and this process deals.
+	/// </summary>
+	internal static T Meet<T>(string scene, Player[] others) where T : MonoBehaviour
 	{
 		Game.Press("serverHandler.Register");
 		Until(() => Application.loadedLevelName == Scenes.Settings);
-		Game.Press("settingScreenScript.RandomGame Random3Draw");
+		Game.Press("settingScreenScript.RandomGame " + scene);
 		Until(() => PhotonNetwork.inRoom, 20f);
 		for (int i = 0; i < others.Length; i++)
 		{
 			others[i].Send("press serverHandler.Register");
 			others[i].WaitFor("flag = 1");
-			others[i].Send("press settingScreenScript.RandomGame Random3Draw");
+			others[i].Send("press settingScreenScript.RandomGame " + scene);
 			Until(() => PhotonNetwork.playerList.Length == i + 2, 30f);
 		}
 		Until(() => GameObject.Find("GameplayScene") != null, 30f);
-		ThreeDrawPackGameplay game = UnityEngine.Object.FindObjectOfType<ThreeDrawPackGameplay>();
+		dynamic game = UnityEngine.Object.FindObjectOfType<T>();
 		Until(() => game.PlayerMe.transform.childCount == 7);
 		return game;
 	}
@@ -168,7 +193,7 @@ public class ThreeDrawTests
 			Player[] others = { new Player(), new Player() };
 			try
 			{
-				ThreeDrawPackGameplay game = Meet(others);
+				ThreeDrawPackGameplay game = Meet<ThreeDrawPackGameplay>("Random3Draw", others);
 				string[] names = { game.myName.text, game.player2name.text, game.player3name.text };
 				Assert.Equal(new[] { 7, 7, 7, 7, 0 }, Table(game));
 				SameTable(game, others);
@@ -230,7 +255,7 @@ public class ThreeDrawTests
 			Player[] others = { new Player(), new Player() };
 			try
 			{
-				ThreeDrawPackGameplay game = Meet(others);
+				ThreeDrawPackGameplay game = Meet<ThreeDrawPackGameplay>("Random3Draw", others);
 				int missed = 0;
 				bool placedSince = false;
 				Until(() =>
