@@ -480,7 +480,7 @@ public class DistributePoses : Photon.MonoBehaviour
         {
             Indicate.Clear();
           
-            PassTheTurn();
+            // The player whose turn it is passes it when their own timer runs out (MyTurnOn), once.
             if (passBtn.activeSelf)
             {
                 passBtn.GetComponent<UISpriteAnimation>().enabled = false;

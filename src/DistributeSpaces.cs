@@ -389,7 +389,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
         if (_opponentTimer.value >= 0.9f)
         {
             Indicate.Clear();
-            PassTheTurn();
+            // The player whose turn it is passes it when their own timer runs out (MyTurnOn), once.
             if (passBtn.activeSelf)
             {
                 passBtn.GetComponent<UISpriteAnimation>().enabled = false;

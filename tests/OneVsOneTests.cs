@@ -1,5 +1,7 @@
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -8,6 +10,23 @@ public class OneVsOneTests
 	static int Field(object o, string name)
 	{
 		return (int)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+	}
+
+	/// <summary>Runs this process's frames on the clock, as the start runs a player's, until the condition holds or the seconds pass.</summary>
+	static bool OnTheClock(System.Func<bool> done, float seconds)
+	{
+		Stopwatch clock = Stopwatch.StartNew();
+		double last = 0;
+		while (!done())
+		{
+			if (clock.Elapsed.TotalSeconds > seconds)
+				return false;
+			Thread.Sleep(33);
+			double now = clock.Elapsed.TotalSeconds;
+			Engine.Frame((float)(now - last));
+			last = now;
+		}
+		return true;
 	}
 
 	/// <summary>On the player's turn, a tile that fits one end only is clicked and then laid at the other end: it stays in the hand.</summary>
@@ -57,6 +76,45 @@ public class OneVsOneTests
 			Game.Press("gameUIManager.leaveTable");
 			Engine.Frame(0.1f);
 			Assert.Equal(Scenes.Settings, Application.loadedLevelName);
+		}
+	}
+
+	/// <summary>
+	/// Online, neither player moves, and the turn's time runs out on both screens at once: the
+	/// player whose turn it is passes it, and the other player's pass is still on its way (this
+	/// process's network held back until its own timer has run out). The turn passes once: the
+	/// timer that runs next fills one step a second, from the one chain of ticks.
+	/// </summary>
+	[Fact]
+	public void ATurnWhoseTimeRunsOutOnBothScreensPassesOnce()
+	{
+		using (Game game = new Game())
+		{
+			Player other = new Player();
+			try
+			{
+				DistributePoses poses = ThreeDrawTests.Meet<DistributePoses>("Random1v1", new[] { other });
+				Assert.True(OnTheClock(() => poses._turnValue >= 0 && poses._myTimer.value + poses._opponentTimer.value > 0, 20f));
+				int turn = poses._turnValue;
+				Assert.True(OnTheClock(() => poses._myTimer.value + poses._opponentTimer.value > 0.85f, 40f));
+				Assert.Equal(turn, poses._turnValue);
+				// The other screen's timer runs out meanwhile; then this one's, before the other's pass comes in.
+				Thread.Sleep(5000);
+				GameObject network = GameObject.Find("PhotonMono");
+				network.SetActive(false);
+				OnTheClock(() => false, 3f);
+				network.SetActive(true);
+				Assert.True(OnTheClock(() => poses._turnValue != turn, 5f));
+				OnTheClock(() => false, 1f);
+				float start = poses._myTimer.value + poses._opponentTimer.value;
+				OnTheClock(() => false, 6f);
+				Assert.Equal(1 - turn, poses._turnValue);
+				Assert.InRange(poses._myTimer.value + poses._opponentTimer.value - start, 0.13f, 0.27f);
+			}
+			finally
+			{
+				other.Dispose();
+			}
 		}
 	}
 }
