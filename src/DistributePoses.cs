@@ -998,7 +998,7 @@ public class DistributePoses : Photon.MonoBehaviour
                 (int)playerB[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
             {
                 playerB[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerB[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerB[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerB[i]);
             }
         }
@@ -1025,7 +1025,7 @@ public class DistributePoses : Photon.MonoBehaviour
                 (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
             {
                 playerA[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerA[i]);
             }
         }
@@ -1175,7 +1175,7 @@ public class DistributePoses : Photon.MonoBehaviour
         for (int i = 0; i < Indicate.Count; i++)
         {
             Indicate[i].GetComponent<BoxCollider>().enabled = true;
-            UIEventListener.Get(Indicate[i]).onClick += PoseGotClicked;
+            UIEventListener.Get(Indicate[i]).onClick = PoseGotClicked;
         }
     }
 
@@ -1749,7 +1749,7 @@ public class DistributePoses : Photon.MonoBehaviour
                     if (placement >= 0 && placement < playerA.Count)
                     {
                         playerA[placement].GetComponent<BoxCollider>().enabled = true;
-                        UIEventListener.Get(playerA[placement]).onClick += PoseGotClicked;
+                        UIEventListener.Get(playerA[placement]).onClick = PoseGotClicked;
                         if (Indicate.Count == 0)
                         {
                             Indicate.Add( playerA[placement]);
@@ -1780,7 +1780,7 @@ public class DistributePoses : Photon.MonoBehaviour
                     if (placement >= 0 && placement < playerA.Count)
                     {
                         playerA[placement].GetComponent<BoxCollider>().enabled = true;
-                        UIEventListener.Get(playerA[placement]).onClick += PoseGotClicked;
+                        UIEventListener.Get(playerA[placement]).onClick = PoseGotClicked;
                         if (Indicate.Count == 0)
                         {
                             Indicate.Add(playerA[placement]);
@@ -2096,7 +2096,7 @@ public class DistributePoses : Photon.MonoBehaviour
                 (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
             {
                 playerA[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerA[i]);
             }
         }

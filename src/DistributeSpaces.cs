@@ -850,7 +850,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
             if (((int)playerB[j].GetComponent<PoseRankScript>().LeftRank == _lastUp) || ((int)playerB[j].GetComponent<PoseRankScript>().LeftRank == _lastDown) || ((int)playerB[j].GetComponent<PoseRankScript>().RightRank == _lastUp) || ((int)playerB[j].GetComponent<PoseRankScript>().RightRank == _lastDown))
             {
                 playerB[j].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerB[j]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerB[j]).onClick = PoseGotClicked;
 
                 Indicate.Add(playerB[j]);
             }
@@ -876,7 +876,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
             if (((int)playerA[j].GetComponent<PoseRankScript>().LeftRank == _lastUp) || ((int)playerA[j].GetComponent<PoseRankScript>().LeftRank == _lastDown) || ((int)playerA[j].GetComponent<PoseRankScript>().RightRank == _lastUp) || ((int)playerA[j].GetComponent<PoseRankScript>().RightRank == _lastDown))
             {
                 playerA[j].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[j]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[j]).onClick = PoseGotClicked;
 
                 Indicate.Add(playerA[j]);
             }
@@ -1071,7 +1071,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
         for (int j = 0; j < Indicate.Count; j++)
         {
             Indicate[j].GetComponent<BoxCollider>().enabled = true;
-            UIEventListener.Get(Indicate[j]).onClick += PoseGotClicked;
+            UIEventListener.Get(Indicate[j]).onClick = PoseGotClicked;
         }
     }
     public void DistributeTwo()
@@ -1676,7 +1676,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                 print("My Trun");
                 MyTurnOn();
                 playerA[placement].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[placement]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[placement]).onClick = PoseGotClicked;
                 if (Indicate.Count == 0)
                 {
                     Indicate.Add(playerA[placement]);
@@ -1706,7 +1706,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                 MyTurnOn();
 
                 playerA[placement].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[placement]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[placement]).onClick = PoseGotClicked;
                 if (Indicate.Count == 0)
                 {
                     Indicate.Add(playerA[placement]);
@@ -1978,7 +1978,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
             if (((int)playerA[j].GetComponent<PoseRankScript>().LeftRank == _lastUp) || ((int)playerA[j].GetComponent<PoseRankScript>().LeftRank == _lastDown) || ((int)playerA[j].GetComponent<PoseRankScript>().RightRank == _lastUp) || ((int)playerA[j].GetComponent<PoseRankScript>().RightRank == _lastDown))
             {
                 playerA[j].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[j]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[j]).onClick = PoseGotClicked;
                 Indicate.Add(playerA[j]);
             }
         }
