@@ -469,7 +469,7 @@ public class DistributePoses : Photon.MonoBehaviour
     public void OpponentWon()
     {
         meWon = false;
-        oppoWon = false;        
+        oppoWon = true;        
     }
 
     void OpponentTurn()

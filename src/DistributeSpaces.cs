@@ -380,7 +380,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
     public void OpponentWon()
     {
         meWon = false;
-        oppoWon = false;
+        oppoWon = true;
     }
 
     void OpponentTurn()
