@@ -170,7 +170,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
             }
             else
             {
-                Photonview.RPC("sendID", PhotonTargets.OthersBuffered, oppoFBid);
+                Photonview.RPC("sendID", PhotonTargets.OthersBuffered, myFBid);
             }
         }
 
@@ -215,7 +215,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
     {
         if (FB.IsLoggedIn)
         {
-            id = myFBid;
+            oppoFBid = id;
             StartCoroutine(LoadOpponentPicture(oppoPic));
         }
     }
