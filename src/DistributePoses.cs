@@ -1565,10 +1565,10 @@ public class DistributePoses : Photon.MonoBehaviour
         _lastDown = downVal;
     }
     [RPC]
-    public void opponentValues()
+    public void opponentValues(int up, int down)
     {
-        oppoUp = myUP;
-        oppoDown = myDown;
+        oppoUp = up;
+        oppoDown = down;
     }
     [RPC]
     void FillOther(float x,float y,float z)
@@ -1588,7 +1588,7 @@ public class DistributePoses : Photon.MonoBehaviour
         Transform tilePosition = _places.transform.FindChild(tileNumber);
         tilePosition.gameObject.tag = "filled";
         tilePosition.GetComponent<BoxCollider>().enabled = false;
-        Photonview.RPC("opponentValues",PhotonTargets.Others);
+        Photonview.RPC("opponentValues",PhotonTargets.Others, myUP, myDown);
         if (PhotonNetwork.isMasterClient)
         {
             if(_turnValue == 0)

@@ -1488,10 +1488,10 @@ public class DistributeSpaces : Photon.MonoBehaviour
     }
 
     [RPC]
-    public void opponentValues()
+    public void opponentValues(int up, int down)
     {
-        oppoUp = myUP;
-        oppoDown = myDown;
+        oppoUp = up;
+        oppoDown = down;
     }
 
 
@@ -1504,7 +1504,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
         Transform Tile = _places.transform.FindChild(tileNumber);
         Tile.gameObject.tag = "filled";
         Tile.GetComponent<BoxCollider>().enabled = false;
-        Photonview.RPC("opponentValues", PhotonTargets.Others);
+        Photonview.RPC("opponentValues", PhotonTargets.Others, myUP, myDown);
 
         if (PhotonNetwork.isMasterClient)
         {
