@@ -281,6 +281,7 @@ public class DistributePoses : Photon.MonoBehaviour
         {
             print("error happen at profile image of oppo ");
         }
+        loader.Dispose();
 
 
     }

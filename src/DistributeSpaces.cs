@@ -208,6 +208,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
         yield return loader;
         pic.mainTexture = loader.texture;
+        loader.Dispose();
     }
 
    [RPC]
