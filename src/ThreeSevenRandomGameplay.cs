@@ -2377,10 +2377,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         if (!IsPoseIndex(name1) || !IsPoseIndex(name2) || !IsPoseIndex(name3))
             return;
 
-        // Seats come from Photon player IDs: the master's ID plus one becomes East and plus two
-        // becomes South. For example, with a master ID of 3, player 4 sits East and player 5 sits
-        // South. A client whose ID matches neither keeps its previous seat and receives no tiles.
-        if (PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 1)
+        // Seats come from the order of Photon player IDs, which need not be consecutive: the master
+        // holds the lowest, the next ID sits East and the highest South. For example, with IDs 1, 3
+        // and 4, player 3 sits East and player 4 sits South, as the master's opponents list them.
+        if (PhotonNetwork.otherPlayers.Count(p => p.ID < PhotonNetwork.player.ID) == 1)
         {
             _myPlace = Position.East;
 
@@ -2430,7 +2430,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             Photonview.RPC("distributeBool", PhotonTargets.AllBuffered);
         }
 
-        if (PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 2)
+        if (PhotonNetwork.otherPlayers.Count(p => p.ID < PhotonNetwork.player.ID) == 2)
         {
             _myPlace = Position.South;
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -64,6 +65,68 @@ public class ThreeBlockTests
 			Assert.Equal(names.Select(n => winners.Length < 3 && winners.Contains(n) ? "1" : "0"), score);
 			Assert.Equal(winners.Length == 3, drawn);
 			Assert.Equal(drawn ? new string[0] : winners.OrderBy(n => n).ToArray(), shown);
+		}
+	}
+
+	/// <summary>The names of the objects shown right under the named object on the player's screen.</summary>
+	static string[] Shown(Player player, string name)
+	{
+		string[] lines = ThreeDrawTests.Send(player, "look").Split('\n');
+		int at = Array.FindIndex(lines, l => l.Trim() == name || l.TrimStart().StartsWith(name + " "));
+		if (at < 0)
+			return new string[0];
+		int indent = lines[at].Length - lines[at].TrimStart().Length;
+		return lines.Skip(at + 1).TakeWhile(l => l.Length - l.TrimStart().Length > indent).Where(l => l.Length - l.TrimStart().Length == indent + 2)
+			.Select(l => l.Trim().Split(' ')[0]).OrderBy(n => n).ToArray();
+	}
+
+	/// <summary>
+	/// A player joins the random room of seven each that this process opened, and quits before it
+	/// fills; two more join (the room's IDs 1, 3 and 4). Each is dealt its seat's hand: East the master's
+	/// next hand, South the one after.
+	/// </summary>
+	[Fact]
+	public void PlayersJoiningAfterOneLeftTheRoomAreDealtTheirSeatsHands()
+	{
+		using (Game run = new Game())
+		{
+			Player gone = new Player();
+			Player[] others = { new Player(), new Player() };
+			try
+			{
+				Game.Press("serverHandler.Register");
+				ThreeDrawTests.Until(() => Application.loadedLevelName == Scenes.Settings);
+				Game.Press("settingScreenScript.RandomGame Random3");
+				ThreeDrawTests.Until(() => PhotonNetwork.inRoom, 20f);
+				foreach (Player p in new[] { gone, others[0], others[1] })
+				{
+					p.Send("press serverHandler.Register");
+					p.WaitFor("flag = 1");
+					p.Send("press settingScreenScript.RandomGame Random3");
+					ThreeDrawTests.Until(() => PhotonNetwork.playerList.Length == (p == others[1] ? 3 : 2), 30f);
+					if (p == gone)
+					{
+						gone.Dispose();
+						ThreeDrawTests.Until(() => PhotonNetwork.playerList.Length == 1, 30f);
+					}
+				}
+				Assert.Equal(new[] { 1, 3, 4 }, PhotonNetwork.playerList.Select(p => p.ID));
+				ThreeDrawTests.Until(() => GameObject.Find("GameplayScene") != null, 30f);
+				ThreeSevenRandomGameplay game = UnityEngine.Object.FindObjectOfType<ThreeSevenRandomGameplay>();
+				ThreeDrawTests.Until(() => game.PlayerMe.transform.childCount == 7);
+				GameObject[] hands = { game.opponentPoses1, game.opponentPoses2 };
+				for (int seat = 0; seat < 2; seat++)
+				{
+					string[] dealt = hands[seat].transform.Cast<Transform>().Select(t => t.name).OrderBy(n => n).ToArray();
+					ThreeDrawTests.Until(() => Shown(others[seat], "PlayerMe").SequenceEqual(dealt), 30f);
+				}
+			}
+			finally
+			{
+				gone.Dispose();
+				foreach (Player other in others)
+					other.Dispose();
+			}
 		}
 	}
 }
