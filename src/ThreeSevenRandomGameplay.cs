@@ -921,8 +921,6 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             }
 
             Indicate.Clear();
-            //Pass the Turn using Rpc call
-            PassTheTurn();
         }
         // Playing a tile clears this player's missed-turn count, so only consecutive timeouts lead
         // to a disconnect.
@@ -944,6 +942,8 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             myMissedTurn = 0;
             print("I clicked");
         }
+        //Pass the Turn using Rpc call
+        PassTheTurn();
     }
 
     void GetOpponentNextPose1()

@@ -68,6 +68,68 @@ public class ThreeBlockTests
 		}
 	}
 
+	/// <summary>The seat's turn as its player takes it: a tile, else the pass button; null while its screen is not ready.</summary>
+	static string SevenTurn(ThreeSevenRandomGameplay game, Player[] others, int seat)
+	{
+		Func<bool> over = () => game.RoundCompletePanel.activeSelf || game.gamedrawPanel.activeSelf;
+		if (seat == 0)
+		{
+			if (Round.Move())
+				return "placed";
+			if (!game.passBtn.activeSelf)
+				return null;
+			Game.Press("ThreeSevenRandomGameplay.PassTheTurn");
+			return "passed";
+		}
+		Transform hand = (seat == 1 ? game.opponentPoses1 : game.opponentPoses2).transform;
+		bool? laid = ThreeDrawTests.Lay(game, others[seat - 1], hand, over);
+		if (laid != false)
+			return laid == true ? "placed" : null;
+		return ThreeDrawTests.Pass(game, others[seat - 1], seat, ThreeDrawTests.Send(others[seat - 1], "look"));
+	}
+
+	/// <summary>
+	/// Online, North (this process) lets its turn run out three times, laying a tile on one of its
+	/// turns between each two; the others play their turns. Only three missed turns in a row drop a player.
+	/// </summary>
+	[Fact]
+	public void AMoveBetweenMissedTurnsOfTheSevenGameKeepsThePlayerInTheGame()
+	{
+		using (Game run = new Game())
+		{
+			Player[] others = { new Player(), new Player() };
+			try
+			{
+				ThreeSevenRandomGameplay game = ThreeDrawTests.Meet<ThreeSevenRandomGameplay>("Random3", others);
+				int missed = 0;
+				bool placedSince = true;
+				ThreeDrawTests.Until(() =>
+				{
+					int seat = ThreeDrawTests.Field(game, "_turnValue");
+					if (game.RoundCompletePanel.activeSelf || game.gamedrawPanel.activeSelf || game.PlayerMe.transform.childCount == 0)
+						return false;
+					if (seat != 0 || game.UsedPosed.transform.childCount == 0 || !placedSince)
+					{
+						string did = SevenTurn(game, others, seat);
+						placedSince |= seat == 0 && did == "placed";
+						return false;
+					}
+					Game.Until(() => ThreeDrawTests.Field(game, "_turnValue") != 0, 60f);
+					placedSince = false;
+					return ++missed == 3;
+				}, 1200f);
+				Engine.Run(5f);
+				Assert.True(PhotonNetwork.inRoom);
+				Assert.False(game.missedturnpopup.activeSelf);
+			}
+			finally
+			{
+				foreach (Player other in others)
+					other.Dispose();
+			}
+		}
+	}
+
 	/// <summary>The names of the objects shown right under the named object on the player's screen.</summary>
 	static string[] Shown(Player player, string name)
 	{
