@@ -1046,7 +1046,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             passBtn.SetActive(true);
             passBtn.GetComponent<BoxCollider>().enabled = true;
             passBtn.GetComponent<UISpriteAnimation>().enabled = true;
-            // A pass count is broadcast. SetMyPassing ends the round when the count reaches 2.
+            // A pass count is broadcast. SetMyPassing ends the round when the count reaches 3.
             passingNumber++;
             Photonview.RPC("SetMyPassing", PhotonTargets.AllBuffered, passingNumber);
         }
@@ -1580,9 +1580,9 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     {
         print("Hello" + passingNumber);
         passingNumber = pass;
-        // The round ends as blocked when the synchronized pass count reaches 2. The winner is the
-        // player holding the fewest tiles.
-        if (passingNumber == 2)
+        // The round ends as blocked when the synchronized pass count reaches 3, all three players
+        // unable to play. The winner is the player holding the fewest tiles.
+        if (passingNumber == 3)
         {
             Debug.Log("Round Complete");
             // myWin, opponentWin1 and opponentWin2 hold tile counts, and the fewest tiles wins.
