@@ -2906,8 +2906,6 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         // the master can play for that seat.
         dcID = player.ID;
 
-        PhotonNetwork.Disconnect();
-
         if (dcID == masterID)
         {
             PhotonNetwork.Disconnect();
