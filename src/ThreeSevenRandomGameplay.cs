@@ -969,7 +969,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 (int)(playerB[i].GetComponent<PoseRankScript>().RightRank) == _lastUp || (int)(playerB[i].GetComponent<PoseRankScript>().RightRank) == _lastDown)
             {
                 playerB[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerB[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerB[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerB[i]);
             }
         }
@@ -999,7 +999,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 (int)(playerC[i].GetComponent<PoseRankScript>().RightRank) == _lastUp || (int)(playerC[i].GetComponent<PoseRankScript>().RightRank) == _lastDown)
             {
                 playerC[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerC[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerC[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerC[i]);
             }
         }
@@ -1032,7 +1032,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 (int)(playerA[i].GetComponent<PoseRankScript>().RightRank) == _lastUp || (int)(playerA[i].GetComponent<PoseRankScript>().RightRank) == _lastDown)
             {
                 playerA[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerA[i]);
             }
         }
@@ -1346,7 +1346,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         for (int i = 0; i < Indicate.Count; i++)
         {
             Indicate[i].GetComponent<BoxCollider>().enabled = true;
-            UIEventListener.Get(Indicate[i]).onClick += PoseGotClicked;
+            UIEventListener.Get(Indicate[i]).onClick = PoseGotClicked;
         }
     }
 
@@ -2324,7 +2324,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             if (placement >= 0 && placement < playerA.Count)
             {
                 playerA[placement].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[placement]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[placement]).onClick = PoseGotClicked;
 
                 if (Indicate.Count == 0)
                     Indicate.Add(playerA[placement]);
@@ -3217,7 +3217,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 (int)(playerA[i].GetComponent<PoseRankScript>().RightRank) == _lastUp || (int)(playerA[i].GetComponent<PoseRankScript>().RightRank) == _lastDown)
             {
                 playerA[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerA[i]);
             }
         }
