@@ -921,8 +921,6 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             }
 
             Indicate.Clear();
-            //Pass the Turn using Rpc call
-            PassTheTurn();
         }
         // Playing a tile clears this player's missed-turn count, so only consecutive timeouts lead
         // to a disconnect.
@@ -944,6 +942,8 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             myMissedTurn = 0;
             print("I clicked");
         }
+        //Pass the Turn using Rpc call
+        PassTheTurn();
     }
 
     void GetOpponentNextPose1()
@@ -969,7 +969,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 (int)(playerB[i].GetComponent<PoseRankScript>().RightRank) == _lastUp || (int)(playerB[i].GetComponent<PoseRankScript>().RightRank) == _lastDown)
             {
                 playerB[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerB[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerB[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerB[i]);
             }
         }
@@ -999,7 +999,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 (int)(playerC[i].GetComponent<PoseRankScript>().RightRank) == _lastUp || (int)(playerC[i].GetComponent<PoseRankScript>().RightRank) == _lastDown)
             {
                 playerC[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerC[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerC[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerC[i]);
             }
         }
@@ -1032,7 +1032,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 (int)(playerA[i].GetComponent<PoseRankScript>().RightRank) == _lastUp || (int)(playerA[i].GetComponent<PoseRankScript>().RightRank) == _lastDown)
             {
                 playerA[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerA[i]);
             }
         }
@@ -1046,7 +1046,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             passBtn.SetActive(true);
             passBtn.GetComponent<BoxCollider>().enabled = true;
             passBtn.GetComponent<UISpriteAnimation>().enabled = true;
-            // A pass count is broadcast. SetMyPassing ends the round when the count reaches 2.
+            // A pass count is broadcast. SetMyPassing ends the round when the count reaches 3.
             passingNumber++;
             Photonview.RPC("SetMyPassing", PhotonTargets.AllBuffered, passingNumber);
         }
@@ -1346,7 +1346,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         for (int i = 0; i < Indicate.Count; i++)
         {
             Indicate[i].GetComponent<BoxCollider>().enabled = true;
-            UIEventListener.Get(Indicate[i]).onClick += PoseGotClicked;
+            UIEventListener.Get(Indicate[i]).onClick = PoseGotClicked;
         }
     }
 
@@ -1580,9 +1580,9 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     {
         print("Hello" + passingNumber);
         passingNumber = pass;
-        // The round ends as blocked when the synchronized pass count reaches 2. The winner is the
-        // player holding the fewest tiles.
-        if (passingNumber == 2)
+        // The round ends as blocked when the synchronized pass count reaches 3, all three players
+        // unable to play. The winner is the player holding the fewest tiles.
+        if (passingNumber == 3)
         {
             Debug.Log("Round Complete");
             // myWin, opponentWin1 and opponentWin2 hold tile counts, and the fewest tiles wins.
@@ -2324,7 +2324,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             if (placement >= 0 && placement < playerA.Count)
             {
                 playerA[placement].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[placement]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[placement]).onClick = PoseGotClicked;
 
                 if (Indicate.Count == 0)
                     Indicate.Add(playerA[placement]);
@@ -2377,10 +2377,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         if (!IsPoseIndex(name1) || !IsPoseIndex(name2) || !IsPoseIndex(name3))
             return;
 
-        // Seats come from Photon player IDs: the master's ID plus one becomes East and plus two
-        // becomes South. For example, with a master ID of 3, player 4 sits East and player 5 sits
-        // South. A client whose ID matches neither keeps its previous seat and receives no tiles.
-        if (PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 1)
+        // Seats come from the order of Photon player IDs, which need not be consecutive: the master
+        // holds the lowest, the next ID sits East and the highest South. For example, with IDs 1, 3
+        // and 4, player 3 sits East and player 4 sits South, as the master's opponents list them.
+        if (PhotonNetwork.otherPlayers.Count(p => p.ID < PhotonNetwork.player.ID) == 1)
         {
             _myPlace = Position.East;
 
@@ -2430,7 +2430,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             Photonview.RPC("distributeBool", PhotonTargets.AllBuffered);
         }
 
-        if (PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 2)
+        if (PhotonNetwork.otherPlayers.Count(p => p.ID < PhotonNetwork.player.ID) == 2)
         {
             _myPlace = Position.South;
 
@@ -2906,8 +2906,6 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         // the master can play for that seat.
         dcID = player.ID;
 
-        PhotonNetwork.Disconnect();
-
         if (dcID == masterID)
         {
             PhotonNetwork.Disconnect();
@@ -3219,7 +3217,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 (int)(playerA[i].GetComponent<PoseRankScript>().RightRank) == _lastUp || (int)(playerA[i].GetComponent<PoseRankScript>().RightRank) == _lastDown)
             {
                 playerA[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerA[i]);
             }
         }
