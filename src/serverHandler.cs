@@ -78,6 +78,8 @@ public class serverHandler : MonoBehaviour
 	
 		if(!string.IsNullOrEmpty(download.error)) {
 			print( download.error);
+			popUp.SetActive(true);
+			textMessage.text=download.error;
 		}
 		else {
 			print(download.text);
@@ -216,14 +218,12 @@ public class serverHandler : MonoBehaviour
 	private IEnumerator PostwaitGuestUser(WWW w)
 	{
 		yield return w;
-		// Only a null error counts as success here, so an empty error string is treated as a
-		// failure.
-		if(w.error==null)
+		if(string.IsNullOrEmpty(w.error))
 		{
 			print(w.text.ToString());
 				JSONObject data = JSONObject.Parse (w.text);
 				flag = data.GetValue ("flag").ToString ();
-				userID = data.GetValue("userId").ToString();
+				userID = data.GetValue("userId").ToString().Replace("\"",string.Empty);
 
 				PlayerPrefs.SetString("userID",userID);
 			
@@ -246,6 +246,13 @@ public class serverHandler : MonoBehaviour
 				{
 					Debug.Log ("fill all entries");
 				}
+		}
+		else
+		{
+			// The popup tells the user; closing it (hideLoad) also hides the loading overlay.
+			print(w.error);
+			popUp.SetActive(true);
+			textMessage.text=w.error;
 		}
 	}
 

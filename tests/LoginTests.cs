@@ -33,6 +33,22 @@ public class LoginTests
 	}
 
 	[Fact]
+	public void AFailedGuestSignInShowsThePopupAndClosingItHidesTheLoading()
+	{
+		using (Game game = new Game())
+		{
+			// The probe still answers, but nothing listens where the requests go.
+			System.Environment.SetEnvironmentVariable("DOMINOES_WEB", "http://127.0.0.1:" + Game.FreePort());
+			Game.Press("serverHandler.Register");
+			Game.Until(() => GameObject.Find("PopUp") != null, 30f);
+			Assert.NotEqual("", GameObject.Find("PopUp").GetComponentInChildren<UILabel>().text);
+			Game.Press("serverHandler.hideLoad");
+			Assert.Null(GameObject.Find("Loading"));
+			Assert.Equal("loginScreen", Application.loadedLevelName);
+		}
+	}
+
+	[Fact]
 	public void IsValidEmailTakesAPlainAddressAndRefusesWhatEitherPatternRefuses()
 	{
 		Assert.True(LoginScreenHandler.IsValidEmail("ana.lima@example.com"));
