@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
+using System.Collections.Generic;
 using Facebook;
 using Boomlagoon.JSON;
 
@@ -56,7 +57,10 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 	PhotonView photon;
 	int id;
 
-	int[] _dele = new int[3];
+	// -1 marks a free slot.
+	int[] _dele = {-1, -1, -1};
+	// Every request sent from this lobby, so that each one is deleted.
+	List<int> sentRequestIDs = new List<int>();
 	// Use this for initialization
 
 	void Awake()
@@ -295,11 +299,14 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 			// before polling starts.
 			int requestNumber = int.Parse(requestID);
 			PlayerPrefs.SetInt("sentrequestID",requestNumber);
+			sentRequestIDs.Add(requestNumber);
 			// Marks the start of the 60-second window that checkRequestStatus measures.
 			sendTime = Time.time;
 			requestSent = true;
-			// The first check runs after 0.1 s; after that each check schedules the next one.
-			Invoke("checkRequestStatus",0.1f);
+			// The first check runs after 0.1 s; after that each check schedules the next one, so
+			// a later request joins the checks already running.
+			if (!IsInvoking("checkRequestStatus"))
+				Invoke("checkRequestStatus",0.1f);
 		}
 	}
 	
@@ -308,10 +315,14 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 	void DeleteRequest()
 	{
 		String url="http://evnelio.in/dominosAPI/delete_request.php?";
-		WWWForm theWWWForm = new WWWForm();
-		theWWWForm.AddField("request_id",PlayerPrefs.GetInt("sentrequestID").ToString());
-		WWW downlaod = new WWW(url,theWWWForm);
-		StartCoroutine(DeleteRequestResponse(downlaod));
+		foreach (int requestID in sentRequestIDs)
+		{
+			WWWForm theWWWForm = new WWWForm();
+			theWWWForm.AddField("request_id",requestID.ToString());
+			WWW downlaod = new WWW(url,theWWWForm);
+			StartCoroutine(DeleteRequestResponse(downlaod));
+		}
+		sentRequestIDs.Clear();
 		// Stops the one-second polling as soon as the delete is posted, whatever the server
 		// replies.
 		CancelInvoke("checkRequestStatus");
@@ -354,11 +365,12 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 		int value = int.Parse (name);
 		// Friends can only be chosen while the owner is alone in the room.
 		if (PhotonNetwork.room.playerCount == 1) {
-			// click is the next free slot, 0 to 2.
+			// click is the number of slots taken, 0 to 2; slot is the first free one.
 			if (click < 3) {
+				int slot = Array.IndexOf (_dele, -1);
 
-				selectedFriendspic [click].mainTexture = friendManager.friendsPic [value];
-				friendManager.selectedFriendsName [click] = friendName [value].text;
+				selectedFriendspic [slot].mainTexture = friendManager.friendsPic [value];
+				friendManager.selectedFriendsName [slot] = friendName [value].text;
 				sendRequest (Friend_id [value]);
 				PlayerPrefs.SetString ("SentID", Friend_id [value]);
 				
@@ -401,14 +413,14 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 			
 
 				// Maps each slot to a list index; EditFriendList and DeleteFriends read it.
-				_dele [click] = value;
-				print ("My Position" + _dele [click]);
-				posofPic [click] = click;
+				_dele [slot] = value;
+				print ("My Position" + _dele [slot]);
+				posofPic [slot] = slot;
 				
 				// The row's third child is renamed to the slot number, which is what DeleteFriends
 				// parses back as a slot.
-				friendName [value].transform.parent.gameObject.transform.GetChild (2).name = click.ToString ();
-				selectedFriends [click] = friendName [value].transform.parent.gameObject;
+				friendName [value].transform.parent.gameObject.transform.GetChild (2).name = slot.ToString ();
+				selectedFriends [slot] = friendName [value].transform.parent.gameObject;
 				
 				inviteButtons [value].gameObject.SetActive (false);
 				
@@ -438,6 +450,7 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 			deleteButtons[_dele[j]].gameObject.SetActive(false);
 			
 			friendName[_dele[j]].parent.GetComponent<PlayerCount>().selectFriendclick = 0;
+			_dele[j] = -1;
 			click--;
 	}
 
@@ -454,7 +467,7 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 			friendsNameChar = new char[friendName[i].text.Length];
 			friendsNameChar = friendName[i].text.ToCharArray();
 			friendName[i].transform.parent.gameObject.SetActive(false);
-			if(search.text.Length > 0 && friendsNameChar[0].ToString().ToLower() == searchString[0].ToString().ToLower())
+			if(search.text.Length > 0 && search.text.Length <= friendsNameChar.Length && friendsNameChar[0].ToString().ToLower() == searchString[0].ToString().ToLower())
 			{
 				for(x = 0; x<search.text.Length ; x++)
 				{
@@ -474,6 +487,7 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 						friendName[i].transform.parent.gameObject.SetActive(false);
 						friendName[i].transform.parent.localScale = new Vector3(1f,1f,1f);
 						friendName[i].transform.parent.localPosition = pos[i];
+						break;
 					}
 				}
 			}

@@ -102,4 +102,56 @@ public class FriendsTests
 			}
 		}
 	}
+
+	/// <summary>A, alone (no friend signed in), opens the four-player lobby with friends; rows 0 to 2 are Ben, Chloe and Dev.</summary>
+	static friendsManagerScript OpenLobbyAlone()
+	{
+		SignInAfterFriends();
+		Game.Press("settingScreenScript.PlayWithFriends 4");
+		Game.Until(() => Application.loadedLevelName == "playwithFriends" && Game.Find("Grid/2/invite") != null, 20f);
+		return friendsManagerScript.instance;
+	}
+
+	[Fact]
+	public void EditingTheListShowsDeleteOnlyOnTheSelectedRow()
+	{
+		using (Game game = new Game())
+		{
+			OpenLobbyAlone();
+			Assert.StartsWith("clicked", Program.Click("Grid/1/invite"));
+			Game.Press("friendsManagerScript.EditFriendList");
+			Assert.NotNull(Game.Find("Grid/0/invite"));
+			Assert.Null(Game.Find("Grid/0/delete"));
+			Assert.NotNull(Game.Find("Grid/1/0"));
+		}
+	}
+
+	[Fact]
+	public void AFriendChosenAfterADeleteTakesTheFreedSlot()
+	{
+		using (Game game = new Game())
+		{
+			friendsManagerScript lobby = OpenLobbyAlone();
+			Assert.StartsWith("clicked", Program.Click("Grid/0/invite"));
+			Assert.StartsWith("clicked", Program.Click("Grid/1/invite"));
+			Game.Press("friendsManagerScript.EditFriendList");
+			// Row 0's delete button is named after its slot, 0.
+			Assert.StartsWith("clicked", Program.Click("Grid/0/0"));
+			Assert.StartsWith("clicked", Program.Click("Grid/2/invite"));
+			Assert.Equal(new[] { "Dev Patel", "Chloe Martin" }, lobby.friendManager.selectedFriendsName.Take(2));
+		}
+	}
+
+	[Fact]
+	public void EveryUnansweredInviteIsDeletedAfterAMinute()
+	{
+		using (Game game = new Game())
+		{
+			OpenLobbyAlone();
+			Assert.StartsWith("clicked", Program.Click("Grid/0/invite"));
+			Assert.StartsWith("clicked", Program.Click("Grid/1/invite"));
+			Game.Until(() => game.Web.Requests.Count == 2);
+			Game.Until(() => game.Web.Requests.Count == 0, 75f);
+		}
+	}
 }
