@@ -81,7 +81,11 @@ public class gameUIManager : MonoBehaviour {
 
 	public void hidePanel()
 	{
-		hideLEavePanel ();
+		// The leave panels are hidden without hideLEavePanel's click, as each caller plays its own.
+		for(i = 0; i<leavePanel.Length; i++)
+		{
+			leavePanel[i].SetActive(false);
+		}
 		HidePlayerPanel ();
 		HideChatPanel ();
 		for(i = 0; i<optionPanel.Length; i++)
