@@ -109,6 +109,10 @@ public class fetchFriends : MonoBehaviour {
 	}
 	IEnumerator ServerResponseForSentRequest(WWW www){
 		yield return www;
+		if(!string.IsNullOrEmpty(www.error)){
+			print (www.error);
+			yield break;
+		}
 		print (www.text);
 		JSONObject response = JSONObject.Parse(www.text);
 		print	(response.GetValue("data").ToString());
