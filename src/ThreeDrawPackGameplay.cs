@@ -258,8 +258,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		// Matches the sender's Photon ID to one of the two opponent slots, taken here as in Start
 		// because this can arrive before Start has run. A message with this client's own ID
 		// updates nothing.
-		oppoID1 = PhotonNetwork.otherPlayers [0].ID;
-		oppoID2 = PhotonNetwork.otherPlayers [1].ID;
+		PhotonPlayer[] others = PhotonNetwork.otherPlayers.OrderBy(p => p.ID < PhotonNetwork.player.ID).ThenBy(p => p.ID).ToArray();
+		oppoID1 = others [0].ID;
+		oppoID2 = others [1].ID;
 		if(id == oppoID1) {
 
 			oppoFBid1=fbid;
@@ -398,12 +399,14 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			myFBid = FB.UserId;
 		}
 
-		// Opponent IDs are taken in otherPlayers order, and only when exactly two others are
-		// present.
+		// Opponent IDs are taken in seat order, only when exactly two others are present: the seat
+		// after this one first (seats follow the IDs up from the master's, see
+		// OpponentPosesRecieved), so opponent 1 is the hand in opponentPoses1.
 		if(PhotonNetwork.otherPlayers.Count() == 2)
 		{
-			oppoID1 = PhotonNetwork.otherPlayers [0].ID;
-			oppoID2 = PhotonNetwork.otherPlayers [1].ID;
+			PhotonPlayer[] others = PhotonNetwork.otherPlayers.OrderBy(p => p.ID < myID).ThenBy(p => p.ID).ToArray();
+			oppoID1 = others [0].ID;
+			oppoID2 = others [1].ID;
 			
 			masterID = PhotonNetwork.masterClient.ID;
 		}

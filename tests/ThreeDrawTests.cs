@@ -232,12 +232,43 @@ public class ThreeDrawTests
 					Assert.Equal(names[winners[0]], game.roundwinnerName.text);
 				Until(() => Label(Send(others[0], "look"), "myWinText") == score[1] + "" && Label(Send(others[1], "look"), "myWinText") == score[2] + "");
 				string east = Send(others[0], "look"), south = Send(others[1], "look");
-				Assert.Equal(score[0] + " " + score[2], Label(east, "OppoWinText1") + " " + Label(east, "OppoWinText2"));
+				Assert.Equal(score[2] + " " + score[0], Label(east, "OppoWinText1") + " " + Label(east, "OppoWinText2"));
 				Assert.Equal(score[0] + " " + score[1], Label(south, "OppoWinText1") + " " + Label(south, "OppoWinText2"));
 
 				others[1].Send("quit");
 				Until(() => Application.loadedLevelName == Scenes.Settings, 30f);
 				Until(() => Send(others[0], "look").Contains("scene \\u0010settingScreen"));
+			}
+			finally
+			{
+				foreach (Player other in others)
+					other.Dispose();
+			}
+		}
+	}
+
+	/// <summary>Each screen names its opponents in seat order, as it lays out their hands: the next seat's player as player2name, the one after as player3name.</summary>
+	[Fact]
+	public void EveryScreenNamesItsOpponentsInSeatOrder()
+	{
+		using (Game run = new Game())
+		{
+			Player[] others = { new Player(), new Player() };
+			try
+			{
+				ThreeDrawPackGameplay game = Meet<ThreeDrawPackGameplay>("Random3Draw", others);
+				Until(() => game.player2name.text.StartsWith("Guest") && game.player3name.text.StartsWith("Guest"), 20f);
+				string[] names = { game.myName.text, game.player2name.text, game.player3name.text }, labels = { game.player2name.name, game.player3name.name };
+				for (int seat = 1; seat < 3; seat++)
+				{
+					string expected = names[(seat + 1) % 3] + " " + names[(seat + 2) % 3], shown = null;
+					Engine.RunUntil(() =>
+					{
+						string screen = Send(others[seat - 1], "look");
+						return (shown = string.Join(" ", labels.Select(l => Label(screen, l)))) == expected;
+					}, 20f, 1f / 30f, 33);
+					Assert.Equal(expected, shown);
+				}
 			}
 			finally
 			{
