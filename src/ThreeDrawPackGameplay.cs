@@ -2974,7 +2974,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 
 
 
-			Photonview.RPC("ClearTheGame",PhotonTargets.AllBuffered);
+			// Every client runs this RPC, so each one clears its own table once.
+			ClearTheGame();
 
 		}
 		
