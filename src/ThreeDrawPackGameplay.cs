@@ -5948,7 +5948,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 						activeLeft = child;
 					}
 					
-					else if(int.Parse(child.name) %2 == 1)
+					else if(int.Parse(child.name) %2 == 1 && child.tag =="empty")
 					{
 						
 						activeRight = child;
