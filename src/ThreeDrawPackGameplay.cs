@@ -591,6 +591,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				}
 				for (int loop = 0; loop<Indicate.Count ; loop++) {
 						Indicate [loop].GetComponent<BoxCollider> ().enabled = true;
+						UIEventListener.Get (Indicate [loop]).onClick -= PoseGotClicked;
 						UIEventListener.Get (Indicate [loop]).onClick += PoseGotClicked;
 				}
 		}
@@ -2047,6 +2048,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				playerB[loop].GetComponent<BoxCollider>().enabled = true;
 				
+				UIEventListener.Get(playerB[loop]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerB[loop]).onClick += PoseGotClicked;
 				
 				Indicate.Add(playerB[loop]);
@@ -2091,6 +2093,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			   (int)playerC[loop].GetComponent<PoseRankScript>().RightRank ==  _lastDown)
 			{
 				playerC[loop].GetComponent<BoxCollider>().enabled = true;
+				UIEventListener.Get(playerC[loop]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerC[loop]).onClick += PoseGotClicked;
 				
 				Indicate.Add(playerC[loop]);
@@ -2136,6 +2139,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				playerA[loop].GetComponent<BoxCollider>().enabled = true;
 				
+				UIEventListener.Get(playerA[loop]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerA[loop]).onClick += PoseGotClicked;
 				
 				Indicate.Add(playerA[loop]);
@@ -3661,6 +3665,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			if(validPlacement)
 			{
+				UIEventListener.Get(playerA[placement]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerA[placement]).onClick += PoseGotClicked;
 			}
 
@@ -5124,6 +5129,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				playerA[loop].GetComponent<BoxCollider>().enabled = true;
 				
+				UIEventListener.Get(playerA[loop]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerA[loop]).onClick += PoseGotClicked;
 				
 				Indicate.Add(playerA[loop]);
