@@ -227,12 +227,18 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		WWW loader = new WWW(picurl);
 		yield return loader;
 		// Uses the picture only if it is wider than 8 pixels; anything smaller leaves the default
-		// texture.
-		if(loader.texture.width > 8)
+		// texture and is destroyed.
+		Texture2D picture = loader.texture;
+		if(picture.width > 8)
 		{
-			pic.mainTexture = loader.texture;
+			pic.mainTexture = picture;
 			
 		}
+		else
+		{
+			Destroy(picture);
+		}
+		loader.Dispose();
 		
 	}
 
@@ -243,10 +249,16 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		
 		WWW loader = new WWW(picurl);
 		yield return loader;
-		if(loader.texture.width > 8)
+		Texture2D picture = loader.texture;
+		if(picture.width > 8)
 		{
-			pic.mainTexture = loader.texture;
+			pic.mainTexture = picture;
 		}
+		else
+		{
+			Destroy(picture);
+		}
+		loader.Dispose();
 		
 	}
 
