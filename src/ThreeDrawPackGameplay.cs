@@ -227,12 +227,18 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		WWW loader = new WWW(picurl);
 		yield return loader;
 		// Uses the picture only if it is wider than 8 pixels; anything smaller leaves the default
-		// texture.
-		if(loader.texture.width > 8)
+		// texture and is destroyed.
+		Texture2D picture = loader.texture;
+		if(picture.width > 8)
 		{
-			pic.mainTexture = loader.texture;
+			pic.mainTexture = picture;
 			
 		}
+		else
+		{
+			Destroy(picture);
+		}
+		loader.Dispose();
 		
 	}
 
@@ -243,10 +249,16 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		
 		WWW loader = new WWW(picurl);
 		yield return loader;
-		if(loader.texture.width > 8)
+		Texture2D picture = loader.texture;
+		if(picture.width > 8)
 		{
-			pic.mainTexture = loader.texture;
+			pic.mainTexture = picture;
 		}
+		else
+		{
+			Destroy(picture);
+		}
+		loader.Dispose();
 		
 	}
 
@@ -258,8 +270,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		// Matches the sender's Photon ID to one of the two opponent slots, taken here as in Start
 		// because this can arrive before Start has run. A message with this client's own ID
 		// updates nothing.
-		oppoID1 = PhotonNetwork.otherPlayers [0].ID;
-		oppoID2 = PhotonNetwork.otherPlayers [1].ID;
+		PhotonPlayer[] others = PhotonNetwork.otherPlayers.OrderBy(p => p.ID < PhotonNetwork.player.ID).ThenBy(p => p.ID).ToArray();
+		oppoID1 = others [0].ID;
+		oppoID2 = others [1].ID;
 		if(id == oppoID1) {
 
 			oppoFBid1=fbid;
@@ -398,12 +411,14 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			myFBid = FB.UserId;
 		}
 
-		// Opponent IDs are taken in otherPlayers order, and only when exactly two others are
-		// present.
+		// Opponent IDs are taken in seat order, only when exactly two others are present: the seat
+		// after this one first (seats follow the IDs up from the master's, see
+		// OpponentPosesRecieved), so opponent 1 is the hand in opponentPoses1.
 		if(PhotonNetwork.otherPlayers.Count() == 2)
 		{
-			oppoID1 = PhotonNetwork.otherPlayers [0].ID;
-			oppoID2 = PhotonNetwork.otherPlayers [1].ID;
+			PhotonPlayer[] others = PhotonNetwork.otherPlayers.OrderBy(p => p.ID < myID).ThenBy(p => p.ID).ToArray();
+			oppoID1 = others [0].ID;
+			oppoID2 = others [1].ID;
 			
 			masterID = PhotonNetwork.masterClient.ID;
 		}
@@ -588,6 +603,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				}
 				for (int loop = 0; loop<Indicate.Count ; loop++) {
 						Indicate [loop].GetComponent<BoxCollider> ().enabled = true;
+						UIEventListener.Get (Indicate [loop]).onClick -= PoseGotClicked;
 						UIEventListener.Get (Indicate [loop]).onClick += PoseGotClicked;
 				}
 		}
@@ -2044,6 +2060,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				playerB[loop].GetComponent<BoxCollider>().enabled = true;
 				
+				UIEventListener.Get(playerB[loop]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerB[loop]).onClick += PoseGotClicked;
 				
 				Indicate.Add(playerB[loop]);
@@ -2088,6 +2105,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			   (int)playerC[loop].GetComponent<PoseRankScript>().RightRank ==  _lastDown)
 			{
 				playerC[loop].GetComponent<BoxCollider>().enabled = true;
+				UIEventListener.Get(playerC[loop]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerC[loop]).onClick += PoseGotClicked;
 				
 				Indicate.Add(playerC[loop]);
@@ -2133,6 +2151,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				playerA[loop].GetComponent<BoxCollider>().enabled = true;
 				
+				UIEventListener.Get(playerA[loop]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerA[loop]).onClick += PoseGotClicked;
 				
 				Indicate.Add(playerA[loop]);
@@ -2971,7 +2990,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 
 
 
-			Photonview.RPC("ClearTheGame",PhotonTargets.AllBuffered);
+			// Every client runs this RPC, so each one clears its own table once.
+			ClearTheGame();
 
 		}
 		
@@ -3657,6 +3677,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			if(validPlacement)
 			{
+				UIEventListener.Get(playerA[placement]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerA[placement]).onClick += PoseGotClicked;
 			}
 
@@ -5120,6 +5141,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				playerA[loop].GetComponent<BoxCollider>().enabled = true;
 				
+				UIEventListener.Get(playerA[loop]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerA[loop]).onClick += PoseGotClicked;
 				
 				Indicate.Add(playerA[loop]);
@@ -5944,7 +5966,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 						activeLeft = child;
 					}
 					
-					else if(int.Parse(child.name) %2 == 1)
+					else if(int.Parse(child.name) %2 == 1 && child.tag =="empty")
 					{
 						
 						activeRight = child;
