@@ -686,7 +686,29 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
       OppoWinText3.text = player4Counter.ToString();
     }
     else {
-      print("Condition Not Defined: ");
+      // Only a three-way tie for lowest reaches here, like 2, 2, 2, 6: the three tied counts are
+      // credited, as the two-way ties above are.
+      int lowest = Math.Min(Math.Min(myWin, opponentWin1), Math.Min(opponentWin2, opponentWin3));
+      if (myWin == lowest) {
+        player1Counter += 1;
+        roundCounter1 += 1;
+      }
+      if (opponentWin1 == lowest) {
+        player2Counter += 1;
+        roundCounter2 += 1;
+      }
+      if (opponentWin2 == lowest) {
+        player3Counter += 1;
+        roundCounter3 += 1;
+      }
+      if (opponentWin3 == lowest) {
+        player4Counter += 1;
+        roundCounter4 += 1;
+      }
+      myWinText.text = player1Counter.ToString();
+      OppoWinText1.text = player2Counter.ToString();
+      OppoWinText2.text = player3Counter.ToString();
+      OppoWinText3.text = player4Counter.ToString();
       print("Player 1 remaining: " + player1Counter);
       print("Player 2 remaining: " + player2Counter);
       print("player 3 remaining: " + player3Counter);

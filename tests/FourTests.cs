@@ -19,17 +19,17 @@ public class FourTests
 
 	/// <summary>
 	/// The score labels after a round that left these tiles in the four hands, from the labels before
-	/// it (empty before the first score): the fewest tiles win a point each, but the game scores no
-	/// three-way tie (the labels keep their text). The round panel names the seat that then leads on
-	/// points alone. Returns the seats with the fewest tiles.
+	/// it (empty before the first score): the fewest tiles win a point each, up to three tied seats
+	/// (a four-way tie scores no point). The round panel names the seat that then leads on points
+	/// alone. Returns the seats with the fewest tiles.
 	/// </summary>
 	internal static int[] AssertTheScore(MonoBehaviour game, int[] left, string[] before, string[] names)
 	{
 		dynamic poses = game;
 		int[] winners = Enumerable.Range(0, 4).Where(s => left[s] == left.Min()).ToArray();
-		int[] points = Enumerable.Range(0, 4).Select(s => (before[s] == "" ? 0 : int.Parse(before[s])) + (winners.Length < 3 && winners.Contains(s) ? 1 : 0)).ToArray();
+		int[] points = Enumerable.Range(0, 4).Select(s => (before[s] == "" ? 0 : int.Parse(before[s])) + (winners.Length < 4 && winners.Contains(s) ? 1 : 0)).ToArray();
 		string[] scores = { poses.myWinText.text, poses.OppoWinText1.text, poses.OppoWinText2.text, poses.OppoWinText3.text };
-		Assert.Equal(winners.Length == 3 ? before : points.Select(p => p.ToString()).ToArray(), scores);
+		Assert.Equal(points.Select(p => p.ToString()).ToArray(), scores);
 		if (points.Count(p => p == points.Max()) == 1)
 		{
 			Assert.True(poses.RoundCompletePanel.activeSelf);
