@@ -427,7 +427,7 @@ public partial class CutthroatGameplayNew{
 		filloppoposesDC2 = false;
 		fillopponentDC2 = false;
 		
-		if (computertimer2.value < 0.2f || opponentTimer2.value < 0.2f) {
+		if (computertimer3.value < 0.2f || opponentTimer3.value < 0.2f) {
 			Indicate.Clear ();
 			playerA.Clear ();
 			for (int i=0; i<PlayerMe.transform.childCount; i++) {
