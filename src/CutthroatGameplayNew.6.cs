@@ -64,8 +64,8 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 				moveoppoposesDC3 = true;
 				domimoPlaces.place.FillSpaceSingle (fillspace);
 				foreach (GameObject child in domimoPlaces.place.arrayList) {
-					if (child.activeSelf) {
-						if (System.Int32.Parse (child.name) % 2 == 0 && child.tag == "empty") {
+					if (child.activeSelf && child.tag == "empty") {
+						if (System.Int32.Parse (child.name) % 2 == 0) {
 							activeLeft = child;
 						} else if (System.Int32.Parse (child.name) % 2 == 1) {
 							activeRight = child;

@@ -717,8 +717,8 @@ public partial class CutthroatGameplayNew{
 				domimoPlaces.place.FillSpaceSingle(fillspace);
 				
 				foreach(GameObject p in domimoPlaces.place.arrayList ){
-					if(p.activeSelf==true){
-						if( (int.Parse(p.name)%2) == 0 && p.tag == "empty"){
+					if(p.activeSelf==true && p.tag == "empty"){
+						if( (int.Parse(p.name)%2) == 0 ){
 							activeLeft = p;
 						}else if((int.Parse(p.name)%2) == 1){
 							activeRight = p;
