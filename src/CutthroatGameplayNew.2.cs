@@ -455,8 +455,9 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                )
             {
                 playerB[i].GetComponent<BoxCollider>().enabled = true;
-                // Each call adds PoseGotClicked again, so a tile enabled on several turns collects
-                // several handlers for one click.
+                // The handler is removed before it is added, so a tile enabled on several turns
+                // runs it once per click.
+                UIEventListener.Get(playerB[i]).onClick -= PoseGotClicked;
                 UIEventListener.Get(playerB[i]).onClick += PoseGotClicked;
                 Indicate.Add(playerB[i]);
             }
@@ -494,6 +495,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                )
             {
                 playerC[i].GetComponent<BoxCollider>().enabled = true;
+                UIEventListener.Get(playerC[i]).onClick -= PoseGotClicked;
                 UIEventListener.Get(playerC[i]).onClick += PoseGotClicked;
                 Indicate.Add(playerC[i]);
             }
@@ -532,6 +534,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                )
             {
                 playerD[i].GetComponent<BoxCollider>().enabled = true;
+                UIEventListener.Get(playerD[i]).onClick -= PoseGotClicked;
                 UIEventListener.Get(playerD[i]).onClick += PoseGotClicked; // this enable player to click the poses
                 Indicate.Add(playerD[i]);
             }
@@ -574,6 +577,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
             {
 
                 playerA[i].GetComponent<BoxCollider>().enabled = true;
+                UIEventListener.Get(playerA[i]).onClick -= PoseGotClicked;
                 UIEventListener.Get(playerA[i]).onClick += PoseGotClicked; // this enable player to click the poses
                 Indicate.Add(playerA[i]);
 
@@ -793,6 +797,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
         for (int i = 0; i < Indicate.Count; i++)
         {
             Indicate[i].GetComponent<BoxCollider>().enabled = true;
+            UIEventListener.Get(Indicate[i]).onClick -= PoseGotClicked;
             UIEventListener.Get(Indicate[i]).onClick += PoseGotClicked;
         }
     }

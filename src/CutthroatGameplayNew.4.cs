@@ -651,8 +651,9 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 			}
 			MyTurnOn();
 			playerA[placement].GetComponent<BoxCollider>().enabled = true;
-			// Each call adds another click handler to the tile; nothing here removes handlers
-			// added earlier.
+			// The handler is removed before it is added, so the tile keeps one click handler
+			// however many turns enable it.
+			UIEventListener.Get(playerA[placement]).onClick -= PoseGotClicked;
 			UIEventListener.Get(playerA[placement]).onClick += PoseGotClicked;
 			// Only the first tile added to Indicate during a turn is kept; PassingTurn clears the
 			// list.

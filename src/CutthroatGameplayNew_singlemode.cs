@@ -160,6 +160,7 @@ public partial class CutthroatGameplayNew{
 			   || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
 			{
 				playerA[i].GetComponent<BoxCollider>().enabled = true;
+				UIEventListener.Get(playerA[i]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
 				Indicate.Add (playerA[i]);
 			}		
