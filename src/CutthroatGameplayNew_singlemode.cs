@@ -160,6 +160,7 @@ public partial class CutthroatGameplayNew{
 			   || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
 			{
 				playerA[i].GetComponent<BoxCollider>().enabled = true;
+				UIEventListener.Get(playerA[i]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
 				Indicate.Add (playerA[i]);
 			}		
@@ -427,7 +428,7 @@ public partial class CutthroatGameplayNew{
 		filloppoposesDC2 = false;
 		fillopponentDC2 = false;
 		
-		if (computertimer2.value < 0.2f || opponentTimer2.value < 0.2f) {
+		if (computertimer3.value < 0.2f || opponentTimer3.value < 0.2f) {
 			Indicate.Clear ();
 			playerA.Clear ();
 			for (int i=0; i<PlayerMe.transform.childCount; i++) {
@@ -717,8 +718,8 @@ public partial class CutthroatGameplayNew{
 				domimoPlaces.place.FillSpaceSingle(fillspace);
 				
 				foreach(GameObject p in domimoPlaces.place.arrayList ){
-					if(p.activeSelf==true){
-						if( (int.Parse(p.name)%2) == 0 && p.tag == "empty"){
+					if(p.activeSelf==true && p.tag == "empty"){
+						if( (int.Parse(p.name)%2) == 0 ){
 							activeLeft = p;
 						}else if((int.Parse(p.name)%2) == 1){
 							activeRight = p;
