@@ -1627,7 +1627,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 OppoWinText2.text = player3Counter.ToString();
                 // meWon and oppoWon1/2 are stored by absolute seat: meWon for North, oppoWon1 for
                 // East and oppoWon2 for South. They are not relative to this client, which is why
-                // each seat maps the winner differently.
+                // each seat maps the winner differently. opponentWin1 and 2 follow the other
+                // players' IDs: for East they are North and South, for South North and East.
                 if (_myPlace == Position.North)
                 {
                     meWon = true;
@@ -1671,8 +1672,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.South)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = true;
-                    meWon = false;
+                    oppoWon2 = false;
+                    meWon = true;
                 }
             }
             else if (myWin < opponentWin1 && myWin > opponentWin2)
@@ -1692,15 +1693,15 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 }
                 else if (_myPlace == Position.East)
                 {
-                    oppoWon1 = true;
-                    oppoWon2 = false;
+                    oppoWon1 = false;
+                    oppoWon2 = true;
                     meWon = false;
                 }
                 else if (_myPlace == Position.South)
                 {
-                    oppoWon1 = false;
+                    oppoWon1 = true;
                     oppoWon2 = false;
-                    meWon = true;
+                    meWon = false;
                 }
             }
             else if (myWin < opponentWin1 && myWin == opponentWin2)
@@ -1746,8 +1747,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.South)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = true;
-                    meWon = false;
+                    oppoWon2 = false;
+                    meWon = true;
                 }
             }
 
@@ -1792,15 +1793,15 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 }
                 else if (_myPlace == Position.East)
                 {
-                    oppoWon1 = true;
-                    oppoWon2 = false;
+                    oppoWon1 = false;
+                    oppoWon2 = true;
                     meWon = false;
                 }
                 else if (_myPlace == Position.South)
                 {
-                    oppoWon1 = false;
+                    oppoWon1 = true;
                     oppoWon2 = false;
-                    meWon = true;
+                    meWon = false;
                 }
             }
             else if (opponentWin1 < myWin && opponentWin1 == opponentWin2)
@@ -1841,15 +1842,15 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 }
                 else if (_myPlace == Position.East)
                 {
-                    oppoWon1 = true;
-                    oppoWon2 = false;
+                    oppoWon1 = false;
+                    oppoWon2 = true;
                     meWon = false;
                 }
                 else if (_myPlace == Position.South)
                 {
-                    oppoWon1 = false;
+                    oppoWon1 = true;
                     oppoWon2 = false;
-                    meWon = true;
+                    meWon = false;
                 }
             }
 
@@ -2604,8 +2605,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.South)
             {
                 oppoWon1 = false;
-                oppoWon2 = true;
-                meWon = false;
+                oppoWon2 = false;
+                meWon = true;
             }
         }
         else if (myWin < opponentWin1 && myWin > opponentWin2)
@@ -2625,15 +2626,15 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             }
             else if (_myPlace == Position.East)
             {
-                oppoWon1 = true;
-                oppoWon2 = false;
+                oppoWon1 = false;
+                oppoWon2 = true;
                 meWon = false;
             }
             else if (_myPlace == Position.South)
             {
-                oppoWon1 = false;
+                oppoWon1 = true;
                 oppoWon2 = false;
-                meWon = true;
+                meWon = false;
             }
         }
         else if (myWin < opponentWin1 && myWin == opponentWin2)
@@ -2678,8 +2679,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.South)
             {
                 oppoWon1 = false;
-                oppoWon2 = true;
-                meWon = false;
+                oppoWon2 = false;
+                meWon = true;
             }
         }
 
@@ -2723,15 +2724,15 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             }
             else if (_myPlace == Position.East)
             {
-                oppoWon1 = true;
-                oppoWon2 = false;
+                oppoWon1 = false;
+                oppoWon2 = true;
                 meWon = false;
             }
             else if (_myPlace == Position.South)
             {
-                oppoWon1 = false;
+                oppoWon1 = true;
                 oppoWon2 = false;
-                meWon = true;
+                meWon = false;
             }
         }
         else if (opponentWin1 < myWin && opponentWin1 == opponentWin2)
@@ -2771,15 +2772,15 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             }
             else if (_myPlace == Position.East)
             {
-                oppoWon1 = true;
-                oppoWon2 = false;
+                oppoWon1 = false;
+                oppoWon2 = true;
                 meWon = false;
             }
             else if (_myPlace == Position.South)
             {
-                oppoWon1 = false;
+                oppoWon1 = true;
                 oppoWon2 = false;
-                meWon = true;
+                meWon = false;
             }
         }
 

@@ -66,4 +66,69 @@ public class ThreeBlockTests
 			Assert.Equal(drawn ? new string[0] : winners.OrderBy(n => n).ToArray(), shown);
 		}
 	}
+
+	/// <summary>
+	/// The double-nine game online, this process South: two player processes open the random room
+	/// first (North, the master, and East), and this one joins it last. The first round is played as
+	/// each player plays it; when one of this process's opponents wins it, the winner flags name that
+	/// player's seat (meWon North, oppoWon1 East, oppoWon2 South), which picks the hand made playable
+	/// at the next deal. A round won here or tied is played again in a new match.
+	/// </summary>
+	[Fact]
+	public void OnSouthTheWinnerFlagsNameTheSeatOfTheOpponentWhoWonTheRound()
+	{
+		for (string winner = null; winner == null;)
+			using (Game run = new Game())
+			{
+				Player[] others = { new Player(), new Player() };
+				try
+				{
+					Game.Press("serverHandler.Register");
+					Game.Until(() => Application.loadedLevelName == Scenes.Settings);
+					foreach (Player other in others)
+					{
+						other.Send("press serverHandler.Register");
+						other.WaitFor("flag = 1");
+						other.Send("press settingScreenScript.RandomGame Random39");
+						other.WaitFor("PhotonPlayer[]", 30f);
+					}
+					Game.Press("settingScreenScript.RandomGame Random39");
+					ThreeDrawTests.Until(() => GameObject.Find("GameplayScene") != null, 30f);
+					ThreeNineRandomGameplay game = UnityEngine.Object.FindObjectOfType<ThreeNineRandomGameplay>();
+					ThreeDrawTests.Until(() => game.PlayerMe.transform.childCount == 9, 30f);
+					Assert.Equal(PhotonNetwork.masterClient.ID + 2, PhotonNetwork.player.ID);
+					// Seat 0 (North) and seat 1 (East) lie here as this process's first and second opponents.
+					Transform[] hands = { game.opponentPoses1.transform, game.opponentPoses2.transform, game.PlayerMe.transform };
+					UILabel[] scores = { game.OppoWinText1, game.OppoWinText2, game.myWinText };
+					bool[] flags = null;
+					System.Func<bool> scored = () => flags != null;
+					new GameObject("Probe").AddComponent<Round.Probe>().look = () =>
+					{
+						if (flags == null && (game.RoundCompletePanel.activeSelf || game.gamedrawPanel.activeSelf))
+							flags = new[] { game.meWon, game.oppoWon1, game.oppoWon2 };
+					};
+					ThreeDrawTests.Until(() =>
+					{
+						int seat = ThreeDrawTests.Field(game, "_turnValue");
+						if (scored() || seat < 0)
+							return scored();
+						if (seat == 2 && !Round.Move() && game.passBtn.activeSelf)
+							Game.Press("ThreeNineRandomGameplay.PassTheTurn");
+						else if (seat < 2 && ThreeDrawTests.Lay(game, others[seat], hands[seat], scored) == false)
+							ThreeDrawTests.Pass(game, others[seat], seat, ThreeDrawTests.Send(others[seat], "look"));
+						return false;
+					}, 1200f);
+					int[] won = Enumerable.Range(0, 3).Where(s => scores[s].text == "1").ToArray();
+					if (won.Length != 1 || won[0] == 2)
+						continue;
+					winner = won[0] == 0 ? "North" : "East";
+					Assert.Equal(Enumerable.Range(0, 3).Select(s => s == won[0]), flags);
+				}
+				finally
+				{
+					foreach (Player other in others)
+						other.Dispose();
+				}
+			}
+	}
 }
