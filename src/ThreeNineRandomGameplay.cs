@@ -4647,7 +4647,6 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     public void OnPhotonPlayerDisconnected(PhotonPlayer player)
     {
         dcID = player.ID;
-        PhotonNetwork.Disconnect();
 
 
             // If Master quits
