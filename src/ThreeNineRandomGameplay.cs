@@ -987,7 +987,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             if ((int)playerB[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerB[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerB[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerB[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
             {
                 playerB[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerB[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerB[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerB[i]);
 
             }
@@ -1015,7 +1015,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             if ((int)playerC[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerC[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerC[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerC[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
             {
                 playerC[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerC[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerC[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerC[i]);
 
             }
@@ -1042,7 +1042,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             if ((int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
             {
                 playerA[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerA[i]);
 
             }
@@ -1269,7 +1269,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         for (int i = 0; i < Indicate.Count; i++)
         {
             Indicate[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(Indicate[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(Indicate[i]).onClick = PoseGotClicked;
         }
 
     }
@@ -1335,10 +1335,13 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             }
         }
         print("Placement" + _tilePos);
-        // _max is still -1 only when no hand holds a double. In that case the hands are emptied
-        // and the deal is retried.
+        // _max is still -1 only when no hand holds a double. In that case the tiles go back to
+        // the pool, the hands are emptied and the deal is retried.
         if (_max == -1)
         {
+            arrayList.AddRange(playerA);
+            arrayList.AddRange(playerB);
+            arrayList.AddRange(playerC);
             playerA.Clear();
             playerB.Clear();
             playerC.Clear();
@@ -2376,7 +2379,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             if (IsIndexIn(playerA, placement))
             {
                 playerA[placement].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[placement]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[placement]).onClick = PoseGotClicked;
                 if (Indicate.Count == 0)
                 {
                     Indicate.Add(playerA[placement]);
@@ -3131,7 +3134,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         Photonview.RPC("opponentNumber", PhotonTargets.AllBuffered, myWin, myID);
         for (int i = 0; i < playerA.Count; i++)
         {
-            playerA[i].GetComponent<BoxCollider>().enabled = true;
+            playerA[i].GetComponent<BoxCollider>().enabled = false;
         }
 
         for (int i = 0; i < playerA.Count; i++)
@@ -3139,7 +3142,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             if ((int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
             {
                 playerA[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerA[i]);
 
             }
