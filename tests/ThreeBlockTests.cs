@@ -77,7 +77,7 @@ public class ThreeBlockTests
 	[Fact]
 	public void OnSouthTheWinnerFlagsNameTheSeatOfTheOpponentWhoWonTheRound()
 	{
-		for (string winner = null; winner == null;)
+		for (bool again = true; again;)
 			using (Game run = new Game())
 			{
 				Player[] others = { new Player(), new Player() };
@@ -119,9 +119,9 @@ public class ThreeBlockTests
 						return false;
 					}, 1200f);
 					int[] won = Enumerable.Range(0, 3).Where(s => scores[s].text == "1").ToArray();
-					if (won.Length != 1 || won[0] == 2)
+					again = won.Length != 1 || won[0] == 2;
+					if (again)
 						continue;
-					winner = won[0] == 0 ? "North" : "East";
 					Assert.Equal(Enumerable.Range(0, 3).Select(s => s == won[0]), flags);
 				}
 				finally
