@@ -987,7 +987,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             if ((int)playerB[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerB[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerB[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerB[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
             {
                 playerB[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerB[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerB[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerB[i]);
 
             }
@@ -1015,7 +1015,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             if ((int)playerC[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerC[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerC[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerC[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
             {
                 playerC[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerC[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerC[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerC[i]);
 
             }
@@ -1042,7 +1042,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             if ((int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
             {
                 playerA[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerA[i]);
 
             }
@@ -1269,7 +1269,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         for (int i = 0; i < Indicate.Count; i++)
         {
             Indicate[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(Indicate[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(Indicate[i]).onClick = PoseGotClicked;
         }
 
     }
@@ -1335,10 +1335,13 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             }
         }
         print("Placement" + _tilePos);
-        // _max is still -1 only when no hand holds a double. In that case the hands are emptied
-        // and the deal is retried.
+        // _max is still -1 only when no hand holds a double. In that case the tiles go back to
+        // the pool, the hands are emptied and the deal is retried.
         if (_max == -1)
         {
+            arrayList.AddRange(playerA);
+            arrayList.AddRange(playerB);
+            arrayList.AddRange(playerC);
             playerA.Clear();
             playerB.Clear();
             playerC.Clear();
@@ -1627,7 +1630,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 OppoWinText2.text = player3Counter.ToString();
                 // meWon and oppoWon1/2 are stored by absolute seat: meWon for North, oppoWon1 for
                 // East and oppoWon2 for South. They are not relative to this client, which is why
-                // each seat maps the winner differently.
+                // each seat maps the winner differently. opponentWin1 and 2 follow the other
+                // players' IDs: for East they are North and South, for South North and East.
                 if (_myPlace == Position.North)
                 {
                     meWon = true;
@@ -1671,8 +1675,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.South)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = true;
-                    meWon = false;
+                    oppoWon2 = false;
+                    meWon = true;
                 }
             }
             else if (myWin < opponentWin1 && myWin > opponentWin2)
@@ -1692,15 +1696,15 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 }
                 else if (_myPlace == Position.East)
                 {
-                    oppoWon1 = true;
-                    oppoWon2 = false;
+                    oppoWon1 = false;
+                    oppoWon2 = true;
                     meWon = false;
                 }
                 else if (_myPlace == Position.South)
                 {
-                    oppoWon1 = false;
+                    oppoWon1 = true;
                     oppoWon2 = false;
-                    meWon = true;
+                    meWon = false;
                 }
             }
             else if (myWin < opponentWin1 && myWin == opponentWin2)
@@ -1746,8 +1750,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.South)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = true;
-                    meWon = false;
+                    oppoWon2 = false;
+                    meWon = true;
                 }
             }
 
@@ -1792,15 +1796,15 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 }
                 else if (_myPlace == Position.East)
                 {
-                    oppoWon1 = true;
-                    oppoWon2 = false;
+                    oppoWon1 = false;
+                    oppoWon2 = true;
                     meWon = false;
                 }
                 else if (_myPlace == Position.South)
                 {
-                    oppoWon1 = false;
+                    oppoWon1 = true;
                     oppoWon2 = false;
-                    meWon = true;
+                    meWon = false;
                 }
             }
             else if (opponentWin1 < myWin && opponentWin1 == opponentWin2)
@@ -1841,15 +1845,15 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 }
                 else if (_myPlace == Position.East)
                 {
-                    oppoWon1 = true;
-                    oppoWon2 = false;
+                    oppoWon1 = false;
+                    oppoWon2 = true;
                     meWon = false;
                 }
                 else if (_myPlace == Position.South)
                 {
-                    oppoWon1 = false;
+                    oppoWon1 = true;
                     oppoWon2 = false;
-                    meWon = true;
+                    meWon = false;
                 }
             }
 
@@ -2375,7 +2379,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             if (IsIndexIn(playerA, placement))
             {
                 playerA[placement].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[placement]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[placement]).onClick = PoseGotClicked;
                 if (Indicate.Count == 0)
                 {
                     Indicate.Add(playerA[placement]);
@@ -2604,8 +2608,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.South)
             {
                 oppoWon1 = false;
-                oppoWon2 = true;
-                meWon = false;
+                oppoWon2 = false;
+                meWon = true;
             }
         }
         else if (myWin < opponentWin1 && myWin > opponentWin2)
@@ -2625,15 +2629,15 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             }
             else if (_myPlace == Position.East)
             {
-                oppoWon1 = true;
-                oppoWon2 = false;
+                oppoWon1 = false;
+                oppoWon2 = true;
                 meWon = false;
             }
             else if (_myPlace == Position.South)
             {
-                oppoWon1 = false;
+                oppoWon1 = true;
                 oppoWon2 = false;
-                meWon = true;
+                meWon = false;
             }
         }
         else if (myWin < opponentWin1 && myWin == opponentWin2)
@@ -2678,8 +2682,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.South)
             {
                 oppoWon1 = false;
-                oppoWon2 = true;
-                meWon = false;
+                oppoWon2 = false;
+                meWon = true;
             }
         }
 
@@ -2723,15 +2727,15 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             }
             else if (_myPlace == Position.East)
             {
-                oppoWon1 = true;
-                oppoWon2 = false;
+                oppoWon1 = false;
+                oppoWon2 = true;
                 meWon = false;
             }
             else if (_myPlace == Position.South)
             {
-                oppoWon1 = false;
+                oppoWon1 = true;
                 oppoWon2 = false;
-                meWon = true;
+                meWon = false;
             }
         }
         else if (opponentWin1 < myWin && opponentWin1 == opponentWin2)
@@ -2771,15 +2775,15 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             }
             else if (_myPlace == Position.East)
             {
-                oppoWon1 = true;
-                oppoWon2 = false;
+                oppoWon1 = false;
+                oppoWon2 = true;
                 meWon = false;
             }
             else if (_myPlace == Position.South)
             {
-                oppoWon1 = false;
+                oppoWon1 = true;
                 oppoWon2 = false;
-                meWon = true;
+                meWon = false;
             }
         }
 
@@ -3130,7 +3134,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         Photonview.RPC("opponentNumber", PhotonTargets.AllBuffered, myWin, myID);
         for (int i = 0; i < playerA.Count; i++)
         {
-            playerA[i].GetComponent<BoxCollider>().enabled = true;
+            playerA[i].GetComponent<BoxCollider>().enabled = false;
         }
 
         for (int i = 0; i < playerA.Count; i++)
@@ -3138,7 +3142,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             if ((int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastDown)
             {
                 playerA[i].GetComponent<BoxCollider>().enabled = true;
-                UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
+                UIEventListener.Get(playerA[i]).onClick = PoseGotClicked;
                 Indicate.Add(playerA[i]);
 
             }
@@ -4646,7 +4650,6 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     public void OnPhotonPlayerDisconnected(PhotonPlayer player)
     {
         dcID = player.ID;
-        PhotonNetwork.Disconnect();
 
 
             // If Master quits
