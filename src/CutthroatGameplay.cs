@@ -374,6 +374,8 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	/// </summary>
 	void NewRound(){
 		newRound = true;
+		// The round panel names the winner of one round, so each round counts afresh.
+		roundCounter1 = roundCounter2 = roundCounter3 = roundCounter4 = 0;
 		RoundCompletePanel.SetActive (false);		
 		gamedrawPanel.SetActive (false);		
         if(UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1 && UnityEngine.PlayerPrefs.GetInt("SpotStyle") == 0)
@@ -867,11 +869,14 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			print("Single Turn is Called");
 		}
 		// A move that empties any hand ends the round at once. Scoring and clearing are broadcast,
-		// and the turn is not passed.
+		// and the turn is not passed. Offline, winConditions has already scored and cleared the
+		// round when SingleMovePoses gave the turn to computer 1.
 		if(PlayerMe.transform.childCount == 0 || Player2.transform.childCount == 0 || Player3.transform.childCount == 0 || Player4.transform.childCount == 0){
 			print ("Game Over");
-			Photonview.RPC ("displayScore", PhotonTargets.AllBuffered);
-			Photonview.RPC ("ClearTheGame", PhotonTargets.AllBuffered);
+			if(!PhotonNetwork.offlineMode){
+				Photonview.RPC ("displayScore", PhotonTargets.AllBuffered);
+				Photonview.RPC ("ClearTheGame", PhotonTargets.AllBuffered);
+			}
 			return;
 		}
 		// When a seat is computer-controlled, the board uses ColliderDC instead of ColliderOff.
@@ -890,28 +895,28 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		}
 		Indicate.Clear();
 		PassTheTurn();
-		// Clears the idle state only if the turn being passed was ours; a click at any other time
-		// leaves the missed-turn count alone.
+		// Clears the idle state only if the turn just passed was ours (the turn is now the next
+		// seat's); a click at any other time leaves the missed-turn count alone.
 		if((int)_myPlace == 0){
-			if(_turnValue == 0){
-				inactive = false;
-				myMissedTurn = 0;
-				print ("I clicked");
-			}
-		}else if(_myPlace == Position.East){
 			if(_turnValue == 1){
 				inactive = false;
 				myMissedTurn = 0;
 				print ("I clicked");
 			}
-		}else if(_myPlace == Position.South){
+		}else if(_myPlace == Position.East){
 			if(_turnValue == 2){
 				inactive = false;
 				myMissedTurn = 0;
 				print ("I clicked");
 			}
-		}else if(_myPlace == Position.West){ 
+		}else if(_myPlace == Position.South){
 			if(_turnValue == 3){
+				inactive = false;
+				myMissedTurn = 0;
+				print ("I clicked");
+			}
+		}else if(_myPlace == Position.West){ 
+			if(_turnValue == 0){
 				inactive = false;
 				myMissedTurn = 0;
 				print ("I clicked");
@@ -1058,7 +1063,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			passBtn.GetComponent<UISpriteAnimation>().enabled = true;
 			passingNumber++;
 			// The count is broadcast buffered so every client holds the same value. SetMyPassing
-			// ends the round at 3.
+			// ends the round at 4.
 			Photonview.RPC("SetMyPassing", PhotonTargets.AllBuffered, passingNumber);
 		}else{
 			Photonview.RPC("SetMyPassing", PhotonTargets.AllBuffered, 0);
@@ -1676,10 +1681,10 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	void SetMyPassing(int pass){
 		print ("Hello" + passingNumber);
 		passingNumber = pass;
-        // Three passes in a row mean no one can play. The round is scored by the tiles left in
+        // Four passes in a row mean no one can play. The round is scored by the tiles left in
         // each hand (myWin and opponentWin1–3), and fewer tiles is better. Offline the computers'
         // moves send no 0, so there winConditions ends a blocked round.
-        if (!PhotonNetwork.offlineMode && passingNumber == 3)
+        if (!PhotonNetwork.offlineMode && passingNumber == 4)
         {
 			Debug.Log ("Round Complete");
 			//after end of round every body pass, compare each player's elemenated  pose
@@ -1925,9 +1930,9 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 				print ("player 3 remaining: " + player3Counter);
 				print ("player 4 remaining: " + player4Counter);
 			}
-			// Every client runs the round scoring locally on its own synced counts. The clear is
-			// then broadcast to all.
-			Photonview.RPC ("ClearTheGame", PhotonTargets.AllBuffered);
+			// Every client runs the round scoring locally on its own synced counts, and then
+			// clears its own table.
+			ClearTheGame ();
 		}
 	}
 
@@ -3608,9 +3613,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		moveoppoposesDC2 = false;
 		filloppoposesDC2 = false;
 		fillopponentDC2 = false;
-		// This reset uses computertimer2 and opponentTimer2 while the later stages use the timer-3
-		// values.
-		if (computertimer2.value < 0.2f || opponentTimer2.value < 0.2f) {
+		if (computertimer3.value < 0.2f || opponentTimer3.value < 0.2f) {
 			Indicate.Clear ();
 			playerA.Clear ();
 			for (int i = 0; i < PlayerMe.transform.childCount; i++) {
