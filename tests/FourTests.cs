@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -88,4 +89,92 @@ public class FourTests
 
 	[Fact]
 	public void ARoundOfCutthroatGameplayAgainstTheComputers() { ARoundAgainstTheComputers<CutthroatGameplay>("Random4six"); }
+
+	/// <summary>
+	/// Rounds against the three computers until one is won by a seat that does not then lead on
+	/// points alone: after every round won by one seat (the fewest tiles left), the round panel
+	/// names that seat.
+	/// </summary>
+	[Fact]
+	public void TheRoundPanelOfCutthroatGameplayNamesTheWinnerOfTheRoundJustPlayed()
+	{
+		using (Game game = new Game())
+		{
+			CutthroatGameplay found = Round.AgainstTheComputer<CutthroatGameplay>("Random4six", 3);
+			string[] names = { PlayerPrefs.GetString("name"), "Computer 1", "Computer 2", "Computer 3" };
+			int[] left = null, points = new int[4];
+			new GameObject("Probe").AddComponent<Round.Probe>().look = () =>
+			{
+				if (Counts(found).Sum() > 0)
+					left = Counts(found);
+			};
+			for (bool leads = true; leads;)
+			{
+				Game.Until(() => Counts(found).Sum() > 0, 30f);
+				Assert.Equal(new[] { 7, 7, 7, 7 }, Counts(found));
+				Round.PlayUntil(() => Counts(found).Sum() == 0, "CutthroatGameplay", 1500f);
+				int[] winners = Enumerable.Range(0, 4).Where(s => left[s] == left.Min()).ToArray();
+				foreach (int seat in winners.Length < 3 ? winners : new int[0])
+					points[seat]++;
+				Assert.True(points.Max() < 6, "the set ended before a round's winner trailed on points");
+				if (winners.Length == 1)
+				{
+					Assert.True(found.RoundCompletePanel.activeSelf);
+					Assert.Equal(names[winners[0]], found.roundwinnerName.text);
+					leads = points.Count(p => p >= points[winners[0]]) == 1;
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Four players meet in the random scene, this process North (the master). North lets its turn
+	/// run out, then lays a tile on a later turn of its own, then lets a turn run out again: the
+	/// move between the two missed turns keeps North in the game.
+	/// </summary>
+	[Fact]
+	public void AMoveBetweenTwoMissedTurnsKeepsTheCutthroatPlayerInTheGame()
+	{
+		using (Game run = new Game())
+		{
+			Player[] others = { new Player(), new Player(), new Player() };
+			try
+			{
+				CutthroatGameplay game = ThreeDrawTests.Meet<CutthroatGameplay>("Random4six", others);
+				Transform[] hands = { game.PlayerMe.transform, game.opponentPoses1.transform, game.opponentPoses2.transform, game.opponentPoses3.transform };
+				Func<bool> over = () => game.RoundCompletePanel.activeSelf || game.gamedrawPanel.activeSelf || hands.Any(h => h.childCount == 0);
+				int missed = 0;
+				bool placedSince = false;
+				ThreeDrawTests.Until(() =>
+				{
+					int seat = ThreeDrawTests.Field(game, "_turnValue");
+					if (over() || seat < 0)
+						return false;
+					if (seat == 0 && game.UsedPosed.transform.childCount > 0 && (missed == 0 || placedSince))
+					{
+						Game.Until(() => ThreeDrawTests.Field(game, "_turnValue") != 0, 60f);
+						return ++missed == 2;
+					}
+					if (seat == 0)
+					{
+						bool placed = Round.Move();
+						placedSince |= missed == 1 && placed;
+						if (!placed && game.passBtn.activeSelf)
+							Game.Press("CutthroatGameplay.PassTheTurn");
+					}
+					else if (ThreeDrawTests.Lay(game, others[seat - 1], hands[seat], over) == false)
+						ThreeDrawTests.Pass(game, others[seat - 1], seat, ThreeDrawTests.Send(others[seat - 1], "look"));
+					return false;
+				}, 1200f);
+				Engine.Run(5f);
+				Assert.True(PhotonNetwork.inRoom);
+				Assert.False(game.missedturnpopup.activeSelf);
+			}
+			finally
+			{
+				foreach (Player other in others)
+					other.Dispose();
+			}
+		}
+	}
 }
