@@ -177,4 +177,84 @@ public class FourTests
 			}
 		}
 	}
+
+	/// <summary>
+	/// Four players meet in the random scene, this process North (the master), and play online until
+	/// three passes follow a move and the last mover still has a tile that fits: the round goes on. A
+	/// round that ends before that is played again at a new table; when it ended on passes, no one
+	/// could play, and it was scored once: its next deal is one set of 28 tiles, seven to each hand.
+	/// </summary>
+	[Fact]
+	public void ACutthroatRoundEndsOnPassesOnlyWhenNoTileFits()
+	{
+		for (bool again = true; again;)
+			using (Game run = new Game())
+			{
+				Player[] others = { new Player(), new Player(), new Player() };
+				try
+				{
+					CutthroatGameplay game = ThreeDrawTests.Meet<CutthroatGameplay>("Random4six", others);
+					Transform[] hands = { game.PlayerMe.transform, game.opponentPoses1.transform, game.opponentPoses2.transform, game.opponentPoses3.transform };
+					UILabel[] scores = { game.myWinText, game.OppoWinText1, game.OppoWinText2, game.OppoWinText3 };
+					Func<bool> scored = () => game.RoundCompletePanel.activeSelf || game.gamedrawPanel.activeSelf || scores.Any(l => l.text != "");
+					// The hands at the end of each frame, before a scored round's tiles are destroyed.
+					int[] left = null;
+					bool[] fits = null;
+					new GameObject("Probe").AddComponent<Round.Probe>().look = () =>
+					{
+						if (Counts(game).Sum() == 0)
+							return;
+						left = Counts(game);
+						fits = hands.Select(h => Fits(game, h.gameObject)).ToArray();
+					};
+					int passes = 0;
+					ThreeDrawTests.Until(() =>
+					{
+						int seat = ThreeDrawTests.Field(game, "_turnValue");
+						if (scored() || seat < 0)
+							return scored();
+						if (passes == 3 && Fits(game, hands[seat].gameObject))
+							return true;
+						string did = null;
+						if (seat == 0)
+						{
+							if (Round.Move())
+								did = "placed";
+							else if (game.passBtn.activeSelf)
+							{
+								Game.Press("CutthroatGameplay.PassTheTurn");
+								did = "passed";
+							}
+						}
+						else
+						{
+							bool? laid = ThreeDrawTests.Lay(game, others[seat - 1], hands[seat], scored);
+							did = laid == true ? "placed" : laid == null ? null : ThreeDrawTests.Pass(game, others[seat - 1], seat, ThreeDrawTests.Send(others[seat - 1], "look"));
+						}
+						passes = did == "placed" ? 0 : did == "passed" ? passes + 1 : passes;
+						return false;
+					}, 1200f);
+					if (!scored())
+					{
+						// Three passed, and the seat on turn can still play: the round goes on.
+						Engine.Run(3f, 1f / 30f, 33);
+						Assert.False(scored());
+						again = false;
+					}
+					else if (left.Min() > 0)
+					{
+						Assert.DoesNotContain(true, fits);
+						ThreeDrawTests.Until(() => Counts(game).Sum() > 0, 30f);
+						Engine.Run(5f, 1f / 30f, 33);
+						Assert.Equal(new[] { 7, 7, 7, 7 }, Counts(game));
+						Assert.Equal(28, UnityEngine.Object.FindObjectsOfType<PoseRankScript>().Length);
+					}
+				}
+				finally
+				{
+					foreach (Player other in others)
+						other.Dispose();
+				}
+			}
+	}
 }
