@@ -219,10 +219,14 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             myFBid = FB.UserId;
         }
 
+        // Opponent IDs are taken in seat order: the seat after this one first (seats follow the
+        // IDs up from the master's, see OpponentPosesRecieved), so opponent 1 is the hand in
+        // opponentPoses1.
+        PhotonPlayer[] others = PhotonNetwork.otherPlayers.OrderBy(p => p.ID < myID).ThenBy(p => p.ID).ToArray();
         if (PhotonNetwork.otherPlayers.Count() == 2)
         {
-            oppoID1 = PhotonNetwork.otherPlayers[0].ID;
-            oppoID2 = PhotonNetwork.otherPlayers[1].ID;
+            oppoID1 = others[0].ID;
+            oppoID2 = others[1].ID;
             masterID = PhotonNetwork.masterClient.ID;
         }
 
@@ -239,8 +243,8 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 }
                 else
                 {
-                    player2name.text = PhotonNetwork.otherPlayers[0].name;
-                    player3name.text = PhotonNetwork.otherPlayers[1].name;
+                    player2name.text = others[0].name;
+                    player3name.text = others[1].name;
                 }
             }
         }
