@@ -1592,7 +1592,8 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             // myWin, opponentWin1 and opponentWin2 hold tile counts, and the fewest tiles wins.
             // Each starts at 7 and is updated through the opponentNumber RPC. These values are
             // relative to this client's seat, while meWon, oppoWon1 and oppoWon2 are set from each
-            // client's point of view using its seat.
+            // client's point of view using its seat. opponentWin1 and 2 follow the seats after this
+            // one: for East they are South and North, for South North and East.
             if ((myWin < opponentWin1) && (myWin < opponentWin2))
             {
                 Debug.Log("I win");
@@ -1639,14 +1640,14 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.East)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = false;
-                    meWon = true;
+                    oppoWon2 = true;
+                    meWon = false;
                 }
                 else if (_myPlace == Position.South)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = true;
-                    meWon = false;
+                    oppoWon2 = false;
+                    meWon = true;
                 }
             }
             else if ((myWin < opponentWin1) && (myWin > opponentWin2))
@@ -1666,15 +1667,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 }
                 else if (_myPlace == Position.East)
                 {
-                    oppoWon1 = true;
-                    oppoWon2 = false;
-                    meWon = false;
-                }
-                else if (_myPlace == Position.South)
-                {
                     oppoWon1 = false;
                     oppoWon2 = false;
                     meWon = true;
+                }
+                else if (_myPlace == Position.South)
+                {
+                    oppoWon1 = true;
+                    oppoWon2 = false;
+                    meWon = false;
                 }
             }
             else if ((myWin < opponentWin1) && (myWin == opponentWin2))
@@ -1715,14 +1716,14 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.East)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = false;
-                    meWon = true;
+                    oppoWon2 = true;
+                    meWon = false;
                 }
                 else if (_myPlace == Position.South)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = true;
-                    meWon = false;
+                    oppoWon2 = false;
+                    meWon = true;
                 }
             }
             else if ((opponentWin1 > myWin) && (opponentWin1 < opponentWin2))
@@ -1766,15 +1767,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 }
                 else if (_myPlace == Position.East)
                 {
-                    oppoWon1 = true;
-                    oppoWon2 = false;
-                    meWon = false;
-                }
-                else if (_myPlace == Position.South)
-                {
                     oppoWon1 = false;
                     oppoWon2 = false;
                     meWon = true;
+                }
+                else if (_myPlace == Position.South)
+                {
+                    oppoWon1 = true;
+                    oppoWon2 = false;
+                    meWon = false;
                 }
             }
             else if ((opponentWin1 < myWin) && (opponentWin1 == opponentWin2))
@@ -1814,15 +1815,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 }
                 else if (_myPlace == Position.East)
                 {
-                    oppoWon1 = true;
-                    oppoWon2 = false;
-                    meWon = false;
-                }
-                else if (_myPlace == Position.South)
-                {
                     oppoWon1 = false;
                     oppoWon2 = false;
                     meWon = true;
+                }
+                else if (_myPlace == Position.South)
+                {
+                    oppoWon1 = true;
+                    oppoWon2 = false;
+                    meWon = false;
                 }
             }
             else if ((opponentWin2 > myWin) && (opponentWin2 < opponentWin1))
@@ -2540,14 +2541,14 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.East)
             {
                 oppoWon1 = false;
-                oppoWon2 = false;
-                meWon = true;
+                oppoWon2 = true;
+                meWon = false;
             }
             else if (_myPlace == Position.South)
             {
                 oppoWon1 = false;
-                oppoWon2 = true;
-                meWon = false;
+                oppoWon2 = false;
+                meWon = true;
             }
         }
         else if ((myWin < opponentWin1) && (myWin > opponentWin2))
@@ -2567,15 +2568,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             }
             else if (_myPlace == Position.East)
             {
-                oppoWon1 = true;
-                oppoWon2 = false;
-                meWon = false;
-            }
-            else if (_myPlace == Position.South)
-            {
                 oppoWon1 = false;
                 oppoWon2 = false;
                 meWon = true;
+            }
+            else if (_myPlace == Position.South)
+            {
+                oppoWon1 = true;
+                oppoWon2 = false;
+                meWon = false;
             }
         }
         else if ((myWin < opponentWin1) && (myWin == opponentWin2))
@@ -2616,14 +2617,14 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.East)
             {
                 oppoWon1 = false;
-                oppoWon2 = false;
-                meWon = true;
+                oppoWon2 = true;
+                meWon = false;
             }
             else if (_myPlace == Position.South)
             {
                 oppoWon1 = false;
-                oppoWon2 = true;
-                meWon = false;
+                oppoWon2 = false;
+                meWon = true;
             }
         }
         else if ((opponentWin1 > myWin) && (opponentWin1 < opponentWin2))
@@ -2667,15 +2668,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             }
             else if (_myPlace == Position.East)
             {
-                oppoWon1 = true;
-                oppoWon2 = false;
-                meWon = false;
-            }
-            else if (_myPlace == Position.South)
-            {
                 oppoWon1 = false;
                 oppoWon2 = false;
                 meWon = true;
+            }
+            else if (_myPlace == Position.South)
+            {
+                oppoWon1 = true;
+                oppoWon2 = false;
+                meWon = false;
             }
         }
         else if ((opponentWin1 < myWin) && (opponentWin1 == opponentWin2))
@@ -2715,15 +2716,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             }
             else if (_myPlace == Position.East)
             {
-                oppoWon1 = true;
-                oppoWon2 = false;
-                meWon = false;
-            }
-            else if (_myPlace == Position.South)
-            {
                 oppoWon1 = false;
                 oppoWon2 = false;
                 meWon = true;
+            }
+            else if (_myPlace == Position.South)
+            {
+                oppoWon1 = true;
+                oppoWon2 = false;
+                meWon = false;
             }
         }
         else if ((opponentWin2 > myWin) && (opponentWin2 < opponentWin1))

@@ -192,15 +192,26 @@ public class ThreeBlockTests
 		}
 	}
 
+	[Fact]
+	public void OnSouthTheWinnerFlagsNameTheSeatOfTheOpponentWhoWonTheRound()
+	{
+		SouthWinnerFlags<ThreeNineRandomGameplay>("Random39", 9);
+	}
+
+	[Fact]
+	public void OnSouthTheWinnerFlagsOfTheSevenGameNameTheSeatOfTheOpponentWhoWonTheRound()
+	{
+		SouthWinnerFlags<ThreeSevenRandomGameplay>("Random3", 7);
+	}
+
 	/// <summary>
-	/// The double-nine game online, this process South: two player processes open the random room
+	/// The three-player block game online, this process South: two player processes open the random room
 	/// first (North, the master, and East), and this one joins it last. The first round is played as
 	/// each player plays it; when one of this process's opponents wins it, the winner flags name that
 	/// player's seat (meWon North, oppoWon1 East, oppoWon2 South), which picks the hand made playable
 	/// at the next deal. A round won here or tied is played again in a new match.
 	/// </summary>
-	[Fact]
-	public void OnSouthTheWinnerFlagsNameTheSeatOfTheOpponentWhoWonTheRound()
+	static void SouthWinnerFlags<T>(string scene, int tiles) where T : MonoBehaviour
 	{
 		for (bool again = true; again;)
 			using (Game run = new Game())
@@ -214,13 +225,13 @@ public class ThreeBlockTests
 					{
 						other.Send("press serverHandler.Register");
 						other.WaitFor("flag = 1");
-						other.Send("press settingScreenScript.RandomGame Random39");
+						other.Send("press settingScreenScript.RandomGame " + scene);
 						other.WaitFor("PhotonPlayer[]", 30f);
 					}
-					Game.Press("settingScreenScript.RandomGame Random39");
+					Game.Press("settingScreenScript.RandomGame " + scene);
 					ThreeDrawTests.Until(() => GameObject.Find("GameplayScene") != null, 30f);
-					ThreeNineRandomGameplay game = UnityEngine.Object.FindObjectOfType<ThreeNineRandomGameplay>();
-					ThreeDrawTests.Until(() => game.PlayerMe.transform.childCount == 9, 30f);
+					dynamic game = UnityEngine.Object.FindObjectOfType<T>();
+					ThreeDrawTests.Until(() => game.PlayerMe.transform.childCount == tiles, 30f);
 					Assert.Equal(PhotonNetwork.masterClient.ID + 2, PhotonNetwork.player.ID);
 					// Seat 0 (North) and seat 1 (East) lie here as this process's first and second opponents.
 					Transform[] hands = { game.opponentPoses1.transform, game.opponentPoses2.transform, game.PlayerMe.transform };
@@ -230,7 +241,7 @@ public class ThreeBlockTests
 					new GameObject("Probe").AddComponent<Round.Probe>().look = () =>
 					{
 						if (flags == null && (game.RoundCompletePanel.activeSelf || game.gamedrawPanel.activeSelf))
-							flags = new[] { game.meWon, game.oppoWon1, game.oppoWon2 };
+							flags = new bool[] { game.meWon, game.oppoWon1, game.oppoWon2 };
 					};
 					ThreeDrawTests.Until(() =>
 					{
@@ -238,7 +249,7 @@ public class ThreeBlockTests
 						if (scored() || seat < 0)
 							return scored();
 						if (seat == 2 && !Round.Move() && game.passBtn.activeSelf)
-							Game.Press("ThreeNineRandomGameplay.PassTheTurn");
+							Game.Press(typeof(T).Name + ".PassTheTurn");
 						else if (seat < 2 && ThreeDrawTests.Lay(game, others[seat], hands[seat], scored) == false)
 							ThreeDrawTests.Pass(game, others[seat], seat, ThreeDrawTests.Send(others[seat], "look"));
 						return false;
