@@ -1916,8 +1916,8 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             }
 
             // ClearTheGame resets the round state and schedules the next round, unless someone has
-            // reached six wins.
-            Photonview.RPC("ClearTheGame", PhotonTargets.AllBuffered);
+            // reached six wins. Every client runs this RPC, so each one clears its own table once.
+            ClearTheGame();
         }
     }
 
