@@ -1286,11 +1286,13 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         }
 
         print("Placement" + toPutDominoRank);
-        // No player was dealt a double. The hands are discarded and the deal is retried. The
-        // discarded tiles have already been removed from arrayList, so each retry draws from a
-        // smaller deck.
+        // No player was dealt a double. The tiles go back to the pool, the hands are emptied and
+        // the deal is retried.
         if (highalph == -1)
         {
+            arrayList.AddRange(playerA);
+            arrayList.AddRange(playerB);
+            arrayList.AddRange(playerC);
             //Clear the list
             playerA.Clear();
             playerB.Clear();
