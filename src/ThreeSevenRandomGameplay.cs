@@ -3215,7 +3215,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
 
         for (int i = 0; i < playerA.Count; i++)
         {
-            playerA[i].GetComponent<BoxCollider>().enabled = true;
+            playerA[i].GetComponent<BoxCollider>().enabled = false;
         }
 
         for (int i = 0; i < playerA.Count; i++)
