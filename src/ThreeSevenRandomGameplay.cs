@@ -3734,7 +3734,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     {
                         activeLeft = e;
                     }
-                    else if (int.Parse(e.name) % 2 == 1)
+                    else if (int.Parse(e.name) % 2 == 1 && e.tag == "empty")
                     {
                         activeRight = e;
                     }
