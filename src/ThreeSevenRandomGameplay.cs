@@ -219,10 +219,14 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             myFBid = FB.UserId;
         }
 
+        // Opponent IDs are taken in seat order: the seat after this one first (seats follow the
+        // IDs up from the master's, see OpponentPosesRecieved), so opponent 1 is the hand in
+        // opponentPoses1.
+        PhotonPlayer[] others = PhotonNetwork.otherPlayers.OrderBy(p => p.ID < myID).ThenBy(p => p.ID).ToArray();
         if (PhotonNetwork.otherPlayers.Count() == 2)
         {
-            oppoID1 = PhotonNetwork.otherPlayers[0].ID;
-            oppoID2 = PhotonNetwork.otherPlayers[1].ID;
+            oppoID1 = others[0].ID;
+            oppoID2 = others[1].ID;
             masterID = PhotonNetwork.masterClient.ID;
         }
 
@@ -239,8 +243,8 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 }
                 else
                 {
-                    player2name.text = PhotonNetwork.otherPlayers[0].name;
-                    player3name.text = PhotonNetwork.otherPlayers[1].name;
+                    player2name.text = others[0].name;
+                    player3name.text = others[1].name;
                 }
             }
         }
@@ -1282,11 +1286,13 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         }
 
         print("Placement" + toPutDominoRank);
-        // No player was dealt a double. The hands are discarded and the deal is retried. The
-        // discarded tiles have already been removed from arrayList, so each retry draws from a
-        // smaller deck.
+        // No player was dealt a double. The tiles go back to the pool, the hands are emptied and
+        // the deal is retried.
         if (highalph == -1)
         {
+            arrayList.AddRange(playerA);
+            arrayList.AddRange(playerB);
+            arrayList.AddRange(playerC);
             //Clear the list
             playerA.Clear();
             playerB.Clear();
@@ -1588,7 +1594,8 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             // myWin, opponentWin1 and opponentWin2 hold tile counts, and the fewest tiles wins.
             // Each starts at 7 and is updated through the opponentNumber RPC. These values are
             // relative to this client's seat, while meWon, oppoWon1 and oppoWon2 are set from each
-            // client's point of view using its seat.
+            // client's point of view using its seat. opponentWin1 and 2 follow the seats after this
+            // one: for East they are South and North, for South North and East.
             if ((myWin < opponentWin1) && (myWin < opponentWin2))
             {
                 Debug.Log("I win");
@@ -1635,14 +1642,14 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.East)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = false;
-                    meWon = true;
+                    oppoWon2 = true;
+                    meWon = false;
                 }
                 else if (_myPlace == Position.South)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = true;
-                    meWon = false;
+                    oppoWon2 = false;
+                    meWon = true;
                 }
             }
             else if ((myWin < opponentWin1) && (myWin > opponentWin2))
@@ -1662,15 +1669,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 }
                 else if (_myPlace == Position.East)
                 {
-                    oppoWon1 = true;
-                    oppoWon2 = false;
-                    meWon = false;
-                }
-                else if (_myPlace == Position.South)
-                {
                     oppoWon1 = false;
                     oppoWon2 = false;
                     meWon = true;
+                }
+                else if (_myPlace == Position.South)
+                {
+                    oppoWon1 = true;
+                    oppoWon2 = false;
+                    meWon = false;
                 }
             }
             else if ((myWin < opponentWin1) && (myWin == opponentWin2))
@@ -1711,14 +1718,14 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.East)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = false;
-                    meWon = true;
+                    oppoWon2 = true;
+                    meWon = false;
                 }
                 else if (_myPlace == Position.South)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = true;
-                    meWon = false;
+                    oppoWon2 = false;
+                    meWon = true;
                 }
             }
             else if ((opponentWin1 > myWin) && (opponentWin1 < opponentWin2))
@@ -1762,15 +1769,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 }
                 else if (_myPlace == Position.East)
                 {
-                    oppoWon1 = true;
-                    oppoWon2 = false;
-                    meWon = false;
-                }
-                else if (_myPlace == Position.South)
-                {
                     oppoWon1 = false;
                     oppoWon2 = false;
                     meWon = true;
+                }
+                else if (_myPlace == Position.South)
+                {
+                    oppoWon1 = true;
+                    oppoWon2 = false;
+                    meWon = false;
                 }
             }
             else if ((opponentWin1 < myWin) && (opponentWin1 == opponentWin2))
@@ -1810,15 +1817,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 }
                 else if (_myPlace == Position.East)
                 {
-                    oppoWon1 = true;
-                    oppoWon2 = false;
-                    meWon = false;
-                }
-                else if (_myPlace == Position.South)
-                {
                     oppoWon1 = false;
                     oppoWon2 = false;
                     meWon = true;
+                }
+                else if (_myPlace == Position.South)
+                {
+                    oppoWon1 = true;
+                    oppoWon2 = false;
+                    meWon = false;
                 }
             }
             else if ((opponentWin2 > myWin) && (opponentWin2 < opponentWin1))
@@ -1911,8 +1918,8 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             }
 
             // ClearTheGame resets the round state and schedules the next round, unless someone has
-            // reached six wins.
-            Photonview.RPC("ClearTheGame", PhotonTargets.AllBuffered);
+            // reached six wins. Every client runs this RPC, so each one clears its own table once.
+            ClearTheGame();
         }
     }
 
@@ -2536,14 +2543,14 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.East)
             {
                 oppoWon1 = false;
-                oppoWon2 = false;
-                meWon = true;
+                oppoWon2 = true;
+                meWon = false;
             }
             else if (_myPlace == Position.South)
             {
                 oppoWon1 = false;
-                oppoWon2 = true;
-                meWon = false;
+                oppoWon2 = false;
+                meWon = true;
             }
         }
         else if ((myWin < opponentWin1) && (myWin > opponentWin2))
@@ -2563,15 +2570,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             }
             else if (_myPlace == Position.East)
             {
-                oppoWon1 = true;
-                oppoWon2 = false;
-                meWon = false;
-            }
-            else if (_myPlace == Position.South)
-            {
                 oppoWon1 = false;
                 oppoWon2 = false;
                 meWon = true;
+            }
+            else if (_myPlace == Position.South)
+            {
+                oppoWon1 = true;
+                oppoWon2 = false;
+                meWon = false;
             }
         }
         else if ((myWin < opponentWin1) && (myWin == opponentWin2))
@@ -2612,14 +2619,14 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.East)
             {
                 oppoWon1 = false;
-                oppoWon2 = false;
-                meWon = true;
+                oppoWon2 = true;
+                meWon = false;
             }
             else if (_myPlace == Position.South)
             {
                 oppoWon1 = false;
-                oppoWon2 = true;
-                meWon = false;
+                oppoWon2 = false;
+                meWon = true;
             }
         }
         else if ((opponentWin1 > myWin) && (opponentWin1 < opponentWin2))
@@ -2663,15 +2670,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             }
             else if (_myPlace == Position.East)
             {
-                oppoWon1 = true;
-                oppoWon2 = false;
-                meWon = false;
-            }
-            else if (_myPlace == Position.South)
-            {
                 oppoWon1 = false;
                 oppoWon2 = false;
                 meWon = true;
+            }
+            else if (_myPlace == Position.South)
+            {
+                oppoWon1 = true;
+                oppoWon2 = false;
+                meWon = false;
             }
         }
         else if ((opponentWin1 < myWin) && (opponentWin1 == opponentWin2))
@@ -2711,15 +2718,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             }
             else if (_myPlace == Position.East)
             {
-                oppoWon1 = true;
-                oppoWon2 = false;
-                meWon = false;
-            }
-            else if (_myPlace == Position.South)
-            {
                 oppoWon1 = false;
                 oppoWon2 = false;
                 meWon = true;
+            }
+            else if (_myPlace == Position.South)
+            {
+                oppoWon1 = true;
+                oppoWon2 = false;
+                meWon = false;
             }
         }
         else if ((opponentWin2 > myWin) && (opponentWin2 < opponentWin1))
@@ -3208,7 +3215,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
 
         for (int i = 0; i < playerA.Count; i++)
         {
-            playerA[i].GetComponent<BoxCollider>().enabled = true;
+            playerA[i].GetComponent<BoxCollider>().enabled = false;
         }
 
         for (int i = 0; i < playerA.Count; i++)
@@ -3727,7 +3734,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     {
                         activeLeft = e;
                     }
-                    else if (int.Parse(e.name) % 2 == 1)
+                    else if (int.Parse(e.name) % 2 == 1 && e.tag == "empty")
                     {
                         activeRight = e;
                     }
