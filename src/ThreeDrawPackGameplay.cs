@@ -4663,10 +4663,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	{
 
 		dcID = player.ID;
-		// Any player leaving disconnects this client and loads scene 1. The computer-takeover
-		// bookkeeping below still runs in this frame.
-		PhotonNetwork.Disconnect();
-		Application.LoadLevel (1);
+		// The master leaving ends the match. A non-master opponent leaving is marked by seat, so
+		// the master can play for that seat.
 		
 		
 		if(dcID == masterID)
