@@ -3756,10 +3756,10 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			return;
 		}
 		
-		// Seat is derived from Photon player IDs: the master is North, the master's ID plus one is
-		// East and plus two is South. This holds only when the three IDs are consecutive; any
-		// other ID leaves _myPlace unchanged and the dealt names are ignored here.
-		if(PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 1)
+		// Seat is derived from the order of Photon player IDs, which need not be consecutive: the
+		// master holds the lowest and is North, the next ID is East and the highest South. For
+		// example, with IDs 1, 3 and 4, player 3 sits East and player 4 sits South.
+		if(PhotonNetwork.otherPlayers.Count(p => p.ID < PhotonNetwork.player.ID) == 1)
 		{
 
 			_myPlace = Position.East;
@@ -3854,7 +3854,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		
 		
 		
-		else if(PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 2)
+		else if(PhotonNetwork.otherPlayers.Count(p => p.ID < PhotonNetwork.player.ID) == 2)
 		{
 			// The South client takes the third hand (name3) as its own, the master's hand (name1)
 			// as the right-hand opponent and the second hand (name2) as the left-hand opponent.
