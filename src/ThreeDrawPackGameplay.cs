@@ -2511,6 +2511,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				OppoWinText1.text=player2Counter.ToString();
 				OppoWinText2.text=player3Counter.ToString();
 
+				// The flags name absolute seats: meWon North, oppoWon1 East, oppoWon2 South.
+				// Opponent 1 is the seat after this one: for East that is South, for South North.
 				if(_myPlace == Position.North)
 				{
 					meWon = true;
@@ -2566,8 +2568,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				else if(_myPlace == Position.East)
 				{
 					oppoWon1 = false;
-					oppoWon2 = false ;
-					meWon = true;
+					oppoWon2 = true ;
+					meWon = false;
 
 					
 				}
@@ -2577,8 +2579,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					
 					oppoWon1 = false;
-					oppoWon2 = true ;
-					meWon = false;
+					oppoWon2 = false ;
+					meWon = true;
 
 					
 				}
@@ -2610,9 +2612,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				else if(_myPlace == Position.East)
 				{
-					oppoWon1 = true;
+					oppoWon1 = false;
 					oppoWon2 = false ;
-					meWon = false;
+					meWon = true;
 
 					
 				}
@@ -2621,9 +2623,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				{
 					
 					
-					oppoWon1 = false;
+					oppoWon1 = true;
 					oppoWon2 = false ;
-					meWon = true;
+					meWon = false;
 
 					
 				}
@@ -2683,8 +2685,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				else if(_myPlace == Position.East)
 				{
 					oppoWon1 = false;
-					oppoWon2 = false ;
-					meWon = true;
+					oppoWon2 = true ;
+					meWon = false;
 					
 				}
 				
@@ -2693,8 +2695,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					
 					oppoWon1 = false;
-					oppoWon2 = true ;
-					meWon = false;
+					oppoWon2 = false ;
+					meWon = true;
 
 					
 				}
@@ -2764,9 +2766,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				else if(_myPlace == Position.East)
 				{
-					oppoWon1 = true;
+					oppoWon1 = false;
 					oppoWon2 = false ;
-					meWon = false;
+					meWon = true;
 					
 				}
 				
@@ -2774,9 +2776,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				{
 					
 					
-					oppoWon1 = false;
+					oppoWon1 = true;
 					oppoWon2 = false ;
-					meWon = true;
+					meWon = false;
 					
 				}
 				
@@ -2839,9 +2841,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				else if(_myPlace == Position.East)
 				{
-					oppoWon1 = true;
+					oppoWon1 = false;
 					oppoWon2 = false ;
-					meWon = false;
+					meWon = true;
 					
 				}
 				
@@ -2849,9 +2851,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				{
 					
 					
-					oppoWon1 = false;
+					oppoWon1 = true;
 					oppoWon2 = false ;
-					meWon = true;
+					meWon = false;
 					
 				}
 				
@@ -3973,6 +3975,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				OppoWinText2.text=player3Counter.ToString();
 
 
+				// The flags name absolute seats: meWon North, oppoWon1 East, oppoWon2 South.
+				// Opponent 1 is the seat after this one: for East that is South, for South North.
 				if(_myPlace == Position.North)
 				{
 					meWon = true;
@@ -4034,8 +4038,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				else if(_myPlace == Position.East)
 				{
 					oppoWon1 = false;
-					oppoWon2 = false ;
-					meWon = true;
+					oppoWon2 = true ;
+					meWon = false;
 
 					
 				}
@@ -4045,8 +4049,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					
 					oppoWon1 = false;
-					oppoWon2 = true ;
-					meWon = false;
+					oppoWon2 = false ;
+					meWon = true;
 
 					
 				}
@@ -4079,9 +4083,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				else if(_myPlace == Position.East)
 				{
-					oppoWon1 = true;
+					oppoWon1 = false;
 					oppoWon2 = false ;
-					meWon = false;
+					meWon = true;
 
 					
 				}
@@ -4090,9 +4094,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				{
 					
 					
-					oppoWon1 = false;
+					oppoWon1 = true;
 					oppoWon2 = false ;
-					meWon = true;
+					meWon = false;
 
 					
 				}
@@ -4155,8 +4159,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				else if(_myPlace == Position.East)
 				{
 					oppoWon1 = false;
-					oppoWon2 = false ;
-					meWon = true;
+					oppoWon2 = true ;
+					meWon = false;
 					
 				}
 				
@@ -4165,8 +4169,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					
 					oppoWon1 = false;
-					oppoWon2 = true ;
-					meWon = false;
+					oppoWon2 = false ;
+					meWon = true;
 
 					
 				}
@@ -4236,9 +4240,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				else if(_myPlace == Position.East)
 				{
-					oppoWon1 = true;
+					oppoWon1 = false;
 					oppoWon2 = false ;
-					meWon = false;
+					meWon = true;
 					
 				}
 				
@@ -4246,9 +4250,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				{
 					
 					
-					oppoWon1 = false;
+					oppoWon1 = true;
 					oppoWon2 = false ;
-					meWon = true;
+					meWon = false;
 					
 				}
 				
@@ -4311,9 +4315,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				else if(_myPlace == Position.East)
 				{
-					oppoWon1 = true;
+					oppoWon1 = false;
 					oppoWon2 = false ;
-					meWon = false;
+					meWon = true;
 					
 				}
 				
@@ -4321,9 +4325,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				{
 					
 					
-					oppoWon1 = false;
+					oppoWon1 = true;
 					oppoWon2 = false ;
-					meWon = true;
+					meWon = false;
 					
 				}
 				
