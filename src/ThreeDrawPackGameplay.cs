@@ -684,15 +684,18 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 
 		if (maximum == -1) {
 
+						arrayList.AddRange (playerA);
+						arrayList.AddRange (playerB);
+						arrayList.AddRange (playerC);
+
 						playerA.Clear ();
 
 						playerB.Clear ();
 
 						playerC.Clear ();
 						
-						// No one holds a double, so the hands are cleared and dealt again. The
-						// tiles already drawn were removed from arrayList and are not returned, so
-						// every retry deals from a smaller pool.
+						// No one holds a double, so the tiles go back to the pool, the hands are
+						// cleared and dealt again.
 						DistributeTwo ();
 				} else {
 						PhotonView Photonview = GetComponent<PhotonView> ();
