@@ -5132,7 +5132,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		
 		for(int loop = 0;loop<playerA.Count;loop++)
 		{
-			playerA[loop].GetComponent<BoxCollider>().enabled = true;
+			playerA[loop].GetComponent<BoxCollider>().enabled = false;
 		}
 		
 		for(int loop = 0; loop < playerA.Count;loop ++)
