@@ -684,15 +684,18 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 
 		if (maximum == -1) {
 
+						arrayList.AddRange (playerA);
+						arrayList.AddRange (playerB);
+						arrayList.AddRange (playerC);
+
 						playerA.Clear ();
 
 						playerB.Clear ();
 
 						playerC.Clear ();
 						
-						// No one holds a double, so the hands are cleared and dealt again. The
-						// tiles already drawn were removed from arrayList and are not returned, so
-						// every retry deals from a smaller pool.
+						// No one holds a double, so the tiles go back to the pool, the hands are
+						// cleared and dealt again.
 						DistributeTwo ();
 				} else {
 						PhotonView Photonview = GetComponent<PhotonView> ();
@@ -2511,6 +2514,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				OppoWinText1.text=player2Counter.ToString();
 				OppoWinText2.text=player3Counter.ToString();
 
+				// The flags name absolute seats: meWon North, oppoWon1 East, oppoWon2 South.
+				// Opponent 1 is the seat after this one: for East that is South, for South North.
 				if(_myPlace == Position.North)
 				{
 					meWon = true;
@@ -2566,8 +2571,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				else if(_myPlace == Position.East)
 				{
 					oppoWon1 = false;
-					oppoWon2 = false ;
-					meWon = true;
+					oppoWon2 = true ;
+					meWon = false;
 
 					
 				}
@@ -2577,8 +2582,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					
 					oppoWon1 = false;
-					oppoWon2 = true ;
-					meWon = false;
+					oppoWon2 = false ;
+					meWon = true;
 
 					
 				}
@@ -2610,9 +2615,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				else if(_myPlace == Position.East)
 				{
-					oppoWon1 = true;
+					oppoWon1 = false;
 					oppoWon2 = false ;
-					meWon = false;
+					meWon = true;
 
 					
 				}
@@ -2621,9 +2626,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				{
 					
 					
-					oppoWon1 = false;
+					oppoWon1 = true;
 					oppoWon2 = false ;
-					meWon = true;
+					meWon = false;
 
 					
 				}
@@ -2683,8 +2688,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				else if(_myPlace == Position.East)
 				{
 					oppoWon1 = false;
-					oppoWon2 = false ;
-					meWon = true;
+					oppoWon2 = true ;
+					meWon = false;
 					
 				}
 				
@@ -2693,8 +2698,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					
 					oppoWon1 = false;
-					oppoWon2 = true ;
-					meWon = false;
+					oppoWon2 = false ;
+					meWon = true;
 
 					
 				}
@@ -2764,9 +2769,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				else if(_myPlace == Position.East)
 				{
-					oppoWon1 = true;
+					oppoWon1 = false;
 					oppoWon2 = false ;
-					meWon = false;
+					meWon = true;
 					
 				}
 				
@@ -2774,9 +2779,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				{
 					
 					
-					oppoWon1 = false;
+					oppoWon1 = true;
 					oppoWon2 = false ;
-					meWon = true;
+					meWon = false;
 					
 				}
 				
@@ -2839,9 +2844,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				else if(_myPlace == Position.East)
 				{
-					oppoWon1 = true;
+					oppoWon1 = false;
 					oppoWon2 = false ;
-					meWon = false;
+					meWon = true;
 					
 				}
 				
@@ -2849,9 +2854,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				{
 					
 					
-					oppoWon1 = false;
+					oppoWon1 = true;
 					oppoWon2 = false ;
-					meWon = true;
+					meWon = false;
 					
 				}
 				
@@ -3756,10 +3761,10 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			return;
 		}
 		
-		// Seat is derived from Photon player IDs: the master is North, the master's ID plus one is
-		// East and plus two is South. This holds only when the three IDs are consecutive; any
-		// other ID leaves _myPlace unchanged and the dealt names are ignored here.
-		if(PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 1)
+		// Seat is derived from the order of Photon player IDs, which need not be consecutive: the
+		// master holds the lowest and is North, the next ID is East and the highest South. For
+		// example, with IDs 1, 3 and 4, player 3 sits East and player 4 sits South.
+		if(PhotonNetwork.otherPlayers.Count(p => p.ID < PhotonNetwork.player.ID) == 1)
 		{
 
 			_myPlace = Position.East;
@@ -3854,7 +3859,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		
 		
 		
-		else if(PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 2)
+		else if(PhotonNetwork.otherPlayers.Count(p => p.ID < PhotonNetwork.player.ID) == 2)
 		{
 			// The South client takes the third hand (name3) as its own, the master's hand (name1)
 			// as the right-hand opponent and the second hand (name2) as the left-hand opponent.
@@ -3973,6 +3978,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				OppoWinText2.text=player3Counter.ToString();
 
 
+				// The flags name absolute seats: meWon North, oppoWon1 East, oppoWon2 South.
+				// Opponent 1 is the seat after this one: for East that is South, for South North.
 				if(_myPlace == Position.North)
 				{
 					meWon = true;
@@ -4034,8 +4041,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				else if(_myPlace == Position.East)
 				{
 					oppoWon1 = false;
-					oppoWon2 = false ;
-					meWon = true;
+					oppoWon2 = true ;
+					meWon = false;
 
 					
 				}
@@ -4045,8 +4052,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					
 					oppoWon1 = false;
-					oppoWon2 = true ;
-					meWon = false;
+					oppoWon2 = false ;
+					meWon = true;
 
 					
 				}
@@ -4079,9 +4086,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				else if(_myPlace == Position.East)
 				{
-					oppoWon1 = true;
+					oppoWon1 = false;
 					oppoWon2 = false ;
-					meWon = false;
+					meWon = true;
 
 					
 				}
@@ -4090,9 +4097,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				{
 					
 					
-					oppoWon1 = false;
+					oppoWon1 = true;
 					oppoWon2 = false ;
-					meWon = true;
+					meWon = false;
 
 					
 				}
@@ -4155,8 +4162,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				else if(_myPlace == Position.East)
 				{
 					oppoWon1 = false;
-					oppoWon2 = false ;
-					meWon = true;
+					oppoWon2 = true ;
+					meWon = false;
 					
 				}
 				
@@ -4165,8 +4172,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					
 					oppoWon1 = false;
-					oppoWon2 = true ;
-					meWon = false;
+					oppoWon2 = false ;
+					meWon = true;
 
 					
 				}
@@ -4236,9 +4243,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				else if(_myPlace == Position.East)
 				{
-					oppoWon1 = true;
+					oppoWon1 = false;
 					oppoWon2 = false ;
-					meWon = false;
+					meWon = true;
 					
 				}
 				
@@ -4246,9 +4253,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				{
 					
 					
-					oppoWon1 = false;
+					oppoWon1 = true;
 					oppoWon2 = false ;
-					meWon = true;
+					meWon = false;
 					
 				}
 				
@@ -4311,9 +4318,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				else if(_myPlace == Position.East)
 				{
-					oppoWon1 = true;
+					oppoWon1 = false;
 					oppoWon2 = false ;
-					meWon = false;
+					meWon = true;
 					
 				}
 				
@@ -4321,9 +4328,9 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				{
 					
 					
-					oppoWon1 = false;
+					oppoWon1 = true;
 					oppoWon2 = false ;
-					meWon = true;
+					meWon = false;
 					
 				}
 				
@@ -4663,10 +4670,8 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	{
 
 		dcID = player.ID;
-		// Any player leaving disconnects this client and loads scene 1. The computer-takeover
-		// bookkeeping below still runs in this frame.
-		PhotonNetwork.Disconnect();
-		Application.LoadLevel (1);
+		// The master leaving ends the match. A non-master opponent leaving is marked by seat, so
+		// the master can play for that seat.
 		
 		
 		if(dcID == masterID)
@@ -5127,7 +5132,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		
 		for(int loop = 0;loop<playerA.Count;loop++)
 		{
-			playerA[loop].GetComponent<BoxCollider>().enabled = true;
+			playerA[loop].GetComponent<BoxCollider>().enabled = false;
 		}
 		
 		for(int loop = 0; loop < playerA.Count;loop ++)
