@@ -4670,8 +4670,10 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	{
 
 		dcID = player.ID;
-		// The master leaving ends the match. A non-master opponent leaving is marked by seat, so
-		// the master can play for that seat.
+		// Any player leaving disconnects this client and loads scene 1. The computer-takeover
+		// bookkeeping below still runs in this frame.
+		PhotonNetwork.Disconnect();
+		Application.LoadLevel (1);
 		
 		
 		if(dcID == masterID)

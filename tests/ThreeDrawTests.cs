@@ -236,9 +236,7 @@ public class ThreeDrawTests
 				Assert.Equal(score[0] + " " + score[1], Label(south, "OppoWinText1") + " " + Label(south, "OppoWinText2"));
 
 				others[1].Send("quit");
-				Until(() => game.otherPlayerDisconnected.activeSelf, 30f);
-				Assert.Equal(names[2] + " disconnected", game.disconnectText.text);
-				Assert.Equal("Random3Draw", Application.loadedLevelName);
+				Until(() => Application.loadedLevelName == Scenes.Settings, 30f);
 				Until(() => Send(others[0], "look").Contains("scene \\u0010settingScreen"));
 			}
 			finally
