@@ -253,6 +253,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
         pic.mainTexture = loader.texture;
       }
     }
+    loader.Dispose();
   }
 
   IEnumerator LoadMyPicture(UITexture pic)
@@ -488,7 +489,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
         
         Indicate.Add(posedrawn);
         posedrawn.GetComponent<BoxCollider>().enabled = true;
-        UIEventListener.Get(posedrawn).onClick += PoseGotClicked;
+        UIEventListener.Get(posedrawn).onClick = PoseGotClicked;
         drawButton.SetActive(false);
 
       }
@@ -565,7 +566,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
     if (_opponentTimer.value >= 0.9f)
     {
       Indicate.Clear();
-      PassTheTurn();
+      // The player whose turn it is passes it when their own timer runs out (MyTurnOn), once.
       if (passBtn.activeSelf)
       {
         passBtn.GetComponent<UISpriteAnimation>().enabled = false;
@@ -592,8 +593,8 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   {
     _myTimer.value += 0.033333335f;
 
-    // Same 1/30-per-second timer as OpponentTurn. The difference is that running out here counts
-    // as a missed turn for this player.
+    // Same 1/30-per-second timer as OpponentTurn. The difference is that running out here passes
+    // the turn and counts as a missed turn for this player.
     if (_myTimer.value >= 0.9f)
     {
       Indicate.Clear();
@@ -1039,7 +1040,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
       if ((int)playerB[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerB[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerB[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerB[i].GetComponent<PoseRankScript>().RightRank == _lastDown)//disable all collider first and than add only the indicative ones.               
       {
         playerB[i].GetComponent<BoxCollider>().enabled = true;
-        UIEventListener.Get(playerB[i]).onClick += PoseGotClicked;
+        UIEventListener.Get(playerB[i]).onClick = PoseGotClicked;
         Indicate.Add(playerB[i]);
 
       }
@@ -1068,7 +1069,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
       if ((int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastDown)//disable all collider first and than add only the indicative ones.               
       {
         playerA[i].GetComponent<BoxCollider>().enabled = true;
-        UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
+        UIEventListener.Get(playerA[i]).onClick = PoseGotClicked;
         Indicate.Add(playerA[i]);
       }
     }
@@ -1243,7 +1244,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
     for (int i = 0; i < Indicate.Count; i++)
     {
       Indicate[i].GetComponent<BoxCollider>().enabled = true;
-      UIEventListener.Get(Indicate[i]).onClick += PoseGotClicked;
+      UIEventListener.Get(Indicate[i]).onClick = PoseGotClicked;
     }
   }
 
@@ -1830,7 +1831,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
         // DistributeTwo. On the other client that index works because its own hand was built in
         // the master's deal order.
         playerA[placement].GetComponent<BoxCollider>().enabled = true;
-        UIEventListener.Get(playerA[placement]).onClick += PoseGotClicked;
+        UIEventListener.Get(playerA[placement]).onClick = PoseGotClicked;
         if (Indicate.Count == 0)
         {
           Indicate.Add(playerA[placement]);
@@ -1855,7 +1856,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
         print("My Trun");
         MyTurnOn();
         playerA[placement].GetComponent<BoxCollider>().enabled = true;
-        UIEventListener.Get(playerA[placement]).onClick += PoseGotClicked;
+        UIEventListener.Get(playerA[placement]).onClick = PoseGotClicked;
         if (Indicate.Count == 0)
         {
           Indicate.Add(playerA[placement]);
@@ -2169,7 +2170,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
       if ((int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().LeftRank == _lastDown || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript>().RightRank == _lastDown)//disable all collider first and than add only the indicative ones.               
       {
         playerA[i].GetComponent<BoxCollider>().enabled = true;
-        UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
+        UIEventListener.Get(playerA[i]).onClick = PoseGotClicked;
         Indicate.Add(playerA[i]);
       }
     }
@@ -2556,7 +2557,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
 
         Indicate.Add(posedrawn);
         posedrawn.GetComponent<BoxCollider>().enabled = true;
-        UIEventListener.Get(posedrawn).onClick += PoseGotClicked;
+        UIEventListener.Get(posedrawn).onClick = PoseGotClicked;
         drawButton.SetActive(false);
 
       }

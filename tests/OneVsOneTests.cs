@@ -85,30 +85,33 @@ public class OneVsOneTests
 	/// process's network held back until its own timer has run out). The turn passes once: the
 	/// timer that runs next fills one step a second, from the one chain of ticks.
 	/// </summary>
-	[Fact]
-	public void ATurnWhoseTimeRunsOutOnBothScreensPassesOnce()
+	[Theory]
+	[InlineData("Random1v1")]
+	[InlineData("Random1v1Draw")]
+	public void ATurnWhoseTimeRunsOutOnBothScreensPassesOnce(string scene)
 	{
 		using (Game game = new Game())
 		{
 			Player other = new Player();
 			try
 			{
-				DistributePoses poses = ThreeDrawTests.Meet<DistributePoses>("Random1v1", new[] { other });
-				Assert.True(OnTheClock(() => poses._turnValue >= 0 && poses._myTimer.value + poses._opponentTimer.value > 0, 20f));
-				int turn = poses._turnValue;
+				MonoBehaviour controller = scene == "Random1v1Draw" ? ThreeDrawTests.Meet<TwoPackGameplay>(scene, new[] { other }) : ThreeDrawTests.Meet<DistributePoses>(scene, new[] { other });
+				dynamic poses = controller;
+				Assert.True(OnTheClock(() => Field(controller, "_turnValue") >= 0 && poses._myTimer.value + poses._opponentTimer.value > 0, 20f));
+				int turn = Field(controller, "_turnValue");
 				Assert.True(OnTheClock(() => poses._myTimer.value + poses._opponentTimer.value > 0.85f, 40f));
-				Assert.Equal(turn, poses._turnValue);
+				Assert.Equal(turn, Field(controller, "_turnValue"));
 				// The other screen's timer runs out meanwhile; then this one's, before the other's pass comes in.
 				Thread.Sleep(5000);
 				GameObject network = GameObject.Find("PhotonMono");
 				network.SetActive(false);
 				OnTheClock(() => false, 3f);
 				network.SetActive(true);
-				Assert.True(OnTheClock(() => poses._turnValue != turn, 5f));
+				Assert.True(OnTheClock(() => Field(controller, "_turnValue") != turn, 5f));
 				OnTheClock(() => false, 1f);
 				float start = poses._myTimer.value + poses._opponentTimer.value;
 				OnTheClock(() => false, 6f);
-				Assert.Equal(1 - turn, poses._turnValue);
+				Assert.Equal(1 - turn, Field(controller, "_turnValue"));
 				Assert.InRange(poses._myTimer.value + poses._opponentTimer.value - start, 0.13f, 0.27f);
 			}
 			finally
