@@ -1848,6 +1848,9 @@ public class DistributePoses : Photon.MonoBehaviour
     void displayScore()
     {
         Debug.Log("gameComplete");
+        // The round is over, so both hands are counted as they are now.
+        myWin = PlayerMe.transform.childCount;
+        opponentWin = Player2.transform.childCount;
         if (myWin < opponentWin)
         {
             player1Counter++;

@@ -792,7 +792,8 @@ public class DistributeSpaces : Photon.MonoBehaviour
         }
 
 
-        if ((PlayerMe.transform.childCount == 0) || (Player2.transform.childCount == 0))
+        // Offline, winConditions has already scored the round inside SingleMovePoses.
+        if (!PhotonNetwork.offlineMode && ((PlayerMe.transform.childCount == 0) || (Player2.transform.childCount == 0)))
         {
 
             print("Game Over");
@@ -1767,6 +1768,9 @@ public class DistributeSpaces : Photon.MonoBehaviour
     void displayScore()
     {
         Debug.Log("gameComplete");
+        // The round is over, so both hands are counted as they are now.
+        myWin = PlayerMe.transform.childCount;
+        opponentWin = Player2.transform.childCount;
         if (myWin < opponentWin)
         {
             player1Counter++;
