@@ -2433,10 +2433,10 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         {
             return;
         }
-        // Seating assumes the two non-master clients hold the two Photon IDs right after the
-        // master's. The next ID sits East and the one after sits South. Any other ID takes no
-        // tiles from this call.
-        if (PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID+1)
+        // Seats come from the order of Photon player IDs, which need not be consecutive: the master
+        // holds the lowest, the next ID sits East and the highest South. For example, with IDs 1, 3
+        // and 4, player 3 sits East and player 4 sits South, as the master's opponents list them.
+        if (PhotonNetwork.otherPlayers.Count(p => p.ID < PhotonNetwork.player.ID) == 1)
         {
             _myPlace = Position.East;
             // East's own hand is the master's playerB slot. Its first opponent is South (name3)
@@ -2489,7 +2489,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             Photonview.RPC("distributeBool", PhotonTargets.AllBuffered);
 
         }
-        if (PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 2)
+        if (PhotonNetwork.otherPlayers.Count(p => p.ID < PhotonNetwork.player.ID) == 2)
         {
             _myPlace = Position.South;
             // South's own hand is the master's playerC slot. Its first opponent is the master

@@ -143,12 +143,14 @@ public class ThreeBlockTests
 	}
 
 	/// <summary>
-	/// A player joins the random room of seven each that this process opened, and quits before it
+	/// A player joins the random room of seven (or nine) each that this process opened, and quits before it
 	/// fills; two more join (the room's IDs 1, 3 and 4). Each is dealt its seat's hand: East the master's
 	/// next hand, South the one after.
 	/// </summary>
-	[Fact]
-	public void PlayersJoiningAfterOneLeftTheRoomAreDealtTheirSeatsHands()
+	[Theory]
+	[InlineData("Random3", typeof(ThreeSevenRandomGameplay), 7)]
+	[InlineData("Random39", typeof(ThreeNineRandomGameplay), 9)]
+	public void PlayersJoiningAfterOneLeftTheRoomAreDealtTheirSeatsHands(string scene, Type controller, int tiles)
 	{
 		using (Game run = new Game())
 		{
@@ -158,13 +160,13 @@ public class ThreeBlockTests
 			{
 				Game.Press("serverHandler.Register");
 				ThreeDrawTests.Until(() => Application.loadedLevelName == Scenes.Settings);
-				Game.Press("settingScreenScript.RandomGame Random3");
+				Game.Press("settingScreenScript.RandomGame " + scene);
 				ThreeDrawTests.Until(() => PhotonNetwork.inRoom, 20f);
 				foreach (Player p in new[] { gone, others[0], others[1] })
 				{
 					p.Send("press serverHandler.Register");
 					p.WaitFor("flag = 1");
-					p.Send("press settingScreenScript.RandomGame Random3");
+					p.Send("press settingScreenScript.RandomGame " + scene);
 					ThreeDrawTests.Until(() => PhotonNetwork.playerList.Length == (p == others[1] ? 3 : 2), 30f);
 					if (p == gone)
 					{
@@ -174,8 +176,8 @@ public class ThreeBlockTests
 				}
 				Assert.Equal(new[] { 1, 3, 4 }, PhotonNetwork.playerList.Select(p => p.ID));
 				ThreeDrawTests.Until(() => GameObject.Find("GameplayScene") != null, 30f);
-				ThreeSevenRandomGameplay game = UnityEngine.Object.FindObjectOfType<ThreeSevenRandomGameplay>();
-				ThreeDrawTests.Until(() => game.PlayerMe.transform.childCount == 7);
+				dynamic game = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().First(b => b.GetType() == controller);
+				ThreeDrawTests.Until(() => game.PlayerMe.transform.childCount == tiles);
 				GameObject[] hands = { game.opponentPoses1, game.opponentPoses2 };
 				for (int seat = 0; seat < 2; seat++)
 				{
