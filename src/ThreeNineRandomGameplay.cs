@@ -139,10 +139,14 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         
         }
        
+        // Opponent IDs are taken in seat order: the seat after this one first (seats follow the
+        // IDs up from the master's, see OpponentPosesRecieved), so opponent 1 is the hand in
+        // opponentPoses1.
+        PhotonPlayer[] others = PhotonNetwork.otherPlayers.OrderBy(p => p.ID < myID).ThenBy(p => p.ID).ToArray();
         if (PhotonNetwork.otherPlayers.Count() == 2)
         {
-            oppoID1 = PhotonNetwork.otherPlayers[0].ID;
-            oppoID2 = PhotonNetwork.otherPlayers[1].ID;
+            oppoID1 = others[0].ID;
+            oppoID2 = others[1].ID;
             masterID = PhotonNetwork.masterClient.ID;
         }
         print("This is my ID" + myID +"******"+PhotonNetwork.player.ID);
@@ -155,8 +159,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             }
             else
             {
-                player2name.text = PhotonNetwork.otherPlayers[0].name;
-                player3name.text = PhotonNetwork.otherPlayers[1].name;
+                player2name.text = others[0].name;
+                player3name.text = others[1].name;
             }
            
 
@@ -1630,8 +1634,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 OppoWinText2.text = player3Counter.ToString();
                 // meWon and oppoWon1/2 are stored by absolute seat: meWon for North, oppoWon1 for
                 // East and oppoWon2 for South. They are not relative to this client, which is why
-                // each seat maps the winner differently. opponentWin1 and 2 follow the other
-                // players' IDs: for East they are North and South, for South North and East.
+                // each seat maps the winner differently. opponentWin1 and 2 follow the seats after
+                // this one: for East they are South and North, for South North and East.
                 if (_myPlace == Position.North)
                 {
                     meWon = true;
@@ -1669,8 +1673,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.East)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = false;
-                    meWon = true;
+                    oppoWon2 = true;
+                    meWon = false;
                 }
                 else if (_myPlace == Position.South)
                 {
@@ -1697,8 +1701,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.East)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = true;
-                    meWon = false;
+                    oppoWon2 = false;
+                    meWon = true;
                 }
                 else if (_myPlace == Position.South)
                 {
@@ -1744,8 +1748,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.East)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = false;
-                    meWon = true;
+                    oppoWon2 = true;
+                    meWon = false;
                 }
                 else if (_myPlace == Position.South)
                 {
@@ -1797,8 +1801,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.East)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = true;
-                    meWon = false;
+                    oppoWon2 = false;
+                    meWon = true;
                 }
                 else if (_myPlace == Position.South)
                 {
@@ -1846,8 +1850,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.East)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = true;
-                    meWon = false;
+                    oppoWon2 = false;
+                    meWon = true;
                 }
                 else if (_myPlace == Position.South)
                 {
@@ -2602,8 +2606,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.East)
             {
                 oppoWon1 = false;
-                oppoWon2 = false;
-                meWon = true;
+                oppoWon2 = true;
+                meWon = false;
             }
             else if (_myPlace == Position.South)
             {
@@ -2630,8 +2634,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.East)
             {
                 oppoWon1 = false;
-                oppoWon2 = true;
-                meWon = false;
+                oppoWon2 = false;
+                meWon = true;
             }
             else if (_myPlace == Position.South)
             {
@@ -2676,8 +2680,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.East)
             {
                 oppoWon1 = false;
-                oppoWon2 = false;
-                meWon = true;
+                oppoWon2 = true;
+                meWon = false;
             }
             else if (_myPlace == Position.South)
             {
@@ -2728,8 +2732,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.East)
             {
                 oppoWon1 = false;
-                oppoWon2 = true;
-                meWon = false;
+                oppoWon2 = false;
+                meWon = true;
             }
             else if (_myPlace == Position.South)
             {
@@ -2776,8 +2780,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.East)
             {
                 oppoWon1 = false;
-                oppoWon2 = true;
-                meWon = false;
+                oppoWon2 = false;
+                meWon = true;
             }
             else if (_myPlace == Position.South)
             {
