@@ -940,7 +940,6 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             MakeItNormalPose(playerA[i2]);
         }
         Indicate.Clear();
-        PassTheTurn();
         // Placing a tile on one's own turn clears the inactivity flags that MyTurnOn set on
         // timeouts.
         if (_myPlace == Position.North)
@@ -969,6 +968,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 myMissedTurn = 0; print("I clicked");
             }
         }
+        PassTheTurn();
     }
 
     void GetOpponentNextPose1()
