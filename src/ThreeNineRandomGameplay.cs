@@ -1949,8 +1949,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 print("Player 2 remaining: " + player2Counter);
                 print("player 3 remaining: " + player3Counter);
             }
-            // After scoring, every client resets the board through the buffered ClearTheGame.
-            Photonview.RPC("ClearTheGame", PhotonTargets.AllBuffered);
+            // After scoring, every client resets its own board once, as every client runs this RPC.
+            ClearTheGame();
         }
     }
     /// <summary>
