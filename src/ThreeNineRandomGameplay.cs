@@ -3691,7 +3691,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         {
                             activeLeft = tile;
                         }
-                        else if (int.Parse(tile.name) % 2 == 1)
+                        else if (int.Parse(tile.name) % 2 == 1 && tile.tag == "empty")
                         {
                             activeRight = tile;
 
