@@ -139,10 +139,14 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         
         }
        
+        // Opponent IDs are taken in seat order: the seat after this one first (seats follow the
+        // IDs up from the master's, see OpponentPosesRecieved), so opponent 1 is the hand in
+        // opponentPoses1.
+        PhotonPlayer[] others = PhotonNetwork.otherPlayers.OrderBy(p => p.ID < myID).ThenBy(p => p.ID).ToArray();
         if (PhotonNetwork.otherPlayers.Count() == 2)
         {
-            oppoID1 = PhotonNetwork.otherPlayers[0].ID;
-            oppoID2 = PhotonNetwork.otherPlayers[1].ID;
+            oppoID1 = others[0].ID;
+            oppoID2 = others[1].ID;
             masterID = PhotonNetwork.masterClient.ID;
         }
         print("This is my ID" + myID +"******"+PhotonNetwork.player.ID);
@@ -155,8 +159,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             }
             else
             {
-                player2name.text = PhotonNetwork.otherPlayers[0].name;
-                player3name.text = PhotonNetwork.otherPlayers[1].name;
+                player2name.text = others[0].name;
+                player3name.text = others[1].name;
             }
            
 
@@ -936,7 +940,6 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             MakeItNormalPose(playerA[i2]);
         }
         Indicate.Clear();
-        PassTheTurn();
         // Placing a tile on one's own turn clears the inactivity flags that MyTurnOn set on
         // timeouts.
         if (_myPlace == Position.North)
@@ -965,6 +968,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 myMissedTurn = 0; print("I clicked");
             }
         }
+        PassTheTurn();
     }
 
     void GetOpponentNextPose1()
@@ -1630,8 +1634,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 OppoWinText2.text = player3Counter.ToString();
                 // meWon and oppoWon1/2 are stored by absolute seat: meWon for North, oppoWon1 for
                 // East and oppoWon2 for South. They are not relative to this client, which is why
-                // each seat maps the winner differently. opponentWin1 and 2 follow the other
-                // players' IDs: for East they are North and South, for South North and East.
+                // each seat maps the winner differently. opponentWin1 and 2 follow the seats after
+                // this one: for East they are South and North, for South North and East.
                 if (_myPlace == Position.North)
                 {
                     meWon = true;
@@ -1669,8 +1673,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.East)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = false;
-                    meWon = true;
+                    oppoWon2 = true;
+                    meWon = false;
                 }
                 else if (_myPlace == Position.South)
                 {
@@ -1697,8 +1701,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.East)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = true;
-                    meWon = false;
+                    oppoWon2 = false;
+                    meWon = true;
                 }
                 else if (_myPlace == Position.South)
                 {
@@ -1744,8 +1748,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.East)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = false;
-                    meWon = true;
+                    oppoWon2 = true;
+                    meWon = false;
                 }
                 else if (_myPlace == Position.South)
                 {
@@ -1797,8 +1801,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.East)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = true;
-                    meWon = false;
+                    oppoWon2 = false;
+                    meWon = true;
                 }
                 else if (_myPlace == Position.South)
                 {
@@ -1846,8 +1850,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 else if (_myPlace == Position.East)
                 {
                     oppoWon1 = false;
-                    oppoWon2 = true;
-                    meWon = false;
+                    oppoWon2 = false;
+                    meWon = true;
                 }
                 else if (_myPlace == Position.South)
                 {
@@ -1945,8 +1949,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 print("Player 2 remaining: " + player2Counter);
                 print("player 3 remaining: " + player3Counter);
             }
-            // After scoring, every client resets the board through the buffered ClearTheGame.
-            Photonview.RPC("ClearTheGame", PhotonTargets.AllBuffered);
+            // After scoring, every client resets its own board once, as every client runs this RPC.
+            ClearTheGame();
         }
     }
     /// <summary>
@@ -2433,10 +2437,10 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         {
             return;
         }
-        // Seating assumes the two non-master clients hold the two Photon IDs right after the
-        // master's. The next ID sits East and the one after sits South. Any other ID takes no
-        // tiles from this call.
-        if (PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID+1)
+        // Seats come from the order of Photon player IDs, which need not be consecutive: the master
+        // holds the lowest, the next ID sits East and the highest South. For example, with IDs 1, 3
+        // and 4, player 3 sits East and player 4 sits South, as the master's opponents list them.
+        if (PhotonNetwork.otherPlayers.Count(p => p.ID < PhotonNetwork.player.ID) == 1)
         {
             _myPlace = Position.East;
             // East's own hand is the master's playerB slot. Its first opponent is South (name3)
@@ -2489,7 +2493,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             Photonview.RPC("distributeBool", PhotonTargets.AllBuffered);
 
         }
-        if (PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 2)
+        if (PhotonNetwork.otherPlayers.Count(p => p.ID < PhotonNetwork.player.ID) == 2)
         {
             _myPlace = Position.South;
             // South's own hand is the master's playerC slot. Its first opponent is the master
@@ -2602,8 +2606,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.East)
             {
                 oppoWon1 = false;
-                oppoWon2 = false;
-                meWon = true;
+                oppoWon2 = true;
+                meWon = false;
             }
             else if (_myPlace == Position.South)
             {
@@ -2630,8 +2634,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.East)
             {
                 oppoWon1 = false;
-                oppoWon2 = true;
-                meWon = false;
+                oppoWon2 = false;
+                meWon = true;
             }
             else if (_myPlace == Position.South)
             {
@@ -2676,8 +2680,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.East)
             {
                 oppoWon1 = false;
-                oppoWon2 = false;
-                meWon = true;
+                oppoWon2 = true;
+                meWon = false;
             }
             else if (_myPlace == Position.South)
             {
@@ -2728,8 +2732,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.East)
             {
                 oppoWon1 = false;
-                oppoWon2 = true;
-                meWon = false;
+                oppoWon2 = false;
+                meWon = true;
             }
             else if (_myPlace == Position.South)
             {
@@ -2776,8 +2780,8 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             else if (_myPlace == Position.East)
             {
                 oppoWon1 = false;
-                oppoWon2 = true;
-                meWon = false;
+                oppoWon2 = false;
+                meWon = true;
             }
             else if (_myPlace == Position.South)
             {
@@ -3687,7 +3691,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         {
                             activeLeft = tile;
                         }
-                        else if (int.Parse(tile.name) % 2 == 1)
+                        else if (int.Parse(tile.name) % 2 == 1 && tile.tag == "empty")
                         {
                             activeRight = tile;
 
