@@ -944,12 +944,14 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			if((int)playerB[i].GetComponent<PoseRankScript> ().LeftRank == _lastUp || (int)playerB[i].GetComponent<PoseRankScript> ().LeftRank == _lastDown)
 			{
 				playerB[i].GetComponent<BoxCollider> ().enabled = true; 		
+				UIEventListener.Get(playerB[i]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerB[i]).onClick += PoseGotClicked;
 				Indicate.Add(playerB[i]);
 			} 
 			else if( (int)playerB[i].GetComponent<PoseRankScript> ().RightRank == _lastUp || (int)playerB[i].GetComponent<PoseRankScript> ().RightRank == _lastDown)
 			{
 				playerB[i].GetComponent<BoxCollider> ().enabled = true; 		
+				UIEventListener.Get(playerB[i]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerB[i]).onClick += PoseGotClicked;
 				Indicate.Add(playerB[i]);
 			}		
@@ -976,12 +978,14 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			if((int)playerC[i].GetComponent<PoseRankScript> ().LeftRank == _lastUp || (int)playerC[i].GetComponent<PoseRankScript> ().LeftRank == _lastDown)
 			{		
 				playerC[i].GetComponent<BoxCollider> ().enabled = true; 		
+				UIEventListener.Get(playerC[i]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerC[i]).onClick += PoseGotClicked;
 				Indicate.Add(playerC[i]);
 			}
 			else if( (int)playerC[i].GetComponent<PoseRankScript> ().RightRank == _lastUp || (int)playerC[i].GetComponent<PoseRankScript> ().RightRank == _lastDown)
 			{			
 				playerC[i].GetComponent<BoxCollider> ().enabled = true; 		
+				UIEventListener.Get(playerC[i]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerC[i]).onClick += PoseGotClicked;
 				Indicate.Add(playerC[i]);
 			}
@@ -1008,12 +1012,14 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			if((int)playerD[i].GetComponent<PoseRankScript> ().LeftRank == _lastUp || (int)playerD[i].GetComponent<PoseRankScript> ().LeftRank == _lastDown)
 			{		
 				playerD[i].GetComponent<BoxCollider> ().enabled = true; 		
+				UIEventListener.Get(playerD[i]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerD[i]).onClick += PoseGotClicked;
 				Indicate.Add(playerD[i]);
 			}
 			else if( (int)playerD[i].GetComponent<PoseRankScript> ().RightRank == _lastUp || (int)playerD[i].GetComponent<PoseRankScript> ().RightRank == _lastDown)
 			{			
 				playerD[i].GetComponent<BoxCollider> ().enabled = true; 		
+				UIEventListener.Get(playerD[i]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerD[i]).onClick += PoseGotClicked;
 				Indicate.Add(playerD[i]);
 			}
@@ -1039,12 +1045,14 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			if((int)playerA[i].GetComponent<PoseRankScript> ().LeftRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript> ().LeftRank == _lastDown)
 			{		
 				playerA[i].GetComponent<BoxCollider> ().enabled = true; 		
+				UIEventListener.Get(playerA[i]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
 				Indicate.Add(playerA[i]);
 			}
 			else if((int)playerA[i].GetComponent<PoseRankScript> ().RightRank == _lastUp || (int)playerA[i].GetComponent<PoseRankScript> ().RightRank == _lastDown)
 			{
 				playerA[i].GetComponent<BoxCollider> ().enabled = true; 		
+				UIEventListener.Get(playerA[i]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerA[i]).onClick += PoseGotClicked;
 				Indicate.Add(playerA[i]);
 			}			
@@ -1227,6 +1235,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		}
 		for(int i = 0; i<Indicate.Count; i++){
 			Indicate[i].GetComponent<BoxCollider> ().enabled = true; 		
+			UIEventListener.Get(Indicate[i]).onClick -= PoseGotClicked;
 			UIEventListener.Get(Indicate[i]).onClick += PoseGotClicked;
 		}
 	}
@@ -1924,7 +1933,29 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                 OppoWinText2.text = player3Counter.ToString();
                 OppoWinText3.text = player4Counter.ToString();
             }else{
-				print ("Condition Not Defined: ");
+				// Only a three-way tie for lowest reaches here, like 2, 2, 2, 6. The three tied
+				// counts are credited, as the two-way ties above are.
+				int lowest = System.Math.Min(System.Math.Min(myWin, opponentWin1), System.Math.Min(opponentWin2, opponentWin3));
+				if (myWin == lowest) {
+					player1Counter++;
+					roundCounter1++;
+				}
+				if (opponentWin1 == lowest) {
+					player2Counter++;
+					roundCounter2++;
+				}
+				if (opponentWin2 == lowest) {
+					player3Counter++;
+					roundCounter3++;
+				}
+				if (opponentWin3 == lowest) {
+					player4Counter++;
+					roundCounter4++;
+				}
+				myWinText.text = player1Counter.ToString();
+				OppoWinText1.text = player2Counter.ToString();
+				OppoWinText2.text = player3Counter.ToString();
+				OppoWinText3.text = player4Counter.ToString();
 				print ("Player 1 remaining: " + player1Counter);
 				print ("Player 2 remaining: " + player2Counter);
 				print ("player 3 remaining: " + player3Counter);
@@ -2361,6 +2392,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			// The opener's index is checked against the hand before it is used.
 			if(placement >= 0 && placement < playerA.Count){
 				playerA[placement].GetComponent<BoxCollider>().enabled = true; 		
+				UIEventListener.Get(playerA[placement]).onClick -= PoseGotClicked;
 				UIEventListener.Get(playerA[placement]).onClick += PoseGotClicked;
 				if(Indicate.Count == 0){
 					Indicate.Add(playerA[placement]);
@@ -2913,7 +2945,33 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
         }
         else
         {
-            print("Condition Not Defined: ");
+            // Only a three-way tie for lowest reaches here, like 2, 2, 2, 6. The three tied counts
+            // are credited, as the two-way ties above are.
+            int lowest = System.Math.Min(System.Math.Min(myWin, opponentWin1), System.Math.Min(opponentWin2, opponentWin3));
+            if (myWin == lowest)
+            {
+                player1Counter++;
+                roundCounter1++;
+            }
+            if (opponentWin1 == lowest)
+            {
+                player2Counter++;
+                roundCounter2++;
+            }
+            if (opponentWin2 == lowest)
+            {
+                player3Counter++;
+                roundCounter3++;
+            }
+            if (opponentWin3 == lowest)
+            {
+                player4Counter++;
+                roundCounter4++;
+            }
+            myWinText.text = player1Counter.ToString();
+            OppoWinText1.text = player2Counter.ToString();
+            OppoWinText2.text = player3Counter.ToString();
+            OppoWinText3.text = player4Counter.ToString();
             print("Player 1 remaining: " + player1Counter);
             print("Player 2 remaining: " + player2Counter);
             print("player 3 remaining: " + player3Counter);
@@ -3347,10 +3405,12 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		for (int i = 0; i < playerA.Count; i++) {
 			if ((int)playerA [i].GetComponent<PoseRankScript> ().LeftRank == _lastUp || (int)playerA [i].GetComponent<PoseRankScript> ().LeftRank == _lastDown) {		
 				playerA [i].GetComponent<BoxCollider> ().enabled = true; 		
+				UIEventListener.Get (playerA [i]).onClick -= PoseGotClicked;
 				UIEventListener.Get (playerA [i]).onClick += PoseGotClicked;
 				Indicate.Add (playerA [i]);
 			} else if ((int)playerA [i].GetComponent<PoseRankScript> ().RightRank == _lastUp || (int)playerA [i].GetComponent<PoseRankScript> ().RightRank == _lastDown) {
 				playerA [i].GetComponent<BoxCollider> ().enabled = true; 		
+				UIEventListener.Get (playerA [i]).onClick -= PoseGotClicked;
 				UIEventListener.Get (playerA [i]).onClick += PoseGotClicked;
 				Indicate.Add (playerA [i]);
 			}			
@@ -3854,8 +3914,8 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 				moveoppoposesDC2 = true;
 				domimoPlaces.place.FillSpaceSingle (fillspace);
 				foreach (GameObject child in domimoPlaces.place.arrayList) {
-					if (child.activeSelf) {
-						if (System.Int32.Parse (child.name) % 2 == 0 && child.tag == "empty") {
+					if (child.activeSelf && child.tag == "empty") {
+						if (System.Int32.Parse (child.name) % 2 == 0) {
 							activeLeft = child;
 						} else if (System.Int32.Parse (child.name) % 2 == 1) {
 							activeRight = child;
@@ -3945,8 +4005,8 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 				moveoppoposesDC3 = true;
 				domimoPlaces.place.FillSpaceSingle (fillspace);
 				foreach (GameObject child in domimoPlaces.place.arrayList) {
-					if (child.activeSelf) {
-						if (System.Int32.Parse (child.name) % 2 == 0 && child.tag == "empty") {
+					if (child.activeSelf && child.tag == "empty") {
+						if (System.Int32.Parse (child.name) % 2 == 0) {
 							activeLeft = child;
 						} else if (System.Int32.Parse (child.name) % 2 == 1) {
 							activeRight = child;

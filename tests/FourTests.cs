@@ -114,7 +114,7 @@ public class FourTests
 				Assert.Equal(new[] { 7, 7, 7, 7 }, Counts(found));
 				Round.PlayUntil(() => Counts(found).Sum() == 0, "CutthroatGameplay", 1500f);
 				int[] winners = Enumerable.Range(0, 4).Where(s => left[s] == left.Min()).ToArray();
-				foreach (int seat in winners.Length < 3 ? winners : new int[0])
+				foreach (int seat in winners.Length < 4 ? winners : new int[0])
 					points[seat]++;
 				Assert.True(points.Max() < 6, "the set ended before a round's winner trailed on points");
 				if (winners.Length == 1)
