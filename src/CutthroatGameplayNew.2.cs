@@ -382,17 +382,8 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
         PassTheTurn();
 
         // _turnValue 0–3 maps to North, East, South, West. The inactivity reset applies only when
-        // the value after PassTheTurn still matches this seat.
+        // the turn just passed was this seat's (the value after PassTheTurn is the next seat's).
         if (_myPlace == Position.North)
-        {
-            if (_turnValue == 0)
-            {
-                inactive = false;
-                myMissedTurn = 0;
-                print("I clicked");
-            }
-        }
-        else if (_myPlace == Position.East)
         {
             if (_turnValue == 1)
             {
@@ -401,7 +392,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                 print("I clicked");
             }
         }
-        else if (_myPlace == Position.South)
+        else if (_myPlace == Position.East)
         {
             if (_turnValue == 2)
             {
@@ -410,9 +401,18 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                 print("I clicked");
             }
         }
-        else if (_myPlace == Position.West)
+        else if (_myPlace == Position.South)
         {
             if (_turnValue == 3)
+            {
+                inactive = false;
+                myMissedTurn = 0;
+                print("I clicked");
+            }
+        }
+        else if (_myPlace == Position.West)
+        {
+            if (_turnValue == 0)
             {
                 inactive = false;
                 myMissedTurn = 0;

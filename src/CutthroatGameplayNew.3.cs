@@ -343,12 +343,12 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour
     {
         print("Hello" + this.passingNumber);
         this.passingNumber = pass;
-        // The round is scored only when the third pass arrives. The count comes in as an absolute
+        // The round is scored only when the fourth pass arrives. The count comes in as an absolute
         // value from the sender, not as an increment, so a repeated or late call with the same
-        // number does not move it further. Any value other than 3 just stores the count and does
-        // nothing else, and ClearTheGame is not sent. Offline the computers' moves send no 0, so
+        // number does not move it further. Any value other than 4 just stores the count and does
+        // nothing else, and ClearTheGame is not run. Offline the computers' moves send no 0, so
         // there winConditions ends a blocked round.
-        if (!PhotonNetwork.offlineMode && this.passingNumber == 3)
+        if (!PhotonNetwork.offlineMode && this.passingNumber == 4)
         {
             Debug.Log("Round Complete");
             // Comparing each player score badge
@@ -1434,9 +1434,9 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour
                     }
                 }
             }
-            // The board is cleared after every scored round, whatever branch ran. Because the call
-            // is buffered, players who join later replay the clear as well.
-            this.Photonview.RPC("ClearTheGame", PhotonTargets.AllBuffered, new object[0]);
+            // The board is cleared after every scored round, whatever branch ran. Every client
+            // scores the round here on its own synced counts, so each clears its own table.
+            this.ClearTheGame();
         }
     }
 }

@@ -462,6 +462,8 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 	void NewRound()
 	{
 		newRound = true;
+		// The round panel names the winner of one round, so each round counts afresh.
+		roundCounter1 = roundCounter2 = roundCounter3 = roundCounter4 = 0;
 		RoundCompletePanel.SetActive (false);
 		gamedrawPanel.SetActive (false);
 		
