@@ -21,8 +21,8 @@ public class FourTests
 	/// <summary>
 	/// The score labels after a round that left these tiles in the four hands, from the labels before
 	/// it (empty before the first score): the fewest tiles win a point each, up to three tied seats
-	/// (a four-way tie scores no point). The round panel names the seat that then leads on points
-	/// alone. Returns the seats with the fewest tiles.
+	/// (a four-way tie scores no point). The round panel names the seat that won the round alone.
+	/// Returns the seats with the fewest tiles.
 	/// </summary>
 	internal static int[] AssertTheScore(MonoBehaviour game, int[] left, string[] before, string[] names)
 	{
@@ -31,10 +31,10 @@ public class FourTests
 		int[] points = Enumerable.Range(0, 4).Select(s => (before[s] == "" ? 0 : int.Parse(before[s])) + (winners.Length < 4 && winners.Contains(s) ? 1 : 0)).ToArray();
 		string[] scores = { poses.myWinText.text, poses.OppoWinText1.text, poses.OppoWinText2.text, poses.OppoWinText3.text };
 		Assert.Equal(points.Select(p => p.ToString()).ToArray(), scores);
-		if (points.Count(p => p == points.Max()) == 1)
+		if (winners.Length == 1)
 		{
 			Assert.True(poses.RoundCompletePanel.activeSelf);
-			Assert.Equal(names[System.Array.IndexOf(points, points.Max())], poses.roundwinnerName.text);
+			Assert.Equal(names[winners[0]], poses.roundwinnerName.text);
 		}
 		return winners;
 	}
@@ -95,12 +95,12 @@ public class FourTests
 	/// points alone: after every round won by one seat (the fewest tiles left), the round panel
 	/// names that seat.
 	/// </summary>
-	[Fact]
-	public void TheRoundPanelOfCutthroatGameplayNamesTheWinnerOfTheRoundJustPlayed()
+	static void TheRoundPanelNamesTheWinnerOfTheRoundJustPlayed<T>(string scene) where T : MonoBehaviour
 	{
 		using (Game game = new Game())
 		{
-			CutthroatGameplay found = Round.AgainstTheComputer<CutthroatGameplay>("Random4six", 3);
+			T found = Round.AgainstTheComputer<T>(scene, 3);
+			dynamic poses = found;
 			string[] names = { PlayerPrefs.GetString("name"), "Computer 1", "Computer 2", "Computer 3" };
 			int[] left = null, points = new int[4];
 			new GameObject("Probe").AddComponent<Round.Probe>().look = () =>
@@ -112,35 +112,40 @@ public class FourTests
 			{
 				Game.Until(() => Counts(found).Sum() > 0, 30f);
 				Assert.Equal(new[] { 7, 7, 7, 7 }, Counts(found));
-				Round.PlayUntil(() => Counts(found).Sum() == 0, "CutthroatGameplay", 1500f);
+				Round.PlayUntil(() => Counts(found).Sum() == 0, typeof(T).Name, 1500f);
 				int[] winners = Enumerable.Range(0, 4).Where(s => left[s] == left.Min()).ToArray();
 				foreach (int seat in winners.Length < 3 ? winners : new int[0])
 					points[seat]++;
 				Assert.True(points.Max() < 6, "the set ended before a round's winner trailed on points");
 				if (winners.Length == 1)
 				{
-					Assert.True(found.RoundCompletePanel.activeSelf);
-					Assert.Equal(names[winners[0]], found.roundwinnerName.text);
+					Assert.True(poses.RoundCompletePanel.activeSelf);
+					Assert.Equal(names[winners[0]], poses.roundwinnerName.text);
 					leads = points.Count(p => p >= points[winners[0]]) == 1;
 				}
 			}
 		}
 	}
 
+	[Fact]
+	public void TheRoundPanelOfCutthroatGameplayNamesTheWinnerOfTheRoundJustPlayed() { TheRoundPanelNamesTheWinnerOfTheRoundJustPlayed<CutthroatGameplay>("Random4six"); }
+
+	[Fact]
+	public void TheRoundPanelOfCutthroatGameplayNewNamesTheWinnerOfTheRoundJustPlayed() { TheRoundPanelNamesTheWinnerOfTheRoundJustPlayed<CutthroatGameplayNew>("Random4Cut"); }
+
 	/// <summary>
 	/// Four players meet in the random scene, this process North (the master). North lets its turn
 	/// run out, then lays a tile on a later turn of its own, then lets a turn run out again: the
 	/// move between the two missed turns keeps North in the game.
 	/// </summary>
-	[Fact]
-	public void AMoveBetweenTwoMissedTurnsKeepsTheCutthroatPlayerInTheGame()
+	static void AMoveBetweenTwoMissedTurnsKeepsThePlayerInTheGame<T>(string scene) where T : MonoBehaviour
 	{
 		using (Game run = new Game())
 		{
 			Player[] others = { new Player(), new Player(), new Player() };
 			try
 			{
-				CutthroatGameplay game = ThreeDrawTests.Meet<CutthroatGameplay>("Random4six", others);
+				dynamic game = ThreeDrawTests.Meet<T>(scene, others);
 				Transform[] hands = { game.PlayerMe.transform, game.opponentPoses1.transform, game.opponentPoses2.transform, game.opponentPoses3.transform };
 				Func<bool> over = () => game.RoundCompletePanel.activeSelf || game.gamedrawPanel.activeSelf || hands.Any(h => h.childCount == 0);
 				int missed = 0;
@@ -160,7 +165,7 @@ public class FourTests
 						bool placed = Round.Move();
 						placedSince |= missed == 1 && placed;
 						if (!placed && game.passBtn.activeSelf)
-							Game.Press("CutthroatGameplay.PassTheTurn");
+							Game.Press(typeof(T).Name + ".PassTheTurn");
 					}
 					else if (ThreeDrawTests.Lay(game, others[seat - 1], hands[seat], over) == false)
 						ThreeDrawTests.Pass(game, others[seat - 1], seat, ThreeDrawTests.Send(others[seat - 1], "look"));
@@ -177,6 +182,12 @@ public class FourTests
 			}
 		}
 	}
+
+	[Fact]
+	public void AMoveBetweenTwoMissedTurnsKeepsTheCutthroatPlayerInTheGame() { AMoveBetweenTwoMissedTurnsKeepsThePlayerInTheGame<CutthroatGameplay>("Random4six"); }
+
+	[Fact]
+	public void AMoveBetweenTwoMissedTurnsKeepsTheCutthroatGameplayNewPlayerInTheGame() { AMoveBetweenTwoMissedTurnsKeepsThePlayerInTheGame<CutthroatGameplayNew>("Random4Cut"); }
 
 	/// <summary>
 	/// Four players meet in the random scene, this process North (the master), and play online until
