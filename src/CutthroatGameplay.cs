@@ -1933,29 +1933,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                 OppoWinText2.text = player3Counter.ToString();
                 OppoWinText3.text = player4Counter.ToString();
             }else{
-				// Only a three-way tie for lowest reaches here, like 2, 2, 2, 6. The three tied
-				// counts are credited, as the two-way ties above are.
-				int lowest = System.Math.Min(System.Math.Min(myWin, opponentWin1), System.Math.Min(opponentWin2, opponentWin3));
-				if (myWin == lowest) {
-					player1Counter++;
-					roundCounter1++;
-				}
-				if (opponentWin1 == lowest) {
-					player2Counter++;
-					roundCounter2++;
-				}
-				if (opponentWin2 == lowest) {
-					player3Counter++;
-					roundCounter3++;
-				}
-				if (opponentWin3 == lowest) {
-					player4Counter++;
-					roundCounter4++;
-				}
-				myWinText.text = player1Counter.ToString();
-				OppoWinText1.text = player2Counter.ToString();
-				OppoWinText2.text = player3Counter.ToString();
-				OppoWinText3.text = player4Counter.ToString();
+				CreditThreeWayTie ();
 				print ("Player 1 remaining: " + player1Counter);
 				print ("Player 2 remaining: " + player2Counter);
 				print ("player 3 remaining: " + player3Counter);
@@ -2945,38 +2923,46 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
         }
         else
         {
-            // Only a three-way tie for lowest reaches here, like 2, 2, 2, 6. The three tied counts
-            // are credited, as the two-way ties above are.
-            int lowest = System.Math.Min(System.Math.Min(myWin, opponentWin1), System.Math.Min(opponentWin2, opponentWin3));
-            if (myWin == lowest)
-            {
-                player1Counter++;
-                roundCounter1++;
-            }
-            if (opponentWin1 == lowest)
-            {
-                player2Counter++;
-                roundCounter2++;
-            }
-            if (opponentWin2 == lowest)
-            {
-                player3Counter++;
-                roundCounter3++;
-            }
-            if (opponentWin3 == lowest)
-            {
-                player4Counter++;
-                roundCounter4++;
-            }
-            myWinText.text = player1Counter.ToString();
-            OppoWinText1.text = player2Counter.ToString();
-            OppoWinText2.text = player3Counter.ToString();
-            OppoWinText3.text = player4Counter.ToString();
+            CreditThreeWayTie();
             print("Player 1 remaining: " + player1Counter);
             print("Player 2 remaining: " + player2Counter);
             print("player 3 remaining: " + player3Counter);
             print("player 4 remaining: " + player4Counter);
         }
+    }
+
+    /// <summary>
+    /// Only a three-way tie for lowest reaches the last branch of SetMyPassing and displayScore,
+    /// like 2, 2, 2, 6. The three tied counts are credited, as the two-way ties are, and the four
+    /// score labels redrawn.
+    /// </summary>
+    void CreditThreeWayTie()
+    {
+        int lowest = System.Math.Min(System.Math.Min(myWin, opponentWin1), System.Math.Min(opponentWin2, opponentWin3));
+        if (myWin == lowest)
+        {
+            player1Counter++;
+            roundCounter1++;
+        }
+        if (opponentWin1 == lowest)
+        {
+            player2Counter++;
+            roundCounter2++;
+        }
+        if (opponentWin2 == lowest)
+        {
+            player3Counter++;
+            roundCounter3++;
+        }
+        if (opponentWin3 == lowest)
+        {
+            player4Counter++;
+            roundCounter4++;
+        }
+        myWinText.text = player1Counter.ToString();
+        OppoWinText1.text = player2Counter.ToString();
+        OppoWinText2.text = player3Counter.ToString();
+        OppoWinText3.text = player4Counter.ToString();
     }
 
     /// <summary>

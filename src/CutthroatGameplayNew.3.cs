@@ -1373,34 +1373,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour
                                                                                                                             }
                                                                                                                             else
                                                                                                                             {
-                                                                                                                                // Only a three-way tie for lowest reaches here, like
-                                                                                                                                // 2, 2, 2, 6. The three tied counts are credited, as
-                                                                                                                                // the two-way ties above are.
-                                                                                                                                int lowest = Math.Min(Math.Min(this.myWin, this.opponentWin1), Math.Min(this.opponentWin2, this.opponentWin3));
-                                                                                                                                if (this.myWin == lowest)
-                                                                                                                                {
-                                                                                                                                    this.player1Counter++;
-                                                                                                                                    this.roundCounter1++;
-                                                                                                                                }
-                                                                                                                                if (this.opponentWin1 == lowest)
-                                                                                                                                {
-                                                                                                                                    this.player2Counter++;
-                                                                                                                                    this.roundCounter2++;
-                                                                                                                                }
-                                                                                                                                if (this.opponentWin2 == lowest)
-                                                                                                                                {
-                                                                                                                                    this.player3Counter++;
-                                                                                                                                    this.roundCounter3++;
-                                                                                                                                }
-                                                                                                                                if (this.opponentWin3 == lowest)
-                                                                                                                                {
-                                                                                                                                    this.player4Counter++;
-                                                                                                                                    this.roundCounter4++;
-                                                                                                                                }
-                                                                                                                                this.myWinText.text = this.player1Counter.ToString();
-                                                                                                                                this.OppoWinText1.text = this.player2Counter.ToString();
-                                                                                                                                this.OppoWinText2.text = this.player3Counter.ToString();
-                                                                                                                                this.OppoWinText3.text = this.player4Counter.ToString();
+                                                                                                                                this.CreditThreeWayTie();
                                                                                                                                 print("Player 1 remaining: " + this.player1Counter);
                                                                                                                                 print("Player 2 remaining: " + this.player2Counter);
                                                                                                                                 print("player 3 remaining: " + this.player3Counter);

@@ -686,34 +686,40 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
       OppoWinText3.text = player4Counter.ToString();
     }
     else {
-      // Only a three-way tie for lowest reaches here, like 2, 2, 2, 6: the three tied counts are
-      // credited, as the two-way ties above are.
-      int lowest = Math.Min(Math.Min(myWin, opponentWin1), Math.Min(opponentWin2, opponentWin3));
-      if (myWin == lowest) {
-        player1Counter += 1;
-        roundCounter1 += 1;
-      }
-      if (opponentWin1 == lowest) {
-        player2Counter += 1;
-        roundCounter2 += 1;
-      }
-      if (opponentWin2 == lowest) {
-        player3Counter += 1;
-        roundCounter3 += 1;
-      }
-      if (opponentWin3 == lowest) {
-        player4Counter += 1;
-        roundCounter4 += 1;
-      }
-      myWinText.text = player1Counter.ToString();
-      OppoWinText1.text = player2Counter.ToString();
-      OppoWinText2.text = player3Counter.ToString();
-      OppoWinText3.text = player4Counter.ToString();
+      CreditThreeWayTie();
       print("Player 1 remaining: " + player1Counter);
       print("Player 2 remaining: " + player2Counter);
       print("player 3 remaining: " + player3Counter);
       print("player 4 remaining: " + player4Counter);
     }
+  }
+  /// <summary>
+  /// Only a three-way tie for lowest reaches the last branch of displayScore and SetMyPassing,
+  /// like 2, 2, 2, 6. The three tied counts are credited, as the two-way ties are, and the four
+  /// score labels redrawn.
+  /// </summary>
+  void CreditThreeWayTie() {
+    int lowest = Math.Min(Math.Min(myWin, opponentWin1), Math.Min(opponentWin2, opponentWin3));
+    if (myWin == lowest) {
+      player1Counter += 1;
+      roundCounter1 += 1;
+    }
+    if (opponentWin1 == lowest) {
+      player2Counter += 1;
+      roundCounter2 += 1;
+    }
+    if (opponentWin2 == lowest) {
+      player3Counter += 1;
+      roundCounter3 += 1;
+    }
+    if (opponentWin3 == lowest) {
+      player4Counter += 1;
+      roundCounter4 += 1;
+    }
+    myWinText.text = player1Counter.ToString();
+    OppoWinText1.text = player2Counter.ToString();
+    OppoWinText2.text = player3Counter.ToString();
+    OppoWinText3.text = player4Counter.ToString();
   }
     /// <summary>
     /// Runs every frame from Update. It shows pop-ups, disconnects this client when the room
