@@ -6887,10 +6887,10 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		if(usedPoses.Count != 0)
 		{
 			
-			foreach(GameObject color in usedPoses)
+			foreach(GameObject pose in usedPoses)
 			{
 				
-				color.GetComponent<SpriteRenderer>().color = Color.white;
+				pose.GetComponent<SpriteRenderer>().color = Color.white;
 				
 			}
 			
