@@ -3215,13 +3215,13 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			Testinglabel.text = "Opponent B turn";
 			
-			Transform obj = opponentPoses1.transform.FindChild(poseNumber);
+			Transform pose = opponentPoses1.transform.FindChild(poseNumber);
 			
 			foreach (Transform child in opponentPoses1.transform) {
 				
 				
 				
-				if(child.name == obj.name)
+				if(child.name == pose.name)
 				{
 					
 					// _poseCounterForOpponent1 is the child's position among the hidden tiles. It
@@ -3229,7 +3229,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					// order so the face can be shown when the tile is played.
 					_counter = _poseCounterForOpponent1;
 					
-					obj.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
 					
 					oppoPosesSprite1.RemoveAt(_counter);
 					
@@ -3241,18 +3241,18 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 			}
 			
-			obj.GetComponent<BoxCollider>().enabled = false;
+			pose.GetComponent<BoxCollider>().enabled = false;
 			
-			obj.parent = UsedPosed.transform;
+			pose.parent = UsedPosed.transform;
 
 			
-			obj.localRotation = _rotation;
+			pose.localRotation = _rotation;
 			
-			iTween.MoveTo(obj.gameObject,iTween.Hash("x", tile.localPosition.x,"y", tile.localPosition.y, "time",0.5f,"islocal",true) );
+			iTween.MoveTo(pose.gameObject,iTween.Hash("x", tile.localPosition.x,"y", tile.localPosition.y, "time",0.5f,"islocal",true) );
 			
 			
 			
-			iTween.ScaleTo(obj.gameObject,iTween.Hash("x", tile.localScale.x,"y", tile.localScale.y, "time",0.5f,"islocal",true) );
+			iTween.ScaleTo(pose.gameObject,iTween.Hash("x", tile.localScale.x,"y", tile.localScale.y, "time",0.5f,"islocal",true) );
 			
 		} 
 		catch(System.Exception e)
@@ -3292,13 +3292,13 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			Testinglabel.text = "Opponent C turn";
 			
-			Transform obj = opponentPoses2.transform.FindChild(poseNumber);
+			Transform pose = opponentPoses2.transform.FindChild(poseNumber);
 			
 			foreach (Transform child in opponentPoses2.transform) {
 				
 				
 				
-				if(child.name == obj.name)
+				if(child.name == pose.name)
 				{
 					
 					_counter = _poseCounterForOpponent2;
@@ -3306,7 +3306,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					UnityEngine.Debug.Log("This is the value" + _counter);
 					
-					obj.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
 					
 					
 					oppoPosesSprite2.RemoveAt(_counter);
@@ -3323,17 +3323,17 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			
 			
-			obj.GetComponent<BoxCollider>().enabled = false;
+			pose.GetComponent<BoxCollider>().enabled = false;
 			
-			obj.parent = UsedPosed.transform;
+			pose.parent = UsedPosed.transform;
 
 			
-			obj.localRotation = _rotation;
+			pose.localRotation = _rotation;
 			
-			iTween.MoveTo(obj.gameObject,iTween.Hash("x", tile.localPosition.x,"y", tile.localPosition.y, "time",0.5f,"islocal",true) );
+			iTween.MoveTo(pose.gameObject,iTween.Hash("x", tile.localPosition.x,"y", tile.localPosition.y, "time",0.5f,"islocal",true) );
 
 			
-			iTween.ScaleTo(obj.gameObject,iTween.Hash("x", tile.localScale.x,"y", tile.localScale.y, "time",0.5f,"islocal",true) );
+			iTween.ScaleTo(pose.gameObject,iTween.Hash("x", tile.localScale.x,"y", tile.localScale.y, "time",0.5f,"islocal",true) );
 			
 		} 
 		catch(System.Exception e)
@@ -6527,19 +6527,19 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			
 			
-			Transform obj = opponentCurrentPos.transform;
+			Transform pose = opponentCurrentPos.transform;
 			foreach (Transform child in opponentPoses1.transform) {
 				
 				
 				
-				if(child.name == obj.name)
+				if(child.name == pose.name)
 				{
 					
 					_counter = _poseCounterForOpponent1;
 					
 					UnityEngine.Debug.Log("This is the value" + _counter);
 					
-					obj.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
 					
 					oppoPosesSprite1.RemoveAt(_counter);
 					
@@ -6553,7 +6553,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 			}
 			
-			obj.parent = UsedPosed.transform;
+			pose.parent = UsedPosed.transform;
 			
 			Indicate.Clear();
 			
@@ -6563,7 +6563,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			SingleOpponentTurn2();
 			
-			MakeItNormalPose(obj.gameObject);
+			MakeItNormalPose(pose.gameObject);
 		}
 
 		else if(!filloppoposesDC1)
@@ -6599,17 +6599,17 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			oppoTile.GetComponent<BoxCollider>().enabled = false;
 
 			
-			Transform obj = opponentCurrentPos.transform;
+			Transform pose = opponentCurrentPos.transform;
 			foreach (Transform child in opponentPoses1.transform) {
 				
-				if(child.name == obj.name)
+				if(child.name == pose.name)
 				{
 					_counter = _poseCounterForOpponent1;
 
 					UnityEngine.Debug.Log("This is the value of PoseSprite: " + _counter);
 
 					
-					obj.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
 
 					oppoPosesSprite1.RemoveAt(_counter);
 					
@@ -6620,13 +6620,13 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				_poseCounterForOpponent1 ++;
 			}
 
-			obj.parent = UsedPosed.transform;
+			pose.parent = UsedPosed.transform;
 			
 			Indicate.Clear();
 			
 			getoppotime1 = false;
 			
-			MakeItNormalPose(obj.gameObject);
+			MakeItNormalPose(pose.gameObject);
 
 			CancelInvoke("OpponentTurn1");
 
@@ -6680,19 +6680,19 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			//Make my pose the normal
 			
 			
-			Transform obj = opponentCurrentPos.transform;
+			Transform pose = opponentCurrentPos.transform;
 			foreach (Transform child in opponentPoses2.transform) {
 				
 				
 				
-				if(child.name == obj.name)
+				if(child.name == pose.name)
 				{
 					
 					_counter = _poseCounterForOpponent2;
 					
 					UnityEngine.Debug.Log("This is the value" + _counter);
 					
-					obj.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
 					
 					oppoPosesSprite2.RemoveAt(_counter);
 					
@@ -6706,7 +6706,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 			}
 			
-			obj.parent = UsedPosed.transform;
+			pose.parent = UsedPosed.transform;
 			
 			Indicate.Clear();
 			
@@ -6716,7 +6716,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			SingleMyTurn();
 			
-			MakeItNormalPose(obj.gameObject);
+			MakeItNormalPose(pose.gameObject);
 			
 		}
 
@@ -6752,10 +6752,10 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			oppoTile.GetComponent<BoxCollider>().enabled = false;
 			
 			
-			Transform obj = opponentCurrentPos.transform;
+			Transform pose = opponentCurrentPos.transform;
 			foreach (Transform child in opponentPoses2.transform) {
 				
-				if(child.name == obj.name)
+				if(child.name == pose.name)
 				{
 					
 					_counter = _poseCounterForOpponent2;
@@ -6764,7 +6764,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 
 					
 					
-					obj.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
 					
 					oppoPosesSprite2.RemoveAt(_counter);
 					
@@ -6777,14 +6777,14 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				_poseCounterForOpponent2++;
 			}
 
-				obj.parent = UsedPosed.transform;
+				pose.parent = UsedPosed.transform;
 
 				Indicate.Clear();
 				
 				
 				getoppotime2 = false;
 
-				MakeItNormalPose(obj.gameObject);
+				MakeItNormalPose(pose.gameObject);
 				
 				CancelInvoke("OpponentTurn2");
 				
