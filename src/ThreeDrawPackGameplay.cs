@@ -3792,34 +3792,34 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			arrayList[val3].transform.parent = opponentPoses1.transform;
 			
-			GameObject opponent2 = arrayList[val3].gameObject;
+			GameObject opponent1Pose = arrayList[val3].gameObject;
 			
 			
 			
 			playerB.Add(arrayList[val3]);
 			
-			opponent2.transform.localScale = new Vector3(40f,40f,40f);
+			opponent1Pose.transform.localScale = new Vector3(40f,40f,40f);
 			
 			
-			opponent2.transform.localRotation = Quaternion.Euler(0,0,90);
+			opponent1Pose.transform.localRotation = Quaternion.Euler(0,0,90);
 			
 			
-			opponent2.transform.localPosition =new Vector2 (360,-100+(oppoCount * 30));
+			opponent1Pose.transform.localPosition =new Vector2 (360,-100+(oppoCount * 30));
 			
 			
 			
 			
-			oppoPosesSprite1.Add(opponent2.GetComponent<SpriteRenderer>().sprite);
+			oppoPosesSprite1.Add(opponent1Pose.GetComponent<SpriteRenderer>().sprite);
 			
 			if(Application.loadedLevelName == "Facebook3Draw" && PlayerPrefs.GetInt("DominosColor") == 1)
 			{
-				opponent2.GetComponent<SpriteRenderer>().sprite = whitePose;
+				opponent1Pose.GetComponent<SpriteRenderer>().sprite = whitePose;
 				
 			}
 			else
 			{
 				
-				opponent2.GetComponent<SpriteRenderer>().sprite = blackPose;
+				opponent1Pose.GetComponent<SpriteRenderer>().sprite = blackPose;
 			}
 			
 			
@@ -3828,29 +3828,29 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			arrayList[val1].transform.parent = opponentPoses2.transform;
 			
-			GameObject opponent3 = arrayList[val1].gameObject;
+			GameObject opponent2Pose = arrayList[val1].gameObject;
 			
 			playerC.Add(arrayList[val1]);
 			
-			opponent3.transform.localScale = new Vector3(40f,40f,40f);
+			opponent2Pose.transform.localScale = new Vector3(40f,40f,40f);
 			
 			
-			opponent3.transform.localPosition =new Vector2 (-190+(oppoCount * 30),220);
+			opponent2Pose.transform.localPosition =new Vector2 (-190+(oppoCount * 30),220);
 			
 			
 			//Getting Sprite of that child
 			
-			oppoPosesSprite2.Add(opponent3.GetComponent<SpriteRenderer>().sprite);
+			oppoPosesSprite2.Add(opponent2Pose.GetComponent<SpriteRenderer>().sprite);
 			
 			if(Application.loadedLevelName == "Facebook3Draw" && PlayerPrefs.GetInt("DominosColor") == 1)
 			{
-				opponent3.GetComponent<SpriteRenderer>().sprite = whitePose;
+				opponent2Pose.GetComponent<SpriteRenderer>().sprite = whitePose;
 				
 			}
 			else
 			{
 				
-				opponent3.GetComponent<SpriteRenderer>().sprite = blackPose;
+				opponent2Pose.GetComponent<SpriteRenderer>().sprite = blackPose;
 			}
 			
 			
@@ -3883,7 +3883,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			arrayList[val1].transform.parent = opponentPoses1.transform;
 			
-			GameObject opponent4 = arrayList[val1].gameObject;
+			GameObject opponent1Pose = arrayList[val1].gameObject;
 			
 			
 			
@@ -3891,26 +3891,26 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			Debug.Log(arrayList[val1]);
 			
-			opponent4.transform.localScale = new Vector3(40f,40f,40f);
+			opponent1Pose.transform.localScale = new Vector3(40f,40f,40f);
 			
 			
-			opponent4.transform.localRotation = Quaternion.Euler(0,0,90);
+			opponent1Pose.transform.localRotation = Quaternion.Euler(0,0,90);
 			
 			
-			opponent4.transform.localPosition =new Vector2 (360,-100+(oppoCount * 30));
+			opponent1Pose.transform.localPosition =new Vector2 (360,-100+(oppoCount * 30));
 			
 			
-			oppoPosesSprite1.Add(opponent4.GetComponent<SpriteRenderer>().sprite);
+			oppoPosesSprite1.Add(opponent1Pose.GetComponent<SpriteRenderer>().sprite);
 			
 			if(Application.loadedLevelName == "Facebook3Draw" && PlayerPrefs.GetInt("DominosColor") == 1)
 			{
-				opponent4.GetComponent<SpriteRenderer>().sprite = whitePose;
+				opponent1Pose.GetComponent<SpriteRenderer>().sprite = whitePose;
 				
 			}
 			else
 			{
 				
-				opponent4.GetComponent<SpriteRenderer>().sprite = blackPose;
+				opponent1Pose.GetComponent<SpriteRenderer>().sprite = blackPose;
 			}
 
 			
@@ -3920,29 +3920,29 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			arrayList[val2].transform.parent = opponentPoses2.transform;
 			
-			GameObject opponent5 = arrayList[val2].gameObject;
+			GameObject opponent2Pose = arrayList[val2].gameObject;
 			
 			playerC.Add(arrayList[val2]);
 			
 			Debug.Log(arrayList[val2]);
 			
-			opponent5.transform.localScale = new Vector3(40f,40f,40f);
+			opponent2Pose.transform.localScale = new Vector3(40f,40f,40f);
 			
 			
-			opponent5.transform.localPosition =new Vector2 (-190+(oppoCount * 30),220);
+			opponent2Pose.transform.localPosition =new Vector2 (-190+(oppoCount * 30),220);
 			
 			
-			oppoPosesSprite2.Add(opponent5.GetComponent<SpriteRenderer>().sprite);
+			oppoPosesSprite2.Add(opponent2Pose.GetComponent<SpriteRenderer>().sprite);
 			
 			if(Application.loadedLevelName == "Facebook3Draw" && PlayerPrefs.GetInt("DominosColor") == 1)
 			{
-				opponent5.GetComponent<SpriteRenderer>().sprite = whitePose;
+				opponent2Pose.GetComponent<SpriteRenderer>().sprite = whitePose;
 				
 			}
 			else
 			{
 				
-				opponent5.GetComponent<SpriteRenderer>().sprite = blackPose;
+				opponent2Pose.GetComponent<SpriteRenderer>().sprite = blackPose;
 			}
 			
 			
