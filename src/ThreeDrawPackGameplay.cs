@@ -3367,8 +3367,6 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	void FilledPosition(string tileNumber, string poseNumber, Quaternion _rotation)
 	{
 		
-		int _counter = 0;
-		
 		_poseCounterForOpponent1 = 0;
 		
 		_poseCounterForOpponent2 = 0;
@@ -5573,8 +5571,6 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	
 	public void SingleMovePoses(string tileNumber, string poseNumber, Quaternion _rotation)
 	{
-		
-		int _counter = 0;
 		
 		_poseCounterForOpponent1 = 0;
 		
