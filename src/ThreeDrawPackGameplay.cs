@@ -741,8 +741,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		// the product is in [0,45461) and the modulo keeps the index within the pool. It throws if
 		// the pool is empty.
 		random = (int)(Random.value * 45461f) % arrayList.Count;
-		GameObject pose = null;
-		pose = arrayList[random];
+		GameObject pose = arrayList[random];
 		arrayList.RemoveAt(random);
 		return pose;
 	}
