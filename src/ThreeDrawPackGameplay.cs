@@ -2467,24 +2467,24 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	}
 
 	[RPC]
-	void opponentNumber(int no , int id)
+	void opponentNumber(int tilesLeft , int id)
 	{
 
 		if (myID == id) {
 
-						myWin = no;
+						myWin = tilesLeft;
 				}
 
 		else if(oppoID1 == id)
 		{
 			
-			opponentWin1 = no;
+			opponentWin1 = tilesLeft;
 		}
 		
 		else if(oppoID2 == id)
 		{
 			
-			opponentWin2 = no;
+			opponentWin2 = tilesLeft;
 		}
 	}
 	[RPC]
