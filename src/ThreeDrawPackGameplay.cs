@@ -3369,11 +3369,11 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		_poseCounterForOpponent1 = 0;
 		
 		_poseCounterForOpponent2 = 0;
-		Transform places = _places.transform.FindChild(tileNumber);
+		Transform tile = _places.transform.FindChild(tileNumber);
 		
-		places.gameObject.tag = "filled";
+		tile.gameObject.tag = "filled";
 		
-		places.GetComponent<BoxCollider>().enabled = false;
+		tile.GetComponent<BoxCollider>().enabled = false;
 		
 		// Maps the turn to local hands: the active seat is this player (A), the next seat is B and
 		// the one after is C.
@@ -3383,7 +3383,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			if(_turnValue == 0)
 			{
 				
-				DrawFromPlayerA(poseNumber,_rotation, places);
+				DrawFromPlayerA(poseNumber,_rotation, tile);
 				
 			}
 		    
@@ -3391,7 +3391,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		    {
 		    	
 		    	
-		    	DrawFromPlayerB(poseNumber,_rotation, places);
+		    	DrawFromPlayerB(poseNumber,_rotation, tile);
 		    	
 		    	
 		    	
@@ -3400,7 +3400,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		    else if(_turnValue == 2)
 		    {
 		    	
-		    	DrawFromPlayerC(poseNumber,_rotation, places);
+		    	DrawFromPlayerC(poseNumber,_rotation, tile);
 		    	
 		    	
 		    }
@@ -3413,7 +3413,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			if(_turnValue == 1)
 			{
 				
-				DrawFromPlayerA(poseNumber,_rotation, places);
+				DrawFromPlayerA(poseNumber,_rotation, tile);
 				
 			}
 		    
@@ -3421,7 +3421,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		    {
 		    	
 		    	
-		    	DrawFromPlayerB(poseNumber,_rotation, places);
+		    	DrawFromPlayerB(poseNumber,_rotation, tile);
 		    	
 		    	
 		    	
@@ -3430,7 +3430,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		    else if(_turnValue == 0)
 		    {
 		    	
-		    	DrawFromPlayerC(poseNumber,_rotation, places);
+		    	DrawFromPlayerC(poseNumber,_rotation, tile);
 		    }
 		    
 		          
@@ -3442,14 +3442,14 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		    if(_turnValue == 2)
 		    {
 		    	
-		    	DrawFromPlayerA(poseNumber,_rotation, places);
+		    	DrawFromPlayerA(poseNumber,_rotation, tile);
 		    	
 		    }
 		    
 		    else if(_turnValue == 0)
 		    {
 		    	
-		    	DrawFromPlayerB(poseNumber,_rotation, places);
+		    	DrawFromPlayerB(poseNumber,_rotation, tile);
 		    	
 		    	
 		    	
@@ -3459,7 +3459,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		    {
 		    	
 		    	
-		    	DrawFromPlayerC(poseNumber, _rotation, places);
+		    	DrawFromPlayerC(poseNumber, _rotation, tile);
 		    	
 		    	
 		    }
@@ -5574,11 +5574,11 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		_poseCounterForOpponent1 = 0;
 		
 		_poseCounterForOpponent2 = 0;
-		Transform places = _places.transform.FindChild(tileNumber);
+		Transform tile = _places.transform.FindChild(tileNumber);
 		
-		places.gameObject.tag = "filled";
+		tile.gameObject.tag = "filled";
 		
-		places.GetComponent<BoxCollider>().enabled = false;
+		tile.GetComponent<BoxCollider>().enabled = false;
 
 		//do this only for the master if its dc turn shut if not clear
 
@@ -5593,11 +5593,11 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			child.localRotation = _rotation;
 			
-			iTween.MoveTo(child.gameObject,iTween.Hash("x", places.localPosition.x,"y", places.localPosition.y, "time",0.5f,"islocal",true) );
+			iTween.MoveTo(child.gameObject,iTween.Hash("x", tile.localPosition.x,"y", tile.localPosition.y, "time",0.5f,"islocal",true) );
 
 
 			
-			iTween.ScaleTo(child.gameObject,iTween.Hash("x", places.localScale.x,"y", places.localScale.y, "time",0.5f,"islocal",true) );
+			iTween.ScaleTo(child.gameObject,iTween.Hash("x", tile.localScale.x,"y", tile.localScale.y, "time",0.5f,"islocal",true) );
 			
 			
 			
