@@ -741,8 +741,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		// the product is in [0,45461) and the modulo keeps the index within the pool. It throws if
 		// the pool is empty.
 		random = (int)(Random.value * 45461f) % arrayList.Count;
-		GameObject pose = null;
-		pose = arrayList[random];
+		GameObject pose = arrayList[random];
 		arrayList.RemoveAt(random);
 		return pose;
 	}
@@ -2468,24 +2467,24 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	}
 
 	[RPC]
-	void opponentNumber(int no , int id)
+	void opponentNumber(int tilesLeft , int id)
 	{
 
 		if (myID == id) {
 
-						myWin = no;
+						myWin = tilesLeft;
 				}
 
 		else if(oppoID1 == id)
 		{
 			
-			opponentWin1 = no;
+			opponentWin1 = tilesLeft;
 		}
 		
 		else if(oppoID2 == id)
 		{
 			
-			opponentWin2 = no;
+			opponentWin2 = tilesLeft;
 		}
 	}
 	[RPC]
@@ -3215,13 +3214,13 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			Testinglabel.text = "Opponent B turn";
 			
-			Transform obj = opponentPoses1.transform.FindChild(poseNumber);
+			Transform pose = opponentPoses1.transform.FindChild(poseNumber);
 			
 			foreach (Transform child in opponentPoses1.transform) {
 				
 				
 				
-				if(child.name == obj.name)
+				if(child.name == pose.name)
 				{
 					
 					// _poseCounterForOpponent1 is the child's position among the hidden tiles. It
@@ -3229,7 +3228,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					// order so the face can be shown when the tile is played.
 					_counter = _poseCounterForOpponent1;
 					
-					obj.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
 					
 					oppoPosesSprite1.RemoveAt(_counter);
 					
@@ -3241,18 +3240,18 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 			}
 			
-			obj.GetComponent<BoxCollider>().enabled = false;
+			pose.GetComponent<BoxCollider>().enabled = false;
 			
-			obj.parent = UsedPosed.transform;
+			pose.parent = UsedPosed.transform;
 
 			
-			obj.localRotation = _rotation;
+			pose.localRotation = _rotation;
 			
-			iTween.MoveTo(obj.gameObject,iTween.Hash("x", tile.localPosition.x,"y", tile.localPosition.y, "time",0.5f,"islocal",true) );
+			iTween.MoveTo(pose.gameObject,iTween.Hash("x", tile.localPosition.x,"y", tile.localPosition.y, "time",0.5f,"islocal",true) );
 			
 			
 			
-			iTween.ScaleTo(obj.gameObject,iTween.Hash("x", tile.localScale.x,"y", tile.localScale.y, "time",0.5f,"islocal",true) );
+			iTween.ScaleTo(pose.gameObject,iTween.Hash("x", tile.localScale.x,"y", tile.localScale.y, "time",0.5f,"islocal",true) );
 			
 		} 
 		catch(System.Exception e)
@@ -3292,13 +3291,13 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			Testinglabel.text = "Opponent C turn";
 			
-			Transform obj = opponentPoses2.transform.FindChild(poseNumber);
+			Transform pose = opponentPoses2.transform.FindChild(poseNumber);
 			
 			foreach (Transform child in opponentPoses2.transform) {
 				
 				
 				
-				if(child.name == obj.name)
+				if(child.name == pose.name)
 				{
 					
 					_counter = _poseCounterForOpponent2;
@@ -3306,7 +3305,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					UnityEngine.Debug.Log("This is the value" + _counter);
 					
-					obj.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
 					
 					
 					oppoPosesSprite2.RemoveAt(_counter);
@@ -3323,17 +3322,17 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			
 			
-			obj.GetComponent<BoxCollider>().enabled = false;
+			pose.GetComponent<BoxCollider>().enabled = false;
 			
-			obj.parent = UsedPosed.transform;
+			pose.parent = UsedPosed.transform;
 
 			
-			obj.localRotation = _rotation;
+			pose.localRotation = _rotation;
 			
-			iTween.MoveTo(obj.gameObject,iTween.Hash("x", tile.localPosition.x,"y", tile.localPosition.y, "time",0.5f,"islocal",true) );
+			iTween.MoveTo(pose.gameObject,iTween.Hash("x", tile.localPosition.x,"y", tile.localPosition.y, "time",0.5f,"islocal",true) );
 
 			
-			iTween.ScaleTo(obj.gameObject,iTween.Hash("x", tile.localScale.x,"y", tile.localScale.y, "time",0.5f,"islocal",true) );
+			iTween.ScaleTo(pose.gameObject,iTween.Hash("x", tile.localScale.x,"y", tile.localScale.y, "time",0.5f,"islocal",true) );
 			
 		} 
 		catch(System.Exception e)
@@ -3367,16 +3366,14 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	void FilledPosition(string tileNumber, string poseNumber, Quaternion _rotation)
 	{
 		
-		int _counter = 0;
-		
 		_poseCounterForOpponent1 = 0;
 		
 		_poseCounterForOpponent2 = 0;
-		Transform places = _places.transform.FindChild(tileNumber);
+		Transform tile = _places.transform.FindChild(tileNumber);
 		
-		places.gameObject.tag = "filled";
+		tile.gameObject.tag = "filled";
 		
-		places.GetComponent<BoxCollider>().enabled = false;
+		tile.GetComponent<BoxCollider>().enabled = false;
 		
 		// Maps the turn to local hands: the active seat is this player (A), the next seat is B and
 		// the one after is C.
@@ -3386,7 +3383,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			if(_turnValue == 0)
 			{
 				
-				DrawFromPlayerA(poseNumber,_rotation, places);
+				DrawFromPlayerA(poseNumber,_rotation, tile);
 				
 			}
 		    
@@ -3394,7 +3391,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		    {
 		    	
 		    	
-		    	DrawFromPlayerB(poseNumber,_rotation, places);
+		    	DrawFromPlayerB(poseNumber,_rotation, tile);
 		    	
 		    	
 		    	
@@ -3403,7 +3400,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		    else if(_turnValue == 2)
 		    {
 		    	
-		    	DrawFromPlayerC(poseNumber,_rotation, places);
+		    	DrawFromPlayerC(poseNumber,_rotation, tile);
 		    	
 		    	
 		    }
@@ -3416,7 +3413,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			if(_turnValue == 1)
 			{
 				
-				DrawFromPlayerA(poseNumber,_rotation, places);
+				DrawFromPlayerA(poseNumber,_rotation, tile);
 				
 			}
 		    
@@ -3424,7 +3421,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		    {
 		    	
 		    	
-		    	DrawFromPlayerB(poseNumber,_rotation, places);
+		    	DrawFromPlayerB(poseNumber,_rotation, tile);
 		    	
 		    	
 		    	
@@ -3433,7 +3430,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		    else if(_turnValue == 0)
 		    {
 		    	
-		    	DrawFromPlayerC(poseNumber,_rotation, places);
+		    	DrawFromPlayerC(poseNumber,_rotation, tile);
 		    }
 		    
 		          
@@ -3445,14 +3442,14 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		    if(_turnValue == 2)
 		    {
 		    	
-		    	DrawFromPlayerA(poseNumber,_rotation, places);
+		    	DrawFromPlayerA(poseNumber,_rotation, tile);
 		    	
 		    }
 		    
 		    else if(_turnValue == 0)
 		    {
 		    	
-		    	DrawFromPlayerB(poseNumber,_rotation, places);
+		    	DrawFromPlayerB(poseNumber,_rotation, tile);
 		    	
 		    	
 		    	
@@ -3462,7 +3459,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		    {
 		    	
 		    	
-		    	DrawFromPlayerC(poseNumber, _rotation, places);
+		    	DrawFromPlayerC(poseNumber, _rotation, tile);
 		    	
 		    	
 		    }
@@ -3792,34 +3789,34 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			arrayList[val3].transform.parent = opponentPoses1.transform;
 			
-			GameObject opponent2 = arrayList[val3].gameObject;
+			GameObject opponent1Pose = arrayList[val3].gameObject;
 			
 			
 			
 			playerB.Add(arrayList[val3]);
 			
-			opponent2.transform.localScale = new Vector3(40f,40f,40f);
+			opponent1Pose.transform.localScale = new Vector3(40f,40f,40f);
 			
 			
-			opponent2.transform.localRotation = Quaternion.Euler(0,0,90);
+			opponent1Pose.transform.localRotation = Quaternion.Euler(0,0,90);
 			
 			
-			opponent2.transform.localPosition =new Vector2 (360,-100+(oppoCount * 30));
+			opponent1Pose.transform.localPosition =new Vector2 (360,-100+(oppoCount * 30));
 			
 			
 			
 			
-			oppoPosesSprite1.Add(opponent2.GetComponent<SpriteRenderer>().sprite);
+			oppoPosesSprite1.Add(opponent1Pose.GetComponent<SpriteRenderer>().sprite);
 			
 			if(Application.loadedLevelName == "Facebook3Draw" && PlayerPrefs.GetInt("DominosColor") == 1)
 			{
-				opponent2.GetComponent<SpriteRenderer>().sprite = whitePose;
+				opponent1Pose.GetComponent<SpriteRenderer>().sprite = whitePose;
 				
 			}
 			else
 			{
 				
-				opponent2.GetComponent<SpriteRenderer>().sprite = blackPose;
+				opponent1Pose.GetComponent<SpriteRenderer>().sprite = blackPose;
 			}
 			
 			
@@ -3828,29 +3825,29 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			arrayList[val1].transform.parent = opponentPoses2.transform;
 			
-			GameObject opponent3 = arrayList[val1].gameObject;
+			GameObject opponent2Pose = arrayList[val1].gameObject;
 			
 			playerC.Add(arrayList[val1]);
 			
-			opponent3.transform.localScale = new Vector3(40f,40f,40f);
+			opponent2Pose.transform.localScale = new Vector3(40f,40f,40f);
 			
 			
-			opponent3.transform.localPosition =new Vector2 (-190+(oppoCount * 30),220);
+			opponent2Pose.transform.localPosition =new Vector2 (-190+(oppoCount * 30),220);
 			
 			
 			//Getting Sprite of that child
 			
-			oppoPosesSprite2.Add(opponent3.GetComponent<SpriteRenderer>().sprite);
+			oppoPosesSprite2.Add(opponent2Pose.GetComponent<SpriteRenderer>().sprite);
 			
 			if(Application.loadedLevelName == "Facebook3Draw" && PlayerPrefs.GetInt("DominosColor") == 1)
 			{
-				opponent3.GetComponent<SpriteRenderer>().sprite = whitePose;
+				opponent2Pose.GetComponent<SpriteRenderer>().sprite = whitePose;
 				
 			}
 			else
 			{
 				
-				opponent3.GetComponent<SpriteRenderer>().sprite = blackPose;
+				opponent2Pose.GetComponent<SpriteRenderer>().sprite = blackPose;
 			}
 			
 			
@@ -3883,7 +3880,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			arrayList[val1].transform.parent = opponentPoses1.transform;
 			
-			GameObject opponent4 = arrayList[val1].gameObject;
+			GameObject opponent1Pose = arrayList[val1].gameObject;
 			
 			
 			
@@ -3891,26 +3888,26 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			Debug.Log(arrayList[val1]);
 			
-			opponent4.transform.localScale = new Vector3(40f,40f,40f);
+			opponent1Pose.transform.localScale = new Vector3(40f,40f,40f);
 			
 			
-			opponent4.transform.localRotation = Quaternion.Euler(0,0,90);
+			opponent1Pose.transform.localRotation = Quaternion.Euler(0,0,90);
 			
 			
-			opponent4.transform.localPosition =new Vector2 (360,-100+(oppoCount * 30));
+			opponent1Pose.transform.localPosition =new Vector2 (360,-100+(oppoCount * 30));
 			
 			
-			oppoPosesSprite1.Add(opponent4.GetComponent<SpriteRenderer>().sprite);
+			oppoPosesSprite1.Add(opponent1Pose.GetComponent<SpriteRenderer>().sprite);
 			
 			if(Application.loadedLevelName == "Facebook3Draw" && PlayerPrefs.GetInt("DominosColor") == 1)
 			{
-				opponent4.GetComponent<SpriteRenderer>().sprite = whitePose;
+				opponent1Pose.GetComponent<SpriteRenderer>().sprite = whitePose;
 				
 			}
 			else
 			{
 				
-				opponent4.GetComponent<SpriteRenderer>().sprite = blackPose;
+				opponent1Pose.GetComponent<SpriteRenderer>().sprite = blackPose;
 			}
 
 			
@@ -3920,29 +3917,29 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			arrayList[val2].transform.parent = opponentPoses2.transform;
 			
-			GameObject opponent5 = arrayList[val2].gameObject;
+			GameObject opponent2Pose = arrayList[val2].gameObject;
 			
 			playerC.Add(arrayList[val2]);
 			
 			Debug.Log(arrayList[val2]);
 			
-			opponent5.transform.localScale = new Vector3(40f,40f,40f);
+			opponent2Pose.transform.localScale = new Vector3(40f,40f,40f);
 			
 			
-			opponent5.transform.localPosition =new Vector2 (-190+(oppoCount * 30),220);
+			opponent2Pose.transform.localPosition =new Vector2 (-190+(oppoCount * 30),220);
 			
 			
-			oppoPosesSprite2.Add(opponent5.GetComponent<SpriteRenderer>().sprite);
+			oppoPosesSprite2.Add(opponent2Pose.GetComponent<SpriteRenderer>().sprite);
 			
 			if(Application.loadedLevelName == "Facebook3Draw" && PlayerPrefs.GetInt("DominosColor") == 1)
 			{
-				opponent5.GetComponent<SpriteRenderer>().sprite = whitePose;
+				opponent2Pose.GetComponent<SpriteRenderer>().sprite = whitePose;
 				
 			}
 			else
 			{
 				
-				opponent5.GetComponent<SpriteRenderer>().sprite = blackPose;
+				opponent2Pose.GetComponent<SpriteRenderer>().sprite = blackPose;
 			}
 			
 			
@@ -5574,16 +5571,14 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	public void SingleMovePoses(string tileNumber, string poseNumber, Quaternion _rotation)
 	{
 		
-		int _counter = 0;
-		
 		_poseCounterForOpponent1 = 0;
 		
 		_poseCounterForOpponent2 = 0;
-		Transform places = _places.transform.FindChild(tileNumber);
+		Transform tile = _places.transform.FindChild(tileNumber);
 		
-		places.gameObject.tag = "filled";
+		tile.gameObject.tag = "filled";
 		
-		places.GetComponent<BoxCollider>().enabled = false;
+		tile.GetComponent<BoxCollider>().enabled = false;
 
 		//do this only for the master if its dc turn shut if not clear
 
@@ -5598,11 +5593,11 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			child.localRotation = _rotation;
 			
-			iTween.MoveTo(child.gameObject,iTween.Hash("x", places.localPosition.x,"y", places.localPosition.y, "time",0.5f,"islocal",true) );
+			iTween.MoveTo(child.gameObject,iTween.Hash("x", tile.localPosition.x,"y", tile.localPosition.y, "time",0.5f,"islocal",true) );
 
 
 			
-			iTween.ScaleTo(child.gameObject,iTween.Hash("x", places.localScale.x,"y", places.localScale.y, "time",0.5f,"islocal",true) );
+			iTween.ScaleTo(child.gameObject,iTween.Hash("x", tile.localScale.x,"y", tile.localScale.y, "time",0.5f,"islocal",true) );
 			
 			
 			
@@ -6527,19 +6522,19 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			
 			
-			Transform obj = opponentCurrentPos.transform;
+			Transform pose = opponentCurrentPos.transform;
 			foreach (Transform child in opponentPoses1.transform) {
 				
 				
 				
-				if(child.name == obj.name)
+				if(child.name == pose.name)
 				{
 					
 					_counter = _poseCounterForOpponent1;
 					
 					UnityEngine.Debug.Log("This is the value" + _counter);
 					
-					obj.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
 					
 					oppoPosesSprite1.RemoveAt(_counter);
 					
@@ -6553,7 +6548,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 			}
 			
-			obj.parent = UsedPosed.transform;
+			pose.parent = UsedPosed.transform;
 			
 			Indicate.Clear();
 			
@@ -6563,7 +6558,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			SingleOpponentTurn2();
 			
-			MakeItNormalPose(obj.gameObject);
+			MakeItNormalPose(pose.gameObject);
 		}
 
 		else if(!filloppoposesDC1)
@@ -6599,17 +6594,17 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			oppoTile.GetComponent<BoxCollider>().enabled = false;
 
 			
-			Transform obj = opponentCurrentPos.transform;
+			Transform pose = opponentCurrentPos.transform;
 			foreach (Transform child in opponentPoses1.transform) {
 				
-				if(child.name == obj.name)
+				if(child.name == pose.name)
 				{
 					_counter = _poseCounterForOpponent1;
 
 					UnityEngine.Debug.Log("This is the value of PoseSprite: " + _counter);
 
 					
-					obj.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
 
 					oppoPosesSprite1.RemoveAt(_counter);
 					
@@ -6620,13 +6615,13 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				_poseCounterForOpponent1 ++;
 			}
 
-			obj.parent = UsedPosed.transform;
+			pose.parent = UsedPosed.transform;
 			
 			Indicate.Clear();
 			
 			getoppotime1 = false;
 			
-			MakeItNormalPose(obj.gameObject);
+			MakeItNormalPose(pose.gameObject);
 
 			CancelInvoke("OpponentTurn1");
 
@@ -6680,19 +6675,19 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			//Make my pose the normal
 			
 			
-			Transform obj = opponentCurrentPos.transform;
+			Transform pose = opponentCurrentPos.transform;
 			foreach (Transform child in opponentPoses2.transform) {
 				
 				
 				
-				if(child.name == obj.name)
+				if(child.name == pose.name)
 				{
 					
 					_counter = _poseCounterForOpponent2;
 					
 					UnityEngine.Debug.Log("This is the value" + _counter);
 					
-					obj.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
 					
 					oppoPosesSprite2.RemoveAt(_counter);
 					
@@ -6706,7 +6701,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 			}
 			
-			obj.parent = UsedPosed.transform;
+			pose.parent = UsedPosed.transform;
 			
 			Indicate.Clear();
 			
@@ -6716,7 +6711,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			SingleMyTurn();
 			
-			MakeItNormalPose(obj.gameObject);
+			MakeItNormalPose(pose.gameObject);
 			
 		}
 
@@ -6752,10 +6747,10 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			oppoTile.GetComponent<BoxCollider>().enabled = false;
 			
 			
-			Transform obj = opponentCurrentPos.transform;
+			Transform pose = opponentCurrentPos.transform;
 			foreach (Transform child in opponentPoses2.transform) {
 				
-				if(child.name == obj.name)
+				if(child.name == pose.name)
 				{
 					
 					_counter = _poseCounterForOpponent2;
@@ -6764,7 +6759,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 
 					
 					
-					obj.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
 					
 					oppoPosesSprite2.RemoveAt(_counter);
 					
@@ -6777,14 +6772,14 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				_poseCounterForOpponent2++;
 			}
 
-				obj.parent = UsedPosed.transform;
+				pose.parent = UsedPosed.transform;
 
 				Indicate.Clear();
 				
 				
 				getoppotime2 = false;
 
-				MakeItNormalPose(obj.gameObject);
+				MakeItNormalPose(pose.gameObject);
 				
 				CancelInvoke("OpponentTurn2");
 				
@@ -6887,10 +6882,10 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		if(usedPoses.Count != 0)
 		{
 			
-			foreach(GameObject color in usedPoses)
+			foreach(GameObject pose in usedPoses)
 			{
 				
-				color.GetComponent<SpriteRenderer>().color = Color.white;
+				pose.GetComponent<SpriteRenderer>().color = Color.white;
 				
 			}
 			
