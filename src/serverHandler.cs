@@ -53,7 +53,7 @@ public class serverHandler : MonoBehaviour
 
 			form = new WWWForm ();
 			
-			string loginUrl = this.baseURL + (string)"registeruser.php";
+			string loginUrl = this.baseURL + "registeruser.php";
 			form.AddField ("email", userInfo ["email"]);
 			form.AddField ("name", userInfo ["name"]);
 			// The name is stored before the server answers, so it is kept even if the request
@@ -204,7 +204,7 @@ public class serverHandler : MonoBehaviour
 			friendManager.loggedInAsGuest = false;
 			form = new WWWForm ();
 			print ("Register");
-			string logonGuestURL = baseURL + (string)"guest_user.php";
+			string logonGuestURL = baseURL + "guest_user.php";
 			form.AddField ("device_id", hexToken);
 			Debug.Log("DeviceID :" + hexToken);
 			
