@@ -58,7 +58,7 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 	int id;
 
 	// -1 marks a free slot.
-	int[] _dele = {-1, -1, -1};
+	int[] friendInSlot = {-1, -1, -1};
 	// Every request sent from this lobby, so that each one is deleted.
 	List<int> sentRequestIDs = new List<int>();
 	// Use this for initialization
@@ -141,7 +141,7 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 	{
 		SoundManagerScript.Instance.ClickSound ();
 
-		// Only runs once at least one friend is selected; _dele holds the list index of each
+		// Only runs once at least one friend is selected; friendInSlot holds the list index of each
 		// selected friend, and those rows swap their invite button for a delete button.
 		if(click>0)
 		{
@@ -150,7 +150,7 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 				print("i " + i + "length" + inviteButtons.Length);
 				for(int j =0; j<3; j++)
 				{
-					if(i == _dele[j])
+					if(i == friendInSlot[j])
 					{
 						inviteButtons[i].gameObject.SetActive(false);
 						deleteButtons[i].gameObject.SetActive(true);
@@ -367,7 +367,7 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 		if (PhotonNetwork.room.playerCount == 1) {
 			// click is the number of slots taken, 0 to 2; slot is the first free one.
 			if (click < 3) {
-				int slot = Array.IndexOf (_dele, -1);
+				int slot = Array.IndexOf (friendInSlot, -1);
 
 				selectedFriendspic [slot].mainTexture = friendManager.friendsPic [value];
 				friendManager.selectedFriendsName [slot] = friendName [value].text;
@@ -413,8 +413,8 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 			
 
 				// Maps each slot to a list index; EditFriendList and DeleteFriends read it.
-				_dele [slot] = value;
-				print ("My Position" + _dele [slot]);
+				friendInSlot [slot] = value;
+				print ("My Position" + friendInSlot [slot]);
 				posofPic [slot] = slot;
 				
 				// The row's third child is renamed to the slot number, which is what DeleteFriends
@@ -444,13 +444,13 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 		int i = 0;
 		int j = int.Parse (name);
 			
-				print("My Delete Position" + _dele[j]);
+				print("My Delete Position" + friendInSlot[j]);
 			selectedFriendspic[j].mainTexture = noFriendAddedPic;
-			inviteButtons[_dele[j]].gameObject.SetActive(true);
-			deleteButtons[_dele[j]].gameObject.SetActive(false);
+			inviteButtons[friendInSlot[j]].gameObject.SetActive(true);
+			deleteButtons[friendInSlot[j]].gameObject.SetActive(false);
 			
-			friendName[_dele[j]].parent.GetComponent<PlayerCount>().selectFriendclick = 0;
-			_dele[j] = -1;
+			friendName[friendInSlot[j]].parent.GetComponent<PlayerCount>().selectFriendclick = 0;
+			friendInSlot[j] = -1;
 			click--;
 	}
 
