@@ -442,15 +442,15 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 	public void DeleteFriends(string name)
 	{
 		int i = 0;
-		int j = int.Parse (name);
+		int slot = int.Parse (name);
 			
-				print("My Delete Position" + friendInSlot[j]);
-			selectedFriendspic[j].mainTexture = noFriendAddedPic;
-			inviteButtons[friendInSlot[j]].gameObject.SetActive(true);
-			deleteButtons[friendInSlot[j]].gameObject.SetActive(false);
+				print("My Delete Position" + friendInSlot[slot]);
+			selectedFriendspic[slot].mainTexture = noFriendAddedPic;
+			inviteButtons[friendInSlot[slot]].gameObject.SetActive(true);
+			deleteButtons[friendInSlot[slot]].gameObject.SetActive(false);
 			
-			friendName[friendInSlot[j]].parent.GetComponent<PlayerCount>().selectFriendclick = 0;
-			friendInSlot[j] = -1;
+			friendName[friendInSlot[slot]].parent.GetComponent<PlayerCount>().selectFriendclick = 0;
+			friendInSlot[slot] = -1;
 			click--;
 	}
 
