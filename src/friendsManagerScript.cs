@@ -441,7 +441,6 @@ public class friendsManagerScript : Photon.MonoBehaviour {
 	/// </summary>
 	public void DeleteFriends(string name)
 	{
-		int i = 0;
 		int slot = int.Parse (name);
 			
 				print("My Delete Position" + friendInSlot[slot]);
