@@ -50,9 +50,9 @@ public class fetchFriends : MonoBehaviour {
 		else{
 			print ("Server Check Request: " +downlaod.text);
 			JSONObject request = JSONObject.Parse(downlaod.text);
-			string requestStatus = request.GetValue("count").ToString().Replace("\"",string.Empty);
-			print("Total Request: " + requestStatus);
-			_myCount = int.Parse(requestStatus);
+			string countText = request.GetValue("count").ToString().Replace("\"",string.Empty);
+			print("Total Request: " + countText);
+			_myCount = int.Parse(countText);
 			if(_myCount>0){
 				for(int j = 0;j<_myCount;j++){
 					Debug.Log(request.GetArray("allfriends_request_data")[j].ToString());
