@@ -35,11 +35,11 @@ public class checkFriendRequest : MonoBehaviour {
 		else{
 			print ("Server Check Request: " +downlaod.text);
 			JSONObject request = JSONObject.Parse(downlaod.text);
-			string requestStatus = request.GetValue("count").ToString().Replace("\"",string.Empty);
-			print("Total Request: " + requestStatus);
-			int _myCount = int.Parse(requestStatus);
-			if(_myCount>0){
-				for(int j = 0;j<_myCount;j++){
+			string countText = request.GetValue("count").ToString().Replace("\"",string.Empty);
+			print("Total Request: " + countText);
+			int requestCount = int.Parse(countText);
+			if(requestCount>0){
+				for(int j = 0;j<requestCount;j++){
 					Debug.Log(request.GetArray("friends_request_data")[j].ToString());
 					JSONObject data = JSONObject.Parse(request.GetArray("friends_request_data")[j].ToString());
 					string friendreqID =  data.GetString("frrequest_id");
