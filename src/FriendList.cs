@@ -102,7 +102,7 @@ public class FriendList : MonoBehaviour
         // pictures arrive.
         print("Stopped " + (counterFriends += 1) + "My Friends" + countOfFriends);
         
-        string abc = string.Empty;
+        string idList = string.Empty;
 
         // Equality fires only once. If setFriendsCount is not called first, or is set above the
         // number of calls, the jump never happens.
@@ -112,10 +112,10 @@ public class FriendList : MonoBehaviour
             // Builds a comma list, for example ids a, b, c give "a,b,c". It is only printed.
             for (int i = 0; i < countOfFriends; i++)
             {
-                abc = abc + frndList.id[i].ToString() + string.Empty + (i < countOfFriends - 1 ? "," : string.Empty);
+                idList = idList + frndList.id[i].ToString() + string.Empty + (i < countOfFriends - 1 ? "," : string.Empty);
             }
 
-            print("FriendList" + abc);
+            print("FriendList" + idList);
             LoginScreenHandler._login.gotoSettingScreen(); //goto setting screen on friendslist recieved
         }
     
