@@ -26,8 +26,8 @@ public class FriendList : MonoBehaviour
     public static FriendList frndList;
     private int counterFriends;
 
-    public void setFriendsCount(int i) { //set friends count
-        countOfFriends = i;
+    public void setFriendsCount(int count) { //set friends count
+        countOfFriends = count;
     }
 
     // Use this for initialization
@@ -82,22 +82,22 @@ public class FriendList : MonoBehaviour
         }
     }
 
-    private IEnumerator LoadFriendsImage(WWW www, int val)
+    private IEnumerator LoadFriendsImage(WWW www, int index)
     {
         yield return www;
         // Assigned even when the download fails, so a slot can hold whatever texture WWW returns
         // on error.
-        friendsPic[val] = www.texture;
+        friendsPic[index] = www.texture;
     
     }
 
-    public void GetFriendsPic(int num)
+    public void GetFriendsPic(int index)
     {
-        string picurl = "https://graph.facebook.com/" + id[num] + "/picture?type=large&return_ssl_resources=1";
+        string picurl = "https://graph.facebook.com/" + id[index] + "/picture?type=large&return_ssl_resources=1";
 
         print("URl " + picurl);
         wwwFriends = new WWW(picurl);
-        StartCoroutine(LoadFriendsImage(wwwFriends, num));
+        StartCoroutine(LoadFriendsImage(wwwFriends, index));
         // Counts requests started, not images finished. The settings screen can open before the
         // pictures arrive.
         print("Stopped " + (counterFriends += 1) + "My Friends" + countOfFriends);
