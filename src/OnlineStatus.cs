@@ -7,9 +7,9 @@ using System.Collections;
 public class OnlineStatus : MonoBehaviour {
 
 	private void Awake(){
-		GameObject[] UpdateOnlineStatus = GameObject.FindGameObjectsWithTag("OnlineStatus");
-		if(UpdateOnlineStatus.Length > 1){
-			Destroy(UpdateOnlineStatus[0].gameObject);
+		GameObject[] onlineStatusObjects = GameObject.FindGameObjectsWithTag("OnlineStatus");
+		if(onlineStatusObjects.Length > 1){
+			Destroy(onlineStatusObjects[0].gameObject);
 		}
 		DontDestroyOnLoad (gameObject);
 
@@ -19,8 +19,8 @@ public class OnlineStatus : MonoBehaviour {
 	}
 
 	private void SendOnlineStatus(){
-		string getProfileDetails = "http://studio.example/gameAPI/check_online_status.php?user_id="+PlayerPrefs.GetString("userID");
-		WWW download = new WWW (getProfileDetails);
+		string url = "http://studio.example/gameAPI/check_online_status.php?user_id="+PlayerPrefs.GetString("userID");
+		WWW download = new WWW (url);
 		StartCoroutine (ServerResponse (download));	
 	}
 
