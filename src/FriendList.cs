@@ -26,8 +26,8 @@ public class FriendList : MonoBehaviour
     public static FriendList frndList;
     private int counterFriends;
 
-    public void setFriendsCount(int i) { //set friends count
-        countOfFriends = i;
+    public void setFriendsCount(int count) { //set friends count
+        countOfFriends = count;
     }
 
     // Use this for initialization
@@ -82,27 +82,27 @@ public class FriendList : MonoBehaviour
         }
     }
 
-    private IEnumerator LoadFriendsImage(WWW www, int val)
+    private IEnumerator LoadFriendsImage(WWW www, int index)
     {
         yield return www;
         // Assigned even when the download fails, so a slot can hold whatever texture WWW returns
         // on error.
-        friendsPic[val] = www.texture;
+        friendsPic[index] = www.texture;
     
     }
 
-    public void GetFriendsPic(int num)
+    public void GetFriendsPic(int index)
     {
-        string picurl = "https://graph.facebook.com/" + id[num] + "/picture?type=large&return_ssl_resources=1";
+        string picurl = "https://graph.facebook.com/" + id[index] + "/picture?type=large&return_ssl_resources=1";
 
         print("URl " + picurl);
         wwwFriends = new WWW(picurl);
-        StartCoroutine(LoadFriendsImage(wwwFriends, num));
+        StartCoroutine(LoadFriendsImage(wwwFriends, index));
         // Counts requests started, not images finished. The settings screen can open before the
         // pictures arrive.
         print("Stopped " + (counterFriends += 1) + "My Friends" + countOfFriends);
         
-        string abc = string.Empty;
+        string idList = string.Empty;
 
         // Equality fires only once. If setFriendsCount is not called first, or is set above the
         // number of calls, the jump never happens.
@@ -112,10 +112,10 @@ public class FriendList : MonoBehaviour
             // Builds a comma list, for example ids a, b, c give "a,b,c". It is only printed.
             for (int i = 0; i < countOfFriends; i++)
             {
-                abc = abc + frndList.id[i].ToString() + string.Empty + (i < countOfFriends - 1 ? "," : string.Empty);
+                idList = idList + frndList.id[i].ToString() + string.Empty + (i < countOfFriends - 1 ? "," : string.Empty);
             }
 
-            print("FriendList" + abc);
+            print("FriendList" + idList);
             LoginScreenHandler._login.gotoSettingScreen(); //goto setting screen on friendslist recieved
         }
     
