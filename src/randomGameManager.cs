@@ -72,7 +72,6 @@ public class randomGameManager : Photon.MonoBehaviour {
 	public void OnPhotonPlayerConnected(PhotonPlayer player)
 	{
 		Debug.Log("OnPhotonPlayerConnected: " + player.name + "My Id " + player.ID );
-		int _id = player.ID;
 		opponentName[0].text = player.name;
 		myOppoName.text =  player.name;
 		// Only the master client starts the game, so the start RPC is sent once.
@@ -86,7 +85,6 @@ public class randomGameManager : Photon.MonoBehaviour {
 	public void OnPhotonPlayerDisconnected(PhotonPlayer player)
 	{
 		Debug.Log("OnPhotonPlayerDisconnected: " + player);
-		int _id = player.ID;
 		opponentName[0].text = "opponent";
 		if(PhotonNetwork.isMasterClient == true)
 		{
