@@ -2457,37 +2457,37 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             int _opponentPose1 = int.Parse(name3);
 
             arrayList[_opponentPose1].transform.parent = opponentPoses1.transform;
-            GameObject _0oppoPose1 = arrayList[_opponentPose1].gameObject;
+            GameObject pose1 = arrayList[_opponentPose1].gameObject;
             playerB.Add(arrayList[_opponentPose1]);
-            _0oppoPose1.transform.localScale = new Vector3(40f, 40f, 40f);
-            _0oppoPose1.transform.localRotation = Quaternion.Euler(0f, 0f, 90f);
-            _0oppoPose1.transform.localPosition = new Vector2(360f, -100 + (oppoCount * 30));
-            oppoPosesSprite1.Add(_0oppoPose1.GetComponent<SpriteRenderer>().sprite);
+            pose1.transform.localScale = new Vector3(40f, 40f, 40f);
+            pose1.transform.localRotation = Quaternion.Euler(0f, 0f, 90f);
+            pose1.transform.localPosition = new Vector2(360f, -100 + (oppoCount * 30));
+            oppoPosesSprite1.Add(pose1.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook39" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                _0oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
+                pose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                _0oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
+                pose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
            
 
             int _opponentPose2 = int.Parse(name1);
             arrayList[_opponentPose2].transform.parent = opponentPoses2.transform;
-            GameObject _0oppoPose2 = arrayList[_opponentPose2].gameObject;
+            GameObject pose2 = arrayList[_opponentPose2].gameObject;
             playerC.Add(arrayList[_opponentPose2]);
-            _0oppoPose2.transform.localScale = new Vector3(40f, 40f, 40f);
+            pose2.transform.localScale = new Vector3(40f, 40f, 40f);
 
-            _0oppoPose2.transform.localPosition = new Vector2(-150 + (oppoCount * 30), 220f);
-            oppoPosesSprite2.Add(_0oppoPose2.GetComponent<SpriteRenderer>().sprite);
+            pose2.transform.localPosition = new Vector2(-150 + (oppoCount * 30), 220f);
+            oppoPosesSprite2.Add(pose2.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook39" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                _0oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
+                pose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                _0oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
+                pose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
             Photonview.RPC("distributeBool", PhotonTargets.AllBuffered);
@@ -2510,38 +2510,38 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
 
             arrayList[_opponentPose1].transform.parent = opponentPoses1.transform;
 
-            GameObject _0oppoPose1 = arrayList[_opponentPose1].gameObject;
+            GameObject pose1 = arrayList[_opponentPose1].gameObject;
             playerB.Add(arrayList[_opponentPose1]);
             UnityEngine.Debug.Log(arrayList[_opponentPose1]);
-            _0oppoPose1.transform.localScale = new Vector3(40f, 40f, 40f);
-            _0oppoPose1.transform.localRotation = Quaternion.Euler(0f, 0f, 90f);
-            _0oppoPose1.transform.localPosition = new Vector2(360f, -100 + (oppoCount * 30));
-            oppoPosesSprite1.Add(_0oppoPose1.GetComponent<SpriteRenderer>().sprite);
+            pose1.transform.localScale = new Vector3(40f, 40f, 40f);
+            pose1.transform.localRotation = Quaternion.Euler(0f, 0f, 90f);
+            pose1.transform.localPosition = new Vector2(360f, -100 + (oppoCount * 30));
+            oppoPosesSprite1.Add(pose1.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook39" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                _0oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
+                pose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                _0oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
+                pose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
             int _opponentPose2 = int.Parse(name2);
             arrayList[_opponentPose2].transform.parent = opponentPoses2.transform;
-            GameObject _0oppoPose2 = arrayList[_opponentPose2].gameObject;
+            GameObject pose2 = arrayList[_opponentPose2].gameObject;
             playerC.Add(arrayList[_opponentPose2]);
             UnityEngine.Debug.Log(arrayList[_opponentPose2]);
-            _0oppoPose2.transform.localScale = new Vector3(40f, 40f, 40f);
+            pose2.transform.localScale = new Vector3(40f, 40f, 40f);
 
-            _0oppoPose2.transform.localPosition = new Vector2(-150 + (oppoCount * 30), 220f);
-            oppoPosesSprite2.Add(_0oppoPose2.GetComponent<SpriteRenderer>().sprite);
+            pose2.transform.localPosition = new Vector2(-150 + (oppoCount * 30), 220f);
+            oppoPosesSprite2.Add(pose2.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook39" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                _0oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
+                pose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                _0oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
+                pose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
             Photonview.RPC("distributeBool", PhotonTargets.AllBuffered);
