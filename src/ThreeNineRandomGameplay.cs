@@ -2176,7 +2176,6 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     void FilledPosition(string tileNumber, string poseNumber, Quaternion _rotation)
 
     {
-        int _counter = 0;
         _poseCounterForOpponent1 = 0;
         _poseCounterForOpponent2 = 0;
         Transform tile = _places.transform.FindChild(tileNumber);
@@ -3423,7 +3422,6 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     }
     public void SingleMovePoses(string tileNumber, string poseNumber, Quaternion _rotation)
     {
-        int _counter = 0;
         _poseCounterForOpponent1 = 0;
         _poseCounterForOpponent2 = 0;
         Transform tile = _places.transform.FindChild(tileNumber);

@@ -2148,7 +2148,6 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     private void FilledPosition(string tileNumber, string poseNumber, Quaternion _rotation)
     {
 
-        int passInte = 0;
         _poseCounterForOpponent1 = 0;
         _poseCounterForOpponent2 = 0;
         Transform holdTile = _places.transform.FindChild(tileNumber);
@@ -3486,7 +3485,6 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
 
     public void SingleMovePoses(string tileNumber, string poseNumber, Quaternion _rotation)
     {
-        int inte = 0;
         _poseCounterForOpponent1 = 0;
         _poseCounterForOpponent2 = 0;
         Transform holdTile = _places.transform.FindChild(tileNumber);
