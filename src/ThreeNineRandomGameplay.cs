@@ -2094,7 +2094,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     {
         try
         {
-            int _counter = 0;
+            int spriteIndex = 0;
 
 
             Testinglabel.text = "Opponent B turn";
@@ -2103,9 +2103,9 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == _pose.name)
                 {
-                    _counter = _poseCounterForOpponent1;
-                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
-                    oppoPosesSprite1.RemoveAt(_counter);
+                    spriteIndex = _poseCounterForOpponent1;
+                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
+                    oppoPosesSprite1.RemoveAt(spriteIndex);
                 }
                 // The counter increases once per child, so the sprite index matches the tile's
                 // position among its siblings. The sprite is removed so the list stays aligned
@@ -2135,17 +2135,17 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     {
         try
         {
-            int _counter = 0;
+            int spriteIndex = 0;
             Testinglabel.text = "Opponent C turn";
             Transform _pose = opponentPoses2.transform.FindChild(poseNumber);
             foreach (Transform child in opponentPoses2.transform)
             {
                 if (child.name == _pose.name)
                 {
-                    _counter = _poseCounterForOpponent2;
-                    Debug.Log("This is the value" + _counter);
-                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
-                    oppoPosesSprite2.RemoveAt(_counter);
+                    spriteIndex = _poseCounterForOpponent2;
+                    Debug.Log("This is the value" + spriteIndex);
+                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
+                    oppoPosesSprite2.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent2++;
             }
@@ -4155,7 +4155,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         {
             opponentpassing1 = 0;
             opponentused1 = true;
-            int _counter = 0;
+            int spriteIndex = 0;
             _poseCounterForOpponent1 = 0;
             if (side == "left")
             {
@@ -4173,11 +4173,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == _pose.name)
                 {
-                    _counter = _poseCounterForOpponent1;
-                    UnityEngine.Debug.Log("This is the value" + _counter);
-                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
+                    spriteIndex = _poseCounterForOpponent1;
+                    UnityEngine.Debug.Log("This is the value" + spriteIndex);
+                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
 
-                    oppoPosesSprite1.RemoveAt(_counter);
+                    oppoPosesSprite1.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent1++;
             }
@@ -4197,7 +4197,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 filloppoposesDC1 = true;
                 opponentpassing1 = 0;
                 opponentused1 = true;
-                int _counter = 0;
+                int spriteIndex = 0;
                 _poseCounterForOpponent1 = 0;
                 if (side == "left")
                 {
@@ -4215,11 +4215,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 {
                     if (child.name == _pose.name)
                     {
-                        _counter = _poseCounterForOpponent1;
-                        UnityEngine.Debug.Log("This is the value of PoseSprite: " + _counter);
-                        _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
+                        spriteIndex = _poseCounterForOpponent1;
+                        UnityEngine.Debug.Log("This is the value of PoseSprite: " + spriteIndex);
+                        _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
 
-                        oppoPosesSprite1.RemoveAt(_counter);
+                        oppoPosesSprite1.RemoveAt(spriteIndex);
                     }
                     _poseCounterForOpponent1++;
                 }
@@ -4246,7 +4246,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         {
             opponentpassing2 = 0;
             opponentused2 = true;
-            int _counter = 0;
+            int spriteIndex = 0;
             _poseCounterForOpponent2 = 0;
             if (side == "left")
             {
@@ -4264,11 +4264,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == _pose.name)
                 {
-                    _counter = _poseCounterForOpponent2;
-                    UnityEngine.Debug.Log("This is the value" + _counter);
-                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
+                    spriteIndex = _poseCounterForOpponent2;
+                    UnityEngine.Debug.Log("This is the value" + spriteIndex);
+                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
 
-                    oppoPosesSprite2.RemoveAt(_counter);
+                    oppoPosesSprite2.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent2++;
             }
@@ -4288,7 +4288,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 filloppoposesDC2 = true;
                 opponentpassing2 = 0;
                 opponentused2 = true;
-                int _counter = 0;
+                int spriteIndex = 0;
                 _poseCounterForOpponent2 = 0;
                 if (side == "left")
                 {
@@ -4306,11 +4306,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 {
                     if (child.name == _pose.name)
                     {
-                        _counter = _poseCounterForOpponent2;
-                        UnityEngine.Debug.Log("This is the value PoseSprite: " + _counter);
-                        _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
+                        spriteIndex = _poseCounterForOpponent2;
+                        UnityEngine.Debug.Log("This is the value PoseSprite: " + spriteIndex);
+                        _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
 
-                        oppoPosesSprite2.RemoveAt(_counter);
+                        oppoPosesSprite2.RemoveAt(spriteIndex);
                     }
                     _poseCounterForOpponent2++;
                 }

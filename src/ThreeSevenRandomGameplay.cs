@@ -2066,7 +2066,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     {
         try
         {
-            int inte = 0;
+            int spriteIndex = 0;
             Testinglabel.text = "Opponent B turn";
             Transform holdPose = opponentPoses1.transform.FindChild(poseNumber);
 
@@ -2079,9 +2079,9 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     // index. For example, if the played tile is the third child, the sprite at
                     // index 2 is restored and removed. The counter is reset to zero in
                     // FilledPosition.
-                    inte = _poseCounterForOpponent1;
-                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[inte];
-                    oppoPosesSprite1.RemoveAt(inte);
+                    spriteIndex = _poseCounterForOpponent1;
+                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
+                    oppoPosesSprite1.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent1++;
             }
@@ -2109,7 +2109,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     {
         try
         {
-            int inte = 0;
+            int spriteIndex = 0;
             Testinglabel.text = "Opponent C turn";
             Transform holdPose = opponentPoses2.transform.FindChild(poseNumber);
 
@@ -2117,11 +2117,11 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == holdPose.name)
                 {
-                    inte = _poseCounterForOpponent2;
+                    spriteIndex = _poseCounterForOpponent2;
 
-                    UnityEngine.Debug.Log("This is the value" + inte);
-                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[inte];
-                    oppoPosesSprite2.RemoveAt(inte);
+                    UnityEngine.Debug.Log("This is the value" + spriteIndex);
+                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
+                    oppoPosesSprite2.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent2++;
             }
@@ -4096,7 +4096,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             opponentpassing1 = 0;
             opponentused1 = true;
 
-            int inte = 0;
+            int spriteIndex = 0;
             _poseCounterForOpponent1 = 0;
 
             if (side == "left")
@@ -4114,10 +4114,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == holdPose.name)
                 {
-                    inte = _poseCounterForOpponent1;
-                    UnityEngine.Debug.Log("This is the value" + inte);
-                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[inte];
-                    oppoPosesSprite1.RemoveAt(inte);
+                    spriteIndex = _poseCounterForOpponent1;
+                    UnityEngine.Debug.Log("This is the value" + spriteIndex);
+                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
+                    oppoPosesSprite1.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent1++;
             }
@@ -4134,7 +4134,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             opponentpassing1 = 0;
             opponentused1 = true;
 
-            int inte = 0;
+            int spriteIndex = 0;
             _poseCounterForOpponent1 = 0;
 
             if (side == "left")
@@ -4152,10 +4152,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == holdPose.name)
                 {
-                    inte = _poseCounterForOpponent1;
-                    UnityEngine.Debug.Log("This is the value of PoseSprite: " + inte);
-                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[inte];
-                    oppoPosesSprite1.RemoveAt(inte);
+                    spriteIndex = _poseCounterForOpponent1;
+                    UnityEngine.Debug.Log("This is the value of PoseSprite: " + spriteIndex);
+                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
+                    oppoPosesSprite1.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent1++;
             }
@@ -4177,7 +4177,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             opponentpassing2 = 0;
             opponentused2 = true;
 
-            int inte = 0;
+            int spriteIndex = 0;
             _poseCounterForOpponent2 = 0;
 
             if (side == "left")
@@ -4195,10 +4195,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == holdPose.name)
                 {
-                    inte = _poseCounterForOpponent2;
-                    UnityEngine.Debug.Log("This is the value" + inte);
-                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[inte];
-                    oppoPosesSprite2.RemoveAt(inte);
+                    spriteIndex = _poseCounterForOpponent2;
+                    UnityEngine.Debug.Log("This is the value" + spriteIndex);
+                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
+                    oppoPosesSprite2.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent2++;
             }
@@ -4215,7 +4215,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             opponentpassing2 = 0;
             opponentused2 = true;
 
-            int inte = 0;
+            int spriteIndex = 0;
             _poseCounterForOpponent2 = 0;
 
             if (side == "left")
@@ -4233,10 +4233,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == holdPose.name)
                 {
-                    inte = _poseCounterForOpponent2;
-                    UnityEngine.Debug.Log("This is the value PoseSprite: " + inte);
-                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[inte];
-                    oppoPosesSprite2.RemoveAt(inte);
+                    spriteIndex = _poseCounterForOpponent2;
+                    UnityEngine.Debug.Log("This is the value PoseSprite: " + spriteIndex);
+                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
+                    oppoPosesSprite2.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent2++;
             }
