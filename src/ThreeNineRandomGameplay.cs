@@ -934,10 +934,10 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         {
             domimoPlaces.place.ColliderOff();
         }
-        for (int i2 = 0; i2 < playerA.Count; i2++)
+        for (int i = 0; i < playerA.Count; i++)
         {
-            playerA[i2].GetComponent<BoxCollider>().enabled = false;
-            MakeItNormalPose(playerA[i2]);
+            playerA[i].GetComponent<BoxCollider>().enabled = false;
+            MakeItNormalPose(playerA[i]);
         }
         Indicate.Clear();
         // Placing a tile on one's own turn clears the inactivity flags that MyTurnOn set on
@@ -1469,10 +1469,10 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         else{
             domimoPlaces.place.ColliderOff();
         }
-        for (int i2 = 0; i2 < playerA.Count; i2++)
+        for (int i = 0; i < playerA.Count; i++)
         {
-            playerA[i2].GetComponent<BoxCollider>().enabled = false;
-            MakeItNormalPose(playerA[i2]);
+            playerA[i].GetComponent<BoxCollider>().enabled = false;
+            MakeItNormalPose(playerA[i]);
         }
     }
     public void shutOpponentPoses1()
@@ -1492,10 +1492,10 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         {
             domimoPlaces.place.ColliderOff();
         }
-        for (int i2 = 0; i2 < playerB.Count; i2++)
+        for (int i = 0; i < playerB.Count; i++)
         {
-            playerB[i2].GetComponent<BoxCollider>().enabled = false;
-            MakeItNormalPose(playerB[i2]);
+            playerB[i].GetComponent<BoxCollider>().enabled = false;
+            MakeItNormalPose(playerB[i]);
         }
     }
     public void shutOpponentPoses2()
@@ -1516,10 +1516,10 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         {
             domimoPlaces.place.ColliderOff();
         }
-        for (int i2 = 0; i2 < playerC.Count; i2++)
+        for (int i = 0; i < playerC.Count; i++)
         {
-            playerC[i2].GetComponent<BoxCollider>().enabled = false;
-            MakeItNormalPose(playerC[i2]);
+            playerC[i].GetComponent<BoxCollider>().enabled = false;
+            MakeItNormalPose(playerC[i]);
         }
     }
     public void PassTheTurn()
