@@ -1236,7 +1236,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         RoundCompletePanel.SetActive(false);
         gamedrawPanel.SetActive(false);
 
-        int highalph = -1;
+        int highestDouble = -1;
         int winnerInRank = -1;
         int toPutDominoRank = -1;
         Position winposition = Position.North;
@@ -1254,9 +1254,9 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             // Each hand is checked in turn at the same index. A strictly higher double replaces
             // the current holder, so the highest double decides who opens. _lastUp and _lastDown
             // both become that double's value.
-            if (((int)(playerA[i].GetComponent<PoseRankScript>().LeftRank) == (int)(playerA[i].GetComponent<PoseRankScript>().RightRank) && highalph < (int)(playerA[i].GetComponent<PoseRankScript>().LeftRank)))
+            if (((int)(playerA[i].GetComponent<PoseRankScript>().LeftRank) == (int)(playerA[i].GetComponent<PoseRankScript>().RightRank) && highestDouble < (int)(playerA[i].GetComponent<PoseRankScript>().LeftRank)))
             {
-                highalph = (int)(playerA[i].GetComponent<PoseRankScript>().LeftRank);
+                highestDouble = (int)(playerA[i].GetComponent<PoseRankScript>().LeftRank);
                 winnerInRank = 0;
                 toPutDominoRank = i;
                 _lastUp = (int)(playerA[i].GetComponent<PoseRankScript>().LeftRank);
@@ -1264,9 +1264,9 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 winposition = Position.North;
             }
 
-            if (((int)(playerB[i].GetComponent<PoseRankScript>().LeftRank) == (int)(playerB[i].GetComponent<PoseRankScript>().RightRank) && highalph < (int)(playerB[i].GetComponent<PoseRankScript>().LeftRank)))
+            if (((int)(playerB[i].GetComponent<PoseRankScript>().LeftRank) == (int)(playerB[i].GetComponent<PoseRankScript>().RightRank) && highestDouble < (int)(playerB[i].GetComponent<PoseRankScript>().LeftRank)))
             {
-                highalph = (int)(playerB[i].GetComponent<PoseRankScript>().LeftRank);
+                highestDouble = (int)(playerB[i].GetComponent<PoseRankScript>().LeftRank);
                 winnerInRank = 1;
                 toPutDominoRank = i;
                 _lastUp = (int)(playerB[i].GetComponent<PoseRankScript>().LeftRank);
@@ -1274,9 +1274,9 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 winposition = Position.East;
             }
 
-            if ((int)(playerC[i].GetComponent<PoseRankScript>().LeftRank) == (int)(playerC[i].GetComponent<PoseRankScript>().RightRank) && highalph < (int)(playerC[i].GetComponent<PoseRankScript>().LeftRank))
+            if ((int)(playerC[i].GetComponent<PoseRankScript>().LeftRank) == (int)(playerC[i].GetComponent<PoseRankScript>().RightRank) && highestDouble < (int)(playerC[i].GetComponent<PoseRankScript>().LeftRank))
             {
-                highalph = (int)(playerC[i].GetComponent<PoseRankScript>().LeftRank);
+                highestDouble = (int)(playerC[i].GetComponent<PoseRankScript>().LeftRank);
                 winnerInRank = 2;
                 toPutDominoRank = i;
                 _lastUp = (int)(playerC[i].GetComponent<PoseRankScript>().LeftRank);
@@ -1288,7 +1288,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         print("Placement" + toPutDominoRank);
         // No player was dealt a double. The tiles go back to the pool, the hands are emptied and
         // the deal is retried.
-        if (highalph == -1)
+        if (highestDouble == -1)
         {
             arrayList.AddRange(playerA);
             arrayList.AddRange(playerB);
