@@ -1553,7 +1553,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
 
             // The new turn value must be sent before PassingTurn, because PassingTurn routes each
             // client by comparing _turnValue with its seat.
-            Photonview.RPC("UpdateTurns", PhotonTargets.AllBuffered, ((int)_turnValue));
+            Photonview.RPC("UpdateTurns", PhotonTargets.AllBuffered, _turnValue);
             Photonview.RPC("PassingTurn", PhotonTargets.AllBuffered);
         }
     }
