@@ -59,7 +59,6 @@ public class ThreeRandomGameManager : Photon.MonoBehaviour
 	}	
 	public void OnPhotonPlayerConnected(PhotonPlayer player) {
 		Debug.Log("OnPhotonPlayerConnected: " +player.name+"My Id "+player.ID);	
-		int someValue = player.ID;
 		// Opponent names are filled only when exactly two others are present; with fewer, the
 		// labels keep their old text.
 		if(PhotonNetwork.otherPlayers.Length==2){
