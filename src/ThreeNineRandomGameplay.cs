@@ -1987,17 +1987,17 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         foreach (Transform child in PlayerMe.transform)
             Destroy(child.gameObject);
 
-        foreach (Transform child1 in opponentPoses1.transform)
-            Destroy(child1.gameObject);
-        foreach (Transform child2 in opponentPoses2.transform)
-            Destroy(child2.gameObject);
+        foreach (Transform child in opponentPoses1.transform)
+            Destroy(child.gameObject);
+        foreach (Transform child in opponentPoses2.transform)
+            Destroy(child.gameObject);
         foreach (Transform child in UsedPosed.transform)
             Destroy(child.gameObject);
-        foreach (Transform tiles in _places.transform)
+        foreach (Transform child in _places.transform)
         {
-            tiles.tag = "empty";
-            tiles.GetComponent<BoxCollider>().enabled = true;
-            tiles.gameObject.SetActive(false);
+            child.tag = "empty";
+            child.GetComponent<BoxCollider>().enabled = true;
+            child.gameObject.SetActive(false);
         }
         passBtn.GetComponent<UISpriteAnimation>().enabled = false;
         passBtn.GetComponent<BoxCollider>().enabled = false;
