@@ -537,7 +537,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     /// </summary>
     public void PlaceHereClicked(GameObject go)
     {
-        int i = 1;
+        int rotationFactor = 1;
         Quaternion _rotation = Quaternion.Euler(0f, 0f, 0f);
         int _valueUp = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
         int _valueDown = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
@@ -570,11 +570,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                     // the other way.
                     if ((_leftSide >= 5 && _leftSide < 7) ||_leftSide == 16 ||_leftSide == 17)
                     {
-                        i = -2;
+                        rotationFactor = -2;
                     }
                     else
                     {
-                        i = 1;
+                        rotationFactor = 1;
                     }
 
 
@@ -650,10 +650,10 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                                 }
                                 else
                                 {
-                                    // i is -2 only in the 5–6 and 16–17 range, and that range is
-                                    // taken by the branch above. Here i is always 1, which gives
+                                    // rotationFactor is -2 only in the 5–6 and 16–17 range, and that range is
+                                    // taken by the branch above. Here rotationFactor is always 1, which gives
                                     // -90°.
-                                    _rotation = Quaternion.Euler(0f, 0f, -90 * i);
+                                    _rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
                                 }
                                 print("The match Up middle");
                             }
@@ -704,7 +704,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                             }
                             else
                             {
-                                _rotation = Quaternion.Euler(0f, 0f, -90 * i);
+                                _rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
                             }
                             print("The match Up middle");
                         }
@@ -734,11 +734,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
 
                     if ((_rightSide >= 5 && _rightSide < 7) || _rightSide == 16 || _rightSide == 17)
                     {
-                        i = 2;
+                        rotationFactor = 2;
                     }
                     else
                     {
-                        i = 1;
+                        rotationFactor = 1;
                     }
 
                     if (_matchWith == MATCH.Down)
@@ -759,7 +759,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                             }
                             else
                             {
-                                _rotation = Quaternion.Euler(0f, 0f, -90 * i);
+                                _rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
                             }
                             print("The down middle");
                         }
@@ -786,7 +786,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                                 }
                                 else
                                 {
-                                    _rotation = Quaternion.Euler(0f, 0f, 90 * i);
+                                    _rotation = Quaternion.Euler(0f, 0f, 90 * rotationFactor);
                                 }
                                 print("The match Up middle");
                             }
@@ -810,7 +810,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                                 }
                                 else
                                 {
-                                    _rotation = Quaternion.Euler(0f, 0f, -90 * i);
+                                    _rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
                                 }
                                 print("The down middle");
                             }
@@ -834,7 +834,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                                 }
                                 else
                                 {
-                                    _rotation = Quaternion.Euler(0f, 0f, -90 * i);
+                                    _rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
                                 }
                                 print("The down middle");
                             }
@@ -859,7 +859,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                             }
                             else
                             {
-                                _rotation = Quaternion.Euler(0f, 0f, 90 * i);
+                                _rotation = Quaternion.Euler(0f, 0f, 90 * rotationFactor);
                             }
                             print("The match Up middle");
                         }
@@ -934,10 +934,10 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         {
             domimoPlaces.place.ColliderOff();
         }
-        for (int i2 = 0; i2 < playerA.Count; i2++)
+        for (int i = 0; i < playerA.Count; i++)
         {
-            playerA[i2].GetComponent<BoxCollider>().enabled = false;
-            MakeItNormalPose(playerA[i2]);
+            playerA[i].GetComponent<BoxCollider>().enabled = false;
+            MakeItNormalPose(playerA[i]);
         }
         Indicate.Clear();
         // Placing a tile on one's own turn clears the inactivity flags that MyTurnOn set on
@@ -1395,12 +1395,12 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         // valid index. With 27 tiles left and a value of 0.5, (int)22730.5 is 22730, and 22730 %
         // 27 = 23.
         random = (int)(UnityEngine.Random.value * 45461) % arrayList.Count;
-        GameObject t = null;
-        t = arrayList[random];
+        GameObject holdPose = null;
+        holdPose = arrayList[random];
         // Removing the drawn tile stops it being dealt twice. Only the master ever draws, so other
         // clients keep arrayList in its original order, which OpponentPosesRecieved relies on.
         arrayList.RemoveAt(random);
-        return t;
+        return holdPose;
     }
 
     int oppoCount = 0, oppoCount1 = 0, oppoCount2 = 0;
@@ -1469,10 +1469,10 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         else{
             domimoPlaces.place.ColliderOff();
         }
-        for (int i2 = 0; i2 < playerA.Count; i2++)
+        for (int i = 0; i < playerA.Count; i++)
         {
-            playerA[i2].GetComponent<BoxCollider>().enabled = false;
-            MakeItNormalPose(playerA[i2]);
+            playerA[i].GetComponent<BoxCollider>().enabled = false;
+            MakeItNormalPose(playerA[i]);
         }
     }
     public void shutOpponentPoses1()
@@ -1492,10 +1492,10 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         {
             domimoPlaces.place.ColliderOff();
         }
-        for (int i2 = 0; i2 < playerB.Count; i2++)
+        for (int i = 0; i < playerB.Count; i++)
         {
-            playerB[i2].GetComponent<BoxCollider>().enabled = false;
-            MakeItNormalPose(playerB[i2]);
+            playerB[i].GetComponent<BoxCollider>().enabled = false;
+            MakeItNormalPose(playerB[i]);
         }
     }
     public void shutOpponentPoses2()
@@ -1516,10 +1516,10 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         {
             domimoPlaces.place.ColliderOff();
         }
-        for (int i2 = 0; i2 < playerC.Count; i2++)
+        for (int i = 0; i < playerC.Count; i++)
         {
-            playerC[i2].GetComponent<BoxCollider>().enabled = false;
-            MakeItNormalPose(playerC[i2]);
+            playerC[i].GetComponent<BoxCollider>().enabled = false;
+            MakeItNormalPose(playerC[i]);
         }
     }
     public void PassTheTurn()
@@ -1987,17 +1987,17 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         foreach (Transform child in PlayerMe.transform)
             Destroy(child.gameObject);
 
-        foreach (Transform child1 in opponentPoses1.transform)
-            Destroy(child1.gameObject);
-        foreach (Transform child2 in opponentPoses2.transform)
-            Destroy(child2.gameObject);
+        foreach (Transform child in opponentPoses1.transform)
+            Destroy(child.gameObject);
+        foreach (Transform child in opponentPoses2.transform)
+            Destroy(child.gameObject);
         foreach (Transform child in UsedPosed.transform)
             Destroy(child.gameObject);
-        foreach (Transform tiles in _places.transform)
+        foreach (Transform child in _places.transform)
         {
-            tiles.tag = "empty";
-            tiles.GetComponent<BoxCollider>().enabled = true;
-            tiles.gameObject.SetActive(false);
+            child.tag = "empty";
+            child.GetComponent<BoxCollider>().enabled = true;
+            child.gameObject.SetActive(false);
         }
         passBtn.GetComponent<UISpriteAnimation>().enabled = false;
         passBtn.GetComponent<BoxCollider>().enabled = false;
@@ -2094,7 +2094,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     {
         try
         {
-            int _counter = 0;
+            int spriteIndex = 0;
 
 
             Testinglabel.text = "Opponent B turn";
@@ -2103,9 +2103,9 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == _pose.name)
                 {
-                    _counter = _poseCounterForOpponent1;
-                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
-                    oppoPosesSprite1.RemoveAt(_counter);
+                    spriteIndex = _poseCounterForOpponent1;
+                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
+                    oppoPosesSprite1.RemoveAt(spriteIndex);
                 }
                 // The counter increases once per child, so the sprite index matches the tile's
                 // position among its siblings. The sprite is removed so the list stays aligned
@@ -2135,17 +2135,17 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     {
         try
         {
-            int _counter = 0;
+            int spriteIndex = 0;
             Testinglabel.text = "Opponent C turn";
             Transform _pose = opponentPoses2.transform.FindChild(poseNumber);
             foreach (Transform child in opponentPoses2.transform)
             {
                 if (child.name == _pose.name)
                 {
-                    _counter = _poseCounterForOpponent2;
-                    Debug.Log("This is the value" + _counter);
-                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
-                    oppoPosesSprite2.RemoveAt(_counter);
+                    spriteIndex = _poseCounterForOpponent2;
+                    Debug.Log("This is the value" + spriteIndex);
+                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
+                    oppoPosesSprite2.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent2++;
             }
@@ -2176,7 +2176,6 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     void FilledPosition(string tileNumber, string poseNumber, Quaternion _rotation)
 
     {
-        int _counter = 0;
         _poseCounterForOpponent1 = 0;
         _poseCounterForOpponent2 = 0;
         Transform tile = _places.transform.FindChild(tileNumber);
@@ -2457,37 +2456,37 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             int _opponentPose1 = int.Parse(name3);
 
             arrayList[_opponentPose1].transform.parent = opponentPoses1.transform;
-            GameObject _0oppoPose1 = arrayList[_opponentPose1].gameObject;
+            GameObject pose1 = arrayList[_opponentPose1].gameObject;
             playerB.Add(arrayList[_opponentPose1]);
-            _0oppoPose1.transform.localScale = new Vector3(40f, 40f, 40f);
-            _0oppoPose1.transform.localRotation = Quaternion.Euler(0f, 0f, 90f);
-            _0oppoPose1.transform.localPosition = new Vector2(360f, -100 + (oppoCount * 30));
-            oppoPosesSprite1.Add(_0oppoPose1.GetComponent<SpriteRenderer>().sprite);
+            pose1.transform.localScale = new Vector3(40f, 40f, 40f);
+            pose1.transform.localRotation = Quaternion.Euler(0f, 0f, 90f);
+            pose1.transform.localPosition = new Vector2(360f, -100 + (oppoCount * 30));
+            oppoPosesSprite1.Add(pose1.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook39" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                _0oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
+                pose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                _0oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
+                pose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
            
 
             int _opponentPose2 = int.Parse(name1);
             arrayList[_opponentPose2].transform.parent = opponentPoses2.transform;
-            GameObject _0oppoPose2 = arrayList[_opponentPose2].gameObject;
+            GameObject pose2 = arrayList[_opponentPose2].gameObject;
             playerC.Add(arrayList[_opponentPose2]);
-            _0oppoPose2.transform.localScale = new Vector3(40f, 40f, 40f);
+            pose2.transform.localScale = new Vector3(40f, 40f, 40f);
 
-            _0oppoPose2.transform.localPosition = new Vector2(-150 + (oppoCount * 30), 220f);
-            oppoPosesSprite2.Add(_0oppoPose2.GetComponent<SpriteRenderer>().sprite);
+            pose2.transform.localPosition = new Vector2(-150 + (oppoCount * 30), 220f);
+            oppoPosesSprite2.Add(pose2.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook39" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                _0oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
+                pose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                _0oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
+                pose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
             Photonview.RPC("distributeBool", PhotonTargets.AllBuffered);
@@ -2510,38 +2509,38 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
 
             arrayList[_opponentPose1].transform.parent = opponentPoses1.transform;
 
-            GameObject _0oppoPose1 = arrayList[_opponentPose1].gameObject;
+            GameObject pose1 = arrayList[_opponentPose1].gameObject;
             playerB.Add(arrayList[_opponentPose1]);
             UnityEngine.Debug.Log(arrayList[_opponentPose1]);
-            _0oppoPose1.transform.localScale = new Vector3(40f, 40f, 40f);
-            _0oppoPose1.transform.localRotation = Quaternion.Euler(0f, 0f, 90f);
-            _0oppoPose1.transform.localPosition = new Vector2(360f, -100 + (oppoCount * 30));
-            oppoPosesSprite1.Add(_0oppoPose1.GetComponent<SpriteRenderer>().sprite);
+            pose1.transform.localScale = new Vector3(40f, 40f, 40f);
+            pose1.transform.localRotation = Quaternion.Euler(0f, 0f, 90f);
+            pose1.transform.localPosition = new Vector2(360f, -100 + (oppoCount * 30));
+            oppoPosesSprite1.Add(pose1.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook39" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                _0oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
+                pose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                _0oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
+                pose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
             int _opponentPose2 = int.Parse(name2);
             arrayList[_opponentPose2].transform.parent = opponentPoses2.transform;
-            GameObject _0oppoPose2 = arrayList[_opponentPose2].gameObject;
+            GameObject pose2 = arrayList[_opponentPose2].gameObject;
             playerC.Add(arrayList[_opponentPose2]);
             UnityEngine.Debug.Log(arrayList[_opponentPose2]);
-            _0oppoPose2.transform.localScale = new Vector3(40f, 40f, 40f);
+            pose2.transform.localScale = new Vector3(40f, 40f, 40f);
 
-            _0oppoPose2.transform.localPosition = new Vector2(-150 + (oppoCount * 30), 220f);
-            oppoPosesSprite2.Add(_0oppoPose2.GetComponent<SpriteRenderer>().sprite);
+            pose2.transform.localPosition = new Vector2(-150 + (oppoCount * 30), 220f);
+            oppoPosesSprite2.Add(pose2.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook39" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                _0oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
+                pose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                _0oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
+                pose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
             Photonview.RPC("distributeBool", PhotonTargets.AllBuffered);
@@ -3423,7 +3422,6 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     }
     public void SingleMovePoses(string tileNumber, string poseNumber, Quaternion _rotation)
     {
-        int _counter = 0;
         _poseCounterForOpponent1 = 0;
         _poseCounterForOpponent2 = 0;
         Transform tile = _places.transform.FindChild(tileNumber);
@@ -3764,7 +3762,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     [RPC]
     public void RotatePoses()
     {
-        int i = 1;
+        int rotationFactor = 1;
         if (side == "left")
         {
             if (PhotonNetwork.offlineMode)
@@ -3776,11 +3774,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             }
             if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17)
             {
-                i = -2;
+                rotationFactor = -2;
             }
             else
             {
-                i = 1;
+                rotationFactor = 1;
             }
 
             if (_matchWith == MATCH.Down)
@@ -3824,7 +3822,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * i);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
                     }
                 }
                 _lastUp = currentDown;
@@ -3844,11 +3842,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             }
             if ((_rightSide >= 5 && _rightSide < 7) || _rightSide == 16 || _rightSide == 17)
             {
-                i = 2;
+                rotationFactor = 2;
             }
             else
             {
-                i = 1;
+                rotationFactor = 1;
             }
 
             if (_matchWith == MATCH.Down)
@@ -3869,7 +3867,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * i);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
                     }
                 }
 
@@ -3893,7 +3891,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * i);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * rotationFactor);
                     }
                 }
                 _lastDown = currentDown;
@@ -3908,16 +3906,16 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     {
         if (PhotonNetwork.isMasterClient)
         {
-            int i = 1;
+            int rotationFactor = 1;
             if (side == "left")
             {
                 if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17)
                 {
-                    i = -2;
+                    rotationFactor = -2;
                 }
                 else
                 {
-                    i = 1;
+                    rotationFactor = 1;
                 }
 
                 if (_matchWith == MATCH.Down)
@@ -3961,7 +3959,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         }
                         else
                         {
-                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * i);
+                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
                         }
                     }
                     _lastUp = currentDown;
@@ -3971,11 +3969,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             {
                 if ((_rightSide >= 5 && _rightSide < 7) && _rightSide == 16 && _rightSide == 17)
                 {
-                    i = 2;
+                    rotationFactor = 2;
                 }
                 else
                 {
-                    i = 1;
+                    rotationFactor = 1;
                 }
 
                 if (_matchWith == MATCH.Down)
@@ -3996,7 +3994,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         }
                         else
                         {
-                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * i);
+                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
                         }
                     }
 
@@ -4020,7 +4018,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         }
                         else
                         {
-                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * i);
+                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * rotationFactor);
                         }
                     }
                     _lastDown = currentDown;
@@ -4029,16 +4027,16 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         }
         else
         {
-            int i = 1;
+            int rotationFactor = 1;
             if (side == "left")
             {
                 if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17)
                 {
-                    i = -2;
+                    rotationFactor = -2;
                 }
                 else
                 {
-                    i = 1;
+                    rotationFactor = 1;
                 }
 
                 if (_matchWith == MATCH.Up)
@@ -4082,7 +4080,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         }
                         else
                         {
-                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * i);
+                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
                         }
                     }
                     _lastUp = currentUp;
@@ -4092,11 +4090,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             {
                 if ((_rightSide >= 5 && _rightSide < 7) && _rightSide == 16 && _rightSide == 17)
                 {
-                    i = 2;
+                    rotationFactor = 2;
                 }
                 else
                 {
-                    i = 1;
+                    rotationFactor = 1;
                 }
 
                 if (_matchWith == MATCH.Up)
@@ -4117,7 +4115,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         }
                         else
                         {
-                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * i);
+                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
                         }
                     }
 
@@ -4141,7 +4139,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         }
                         else
                         {
-                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * i);
+                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * rotationFactor);
                         }
                     }
                     _lastDown = currentUp;
@@ -4157,7 +4155,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         {
             opponentpassing1 = 0;
             opponentused1 = true;
-            int _counter = 0;
+            int spriteIndex = 0;
             _poseCounterForOpponent1 = 0;
             if (side == "left")
             {
@@ -4175,11 +4173,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == _pose.name)
                 {
-                    _counter = _poseCounterForOpponent1;
-                    UnityEngine.Debug.Log("This is the value" + _counter);
-                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
+                    spriteIndex = _poseCounterForOpponent1;
+                    UnityEngine.Debug.Log("This is the value" + spriteIndex);
+                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
 
-                    oppoPosesSprite1.RemoveAt(_counter);
+                    oppoPosesSprite1.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent1++;
             }
@@ -4199,7 +4197,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 filloppoposesDC1 = true;
                 opponentpassing1 = 0;
                 opponentused1 = true;
-                int _counter = 0;
+                int spriteIndex = 0;
                 _poseCounterForOpponent1 = 0;
                 if (side == "left")
                 {
@@ -4217,11 +4215,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 {
                     if (child.name == _pose.name)
                     {
-                        _counter = _poseCounterForOpponent1;
-                        UnityEngine.Debug.Log("This is the value of PoseSprite: " + _counter);
-                        _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
+                        spriteIndex = _poseCounterForOpponent1;
+                        UnityEngine.Debug.Log("This is the value of PoseSprite: " + spriteIndex);
+                        _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
 
-                        oppoPosesSprite1.RemoveAt(_counter);
+                        oppoPosesSprite1.RemoveAt(spriteIndex);
                     }
                     _poseCounterForOpponent1++;
                 }
@@ -4248,7 +4246,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         {
             opponentpassing2 = 0;
             opponentused2 = true;
-            int _counter = 0;
+            int spriteIndex = 0;
             _poseCounterForOpponent2 = 0;
             if (side == "left")
             {
@@ -4266,11 +4264,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == _pose.name)
                 {
-                    _counter = _poseCounterForOpponent2;
-                    UnityEngine.Debug.Log("This is the value" + _counter);
-                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
+                    spriteIndex = _poseCounterForOpponent2;
+                    UnityEngine.Debug.Log("This is the value" + spriteIndex);
+                    _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
 
-                    oppoPosesSprite2.RemoveAt(_counter);
+                    oppoPosesSprite2.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent2++;
             }
@@ -4290,7 +4288,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 filloppoposesDC2 = true;
                 opponentpassing2 = 0;
                 opponentused2 = true;
-                int _counter = 0;
+                int spriteIndex = 0;
                 _poseCounterForOpponent2 = 0;
                 if (side == "left")
                 {
@@ -4308,11 +4306,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                 {
                     if (child.name == _pose.name)
                     {
-                        _counter = _poseCounterForOpponent2;
-                        UnityEngine.Debug.Log("This is the value PoseSprite: " + _counter);
-                        _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
+                        spriteIndex = _poseCounterForOpponent2;
+                        UnityEngine.Debug.Log("This is the value PoseSprite: " + spriteIndex);
+                        _pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
 
-                        oppoPosesSprite2.RemoveAt(_counter);
+                        oppoPosesSprite2.RemoveAt(spriteIndex);
                     }
                     _poseCounterForOpponent2++;
                 }

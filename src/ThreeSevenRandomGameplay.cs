@@ -576,7 +576,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     public void PlaceHereClicked(GameObject go)
     {
         //Check if i have correct right and left trans
-        int op = 1;
+        int rotationFactor = 1;
         Quaternion _rotation = Quaternion.Euler(0, 0, 0);
 
         //Get the left and right matcher of the pose
@@ -610,15 +610,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
 
             //Enter the code if matched on up
             print("Left side " + _leftSide);
-            // Left-chain slot counts from 5 to 6 mark a corner where the chain turns. Here op
+            // Left-chain slot counts from 5 to 6 mark a corner where the chain turns. Here rotationFactor
             // flips the perpendicular rotation, giving -90 × -2 = 180. From 7 onwards, the chain
             // runs in the other direction.
             if (_leftSide >= 5 && _leftSide < 7)
             {
-                op = -2;
+                rotationFactor = -2;
             }
             else
-                op = 1;
+                rotationFactor = 1;
 
             if (_matchWith == MATCH.Down)
             {
@@ -686,7 +686,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                             _rotation = Quaternion.Euler(0, 0, 90);
 
                         else
-                            _rotation = Quaternion.Euler(0, 0, -90 * op);
+                            _rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
                         print("The match Up middle");
                     }
                     _lastUp = _rightposeRank;
@@ -731,7 +731,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                         _rotation = Quaternion.Euler(0, 0, 90);
 
                     else
-                        _rotation = Quaternion.Euler(0, 0, -90 * op);
+                        _rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
                     print("The match Up middle");
                 }
                 _lastUp = _rightposeRank;
@@ -765,14 +765,14 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             }
 
 
-            // On the right chain, op is positive 2, so at the corner -90 × 2 gives the same -180
+            // On the right chain, rotationFactor is positive 2, so at the corner -90 × 2 gives the same -180
             // turn on the opposite side.
             if (_rightSide >= 5 && _rightSide < 7)
             {
-                op = 2;
+                rotationFactor = 2;
             }
             else
-                op = 1;
+                rotationFactor = 1;
 
             if (_matchWith == MATCH.Down)
             {
@@ -789,7 +789,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                         _rotation = Quaternion.Euler(0, 0, 90);
 
                     else
-                        _rotation = Quaternion.Euler(0, 0, -90 * op);
+                        _rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
                     print("The down middle");
                 }
                 _lastDown = _leftposeRank;
@@ -811,7 +811,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                             _rotation = Quaternion.Euler(0, 0, -90);
 
                         else
-                            _rotation = Quaternion.Euler(0, 0, 90 * op);
+                            _rotation = Quaternion.Euler(0, 0, 90 * rotationFactor);
                         print("The match Up middle");
                     }
                     _lastDown = _rightposeRank;
@@ -831,7 +831,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                             _rotation = Quaternion.Euler(0, 0, 90);
 
                         else
-                            _rotation = Quaternion.Euler(0, 0, -90 * op);
+                            _rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
                         print("The down middle");
                     }
                     _lastDown = _leftposeRank;
@@ -851,7 +851,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                             _rotation = Quaternion.Euler(0, 0, 90);
 
                         else
-                            _rotation = Quaternion.Euler(0, 0, -90 * op);
+                            _rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
                         print("The down middle");
                     }
                     _lastDown = _leftposeRank;
@@ -871,7 +871,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                         _rotation = Quaternion.Euler(0, 0, -90);
 
                     else
-                        _rotation = Quaternion.Euler(0, 0, 90 * op);
+                        _rotation = Quaternion.Euler(0, 0, 90 * rotationFactor);
                     print("The match Up middle");
                 }
                 _lastDown = _rightposeRank;
@@ -1236,7 +1236,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         RoundCompletePanel.SetActive(false);
         gamedrawPanel.SetActive(false);
 
-        int highalph = -1;
+        int highestDouble = -1;
         int winnerInRank = -1;
         int toPutDominoRank = -1;
         Position winposition = Position.North;
@@ -1254,9 +1254,9 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             // Each hand is checked in turn at the same index. A strictly higher double replaces
             // the current holder, so the highest double decides who opens. _lastUp and _lastDown
             // both become that double's value.
-            if (((int)(playerA[i].GetComponent<PoseRankScript>().LeftRank) == (int)(playerA[i].GetComponent<PoseRankScript>().RightRank) && highalph < (int)(playerA[i].GetComponent<PoseRankScript>().LeftRank)))
+            if (((int)(playerA[i].GetComponent<PoseRankScript>().LeftRank) == (int)(playerA[i].GetComponent<PoseRankScript>().RightRank) && highestDouble < (int)(playerA[i].GetComponent<PoseRankScript>().LeftRank)))
             {
-                highalph = (int)(playerA[i].GetComponent<PoseRankScript>().LeftRank);
+                highestDouble = (int)(playerA[i].GetComponent<PoseRankScript>().LeftRank);
                 winnerInRank = 0;
                 toPutDominoRank = i;
                 _lastUp = (int)(playerA[i].GetComponent<PoseRankScript>().LeftRank);
@@ -1264,9 +1264,9 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 winposition = Position.North;
             }
 
-            if (((int)(playerB[i].GetComponent<PoseRankScript>().LeftRank) == (int)(playerB[i].GetComponent<PoseRankScript>().RightRank) && highalph < (int)(playerB[i].GetComponent<PoseRankScript>().LeftRank)))
+            if (((int)(playerB[i].GetComponent<PoseRankScript>().LeftRank) == (int)(playerB[i].GetComponent<PoseRankScript>().RightRank) && highestDouble < (int)(playerB[i].GetComponent<PoseRankScript>().LeftRank)))
             {
-                highalph = (int)(playerB[i].GetComponent<PoseRankScript>().LeftRank);
+                highestDouble = (int)(playerB[i].GetComponent<PoseRankScript>().LeftRank);
                 winnerInRank = 1;
                 toPutDominoRank = i;
                 _lastUp = (int)(playerB[i].GetComponent<PoseRankScript>().LeftRank);
@@ -1274,9 +1274,9 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 winposition = Position.East;
             }
 
-            if ((int)(playerC[i].GetComponent<PoseRankScript>().LeftRank) == (int)(playerC[i].GetComponent<PoseRankScript>().RightRank) && highalph < (int)(playerC[i].GetComponent<PoseRankScript>().LeftRank))
+            if ((int)(playerC[i].GetComponent<PoseRankScript>().LeftRank) == (int)(playerC[i].GetComponent<PoseRankScript>().RightRank) && highestDouble < (int)(playerC[i].GetComponent<PoseRankScript>().LeftRank))
             {
-                highalph = (int)(playerC[i].GetComponent<PoseRankScript>().LeftRank);
+                highestDouble = (int)(playerC[i].GetComponent<PoseRankScript>().LeftRank);
                 winnerInRank = 2;
                 toPutDominoRank = i;
                 _lastUp = (int)(playerC[i].GetComponent<PoseRankScript>().LeftRank);
@@ -1288,7 +1288,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         print("Placement" + toPutDominoRank);
         // No player was dealt a double. The tiles go back to the pool, the hands are emptied and
         // the deal is retried.
-        if (highalph == -1)
+        if (highestDouble == -1)
         {
             arrayList.AddRange(playerA);
             arrayList.AddRange(playerB);
@@ -1553,7 +1553,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
 
             // The new turn value must be sent before PassingTurn, because PassingTurn routes each
             // client by comparing _turnValue with its seat.
-            Photonview.RPC("UpdateTurns", PhotonTargets.AllBuffered, ((int)_turnValue));
+            Photonview.RPC("UpdateTurns", PhotonTargets.AllBuffered, _turnValue);
             Photonview.RPC("PassingTurn", PhotonTargets.AllBuffered);
         }
     }
@@ -2066,7 +2066,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     {
         try
         {
-            int inte = 0;
+            int spriteIndex = 0;
             Testinglabel.text = "Opponent B turn";
             Transform holdPose = opponentPoses1.transform.FindChild(poseNumber);
 
@@ -2079,9 +2079,9 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     // index. For example, if the played tile is the third child, the sprite at
                     // index 2 is restored and removed. The counter is reset to zero in
                     // FilledPosition.
-                    inte = _poseCounterForOpponent1;
-                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[inte];
-                    oppoPosesSprite1.RemoveAt(inte);
+                    spriteIndex = _poseCounterForOpponent1;
+                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
+                    oppoPosesSprite1.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent1++;
             }
@@ -2109,7 +2109,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     {
         try
         {
-            int inte = 0;
+            int spriteIndex = 0;
             Testinglabel.text = "Opponent C turn";
             Transform holdPose = opponentPoses2.transform.FindChild(poseNumber);
 
@@ -2117,11 +2117,11 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == holdPose.name)
                 {
-                    inte = _poseCounterForOpponent2;
+                    spriteIndex = _poseCounterForOpponent2;
 
-                    UnityEngine.Debug.Log("This is the value" + inte);
-                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[inte];
-                    oppoPosesSprite2.RemoveAt(inte);
+                    UnityEngine.Debug.Log("This is the value" + spriteIndex);
+                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
+                    oppoPosesSprite2.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent2++;
             }
@@ -2148,7 +2148,6 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     private void FilledPosition(string tileNumber, string poseNumber, Quaternion _rotation)
     {
 
-        int passInte = 0;
         _poseCounterForOpponent1 = 0;
         _poseCounterForOpponent2 = 0;
         Transform holdTile = _places.transform.FindChild(tileNumber);
@@ -3486,7 +3485,6 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
 
     public void SingleMovePoses(string tileNumber, string poseNumber, Quaternion _rotation)
     {
-        int inte = 0;
         _poseCounterForOpponent1 = 0;
         _poseCounterForOpponent2 = 0;
         Transform holdTile = _places.transform.FindChild(tileNumber);
@@ -3801,15 +3799,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     [RPC]
     public void RotatePoses()
     {
-        int value = 1;
+        int rotationFactor = 1;
         if (side == "left")
         {
             if (_leftSide >= 5 && _leftSide < 7)
             {
-                value = -2;
+                rotationFactor = -2;
             }
             else
-                value = 1;
+                rotationFactor = 1;
 
             // In offline play, the first move does not count toward the side total, because the
             // board has no used tiles yet.
@@ -3847,7 +3845,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 else if (_leftSide >= 7)
                     opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90);
                 else
-                    opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * value);
+                    opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
 
                 _lastUp = currentDown;
             }
@@ -3856,10 +3854,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         {
             if (_rightSide >= 5 && _rightSide < 7)
             {
-                value = 2;
+                rotationFactor = 2;
             }
             else
-                value = 1;
+                rotationFactor = 1;
 
             if (PhotonNetwork.offlineMode && UsedPosed.transform.childCount != 0)
             {
@@ -3879,7 +3877,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 else if (_rightSide >= 7)
                     opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90);
                 else
-                    opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * value);
+                    opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
 
                 _lastDown = currentUp;
             }
@@ -3896,7 +3894,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 else if (_rightSide >= 7)
                     opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90);
                 else
-                    opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90 * value);
+                    opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90 * rotationFactor);
 
                 _lastDown = currentDown;
             }
@@ -3907,15 +3905,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     {
         if (PhotonNetwork.isMasterClient)
         {
-            int value = 1;
+            int rotationFactor = 1;
             if (side == "left")
             {
                 if (_leftSide >= 5 && _leftSide < 7)
                 {
-                    value = -2;
+                    rotationFactor = -2;
                 }
                 else
-                    value = 1;
+                    rotationFactor = 1;
 
                 if (_matchWith == MATCH.Down)
                 {
@@ -3947,7 +3945,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     else if (_leftSide >= 7)
                         opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90);
                     else
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * value);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
 
                     _lastUp = currentDown;
                 }
@@ -3956,10 +3954,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             {
                 if (_rightSide >= 5 && _rightSide < 7)
                 {
-                    value = 2;
+                    rotationFactor = 2;
                 }
                 else
-                    value = 1;
+                    rotationFactor = 1;
 
                 if (_matchWith == MATCH.Down)
                 {
@@ -3975,7 +3973,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     else if (_rightSide >= 7)
                         opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90);
                     else
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * value);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
 
                     _lastDown = currentUp;
                 }
@@ -3992,7 +3990,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     else if (_rightSide >= 7)
                         opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90);
                     else
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90 * value);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90 * rotationFactor);
 
                     _lastDown = currentDown;
                 }
@@ -4000,15 +3998,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         }
         else
         {
-            int value = 1;
+            int rotationFactor = 1;
             if (side == "left")
             {
                 if (_leftSide >= 5 && _leftSide < 7)
                 {
-                    value = -2;
+                    rotationFactor = -2;
                 }
                 else
-                    value = 1;
+                    rotationFactor = 1;
                 if (_matchWith == MATCH.Up)
                 {
                     if ((currentUp == currentDown) && (_leftSide != 4 && _leftSide != 7 && _leftSide != 15))
@@ -4039,7 +4037,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     else if (_leftSide >= 7)
                         opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90);
                     else
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * value);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
 
                     _lastUp = currentUp;
                 }
@@ -4048,10 +4046,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             {
                 if (_rightSide >= 5 && _rightSide < 7)
                 {
-                    value = 2;
+                    rotationFactor = 2;
                 }
                 else
-                    value = 1;
+                    rotationFactor = 1;
                 if (_matchWith == MATCH.Up)
                 {
                     if ((currentUp == currentDown) && (_rightSide != 4 && _rightSide != 7 && _rightSide != 15))
@@ -4066,7 +4064,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     else if (_rightSide >= 7)
                         opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90);
                     else
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * value);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
 
                     _lastDown = currentDown;
                 }
@@ -4083,7 +4081,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     else if (_rightSide >= 7)
                         opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90);
                     else
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90 * value);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90 * rotationFactor);
 
                     _lastDown = currentUp;
                 }
@@ -4098,7 +4096,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             opponentpassing1 = 0;
             opponentused1 = true;
 
-            int inte = 0;
+            int spriteIndex = 0;
             _poseCounterForOpponent1 = 0;
 
             if (side == "left")
@@ -4116,10 +4114,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == holdPose.name)
                 {
-                    inte = _poseCounterForOpponent1;
-                    UnityEngine.Debug.Log("This is the value" + inte);
-                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[inte];
-                    oppoPosesSprite1.RemoveAt(inte);
+                    spriteIndex = _poseCounterForOpponent1;
+                    UnityEngine.Debug.Log("This is the value" + spriteIndex);
+                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
+                    oppoPosesSprite1.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent1++;
             }
@@ -4136,7 +4134,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             opponentpassing1 = 0;
             opponentused1 = true;
 
-            int inte = 0;
+            int spriteIndex = 0;
             _poseCounterForOpponent1 = 0;
 
             if (side == "left")
@@ -4154,10 +4152,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == holdPose.name)
                 {
-                    inte = _poseCounterForOpponent1;
-                    UnityEngine.Debug.Log("This is the value of PoseSprite: " + inte);
-                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[inte];
-                    oppoPosesSprite1.RemoveAt(inte);
+                    spriteIndex = _poseCounterForOpponent1;
+                    UnityEngine.Debug.Log("This is the value of PoseSprite: " + spriteIndex);
+                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
+                    oppoPosesSprite1.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent1++;
             }
@@ -4179,7 +4177,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             opponentpassing2 = 0;
             opponentused2 = true;
 
-            int inte = 0;
+            int spriteIndex = 0;
             _poseCounterForOpponent2 = 0;
 
             if (side == "left")
@@ -4197,10 +4195,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == holdPose.name)
                 {
-                    inte = _poseCounterForOpponent2;
-                    UnityEngine.Debug.Log("This is the value" + inte);
-                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[inte];
-                    oppoPosesSprite2.RemoveAt(inte);
+                    spriteIndex = _poseCounterForOpponent2;
+                    UnityEngine.Debug.Log("This is the value" + spriteIndex);
+                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
+                    oppoPosesSprite2.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent2++;
             }
@@ -4217,7 +4215,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             opponentpassing2 = 0;
             opponentused2 = true;
 
-            int inte = 0;
+            int spriteIndex = 0;
             _poseCounterForOpponent2 = 0;
 
             if (side == "left")
@@ -4235,10 +4233,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             {
                 if (child.name == holdPose.name)
                 {
-                    inte = _poseCounterForOpponent2;
-                    UnityEngine.Debug.Log("This is the value PoseSprite: " + inte);
-                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[inte];
-                    oppoPosesSprite2.RemoveAt(inte);
+                    spriteIndex = _poseCounterForOpponent2;
+                    UnityEngine.Debug.Log("This is the value PoseSprite: " + spriteIndex);
+                    holdPose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
+                    oppoPosesSprite2.RemoveAt(spriteIndex);
                 }
                 _poseCounterForOpponent2++;
             }
