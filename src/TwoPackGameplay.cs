@@ -1196,10 +1196,10 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   {
     for (int i = 0; i < 7; i++)
     {
-      GameObject settlestuff = GetCard();
-      playerA.Add(settlestuff);
-      GameObject Addonstufflol = GetCard();
-      playerB.Add(Addonstufflol);
+      GameObject myPose = GetCard();
+      playerA.Add(myPose);
+      GameObject opponentPose = GetCard();
+      playerB.Add(opponentPose);
     }
     PhotonView Photonview = GetComponent<PhotonView>();
     for (int i = 0; i < 7; i++)
@@ -1256,10 +1256,10 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
     int placement = -1;
     for (int i = 0; i < 7; i++)
     {
-      GameObject settlestuff = GetCard();
-      playerA.Add(settlestuff);
-      GameObject Addonstufflol = GetCard();
-      playerB.Add(Addonstufflol);
+      GameObject myPose = GetCard();
+      playerA.Add(myPose);
+      GameObject opponentPose = GetCard();
+      playerB.Add(opponentPose);
     }
     for (int i = 0; i < 7; i++)
     {
