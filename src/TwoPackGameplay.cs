@@ -1880,18 +1880,18 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
     // before its Start: the view and the deck are taken here then.
     Photonview = GetComponent<PhotonView>();
     if (allPoses == null) StartGame();
-    int num;
+    int index;
     // The name is the child index of the tile in the deck, so it must parse and fall inside
     // arrayList. Anything else is ignored.
-    if (!int.TryParse(name, out num) || num < 0 || num >= arrayList.Count)
+    if (!int.TryParse(name, out index) || index < 0 || index >= arrayList.Count)
     {
       return;
     }
     // This client's arrayList still holds every tile in deck order, because only the master deals.
     // That makes the index valid as long as both sides loaded the same prefab.
-    arrayList[num].transform.parent = opponentPoses.transform;
-    GameObject pose = arrayList[num].gameObject;
-    playerB.Add(arrayList[num]);
+    arrayList[index].transform.parent = opponentPoses.transform;
+    GameObject pose = arrayList[index].gameObject;
+    playerB.Add(arrayList[index]);
     pose.transform.localScale = new Vector3(40, 40, 40);
     pose.transform.localPosition = new Vector2(-220 + counter * 30, 220);
       oppoPosesSprite.Add(pose.GetComponent<SpriteRenderer>().sprite);
@@ -1912,15 +1912,15 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   [RPC]
   void MyPosesRecieved(string name)
   {
-    int num;
-    if (!int.TryParse(name, out num) || num < 0 || num >= arrayList.Count)
+    int index;
+    if (!int.TryParse(name, out index) || index < 0 || index >= arrayList.Count)
     {
       return;
     }
-    arrayList[num].transform.parent = PlayerMe.transform;
-    playerA.Add(arrayList[num]);
-    arrayList[num].transform.localScale = new Vector3(50, 50, 50);
-    arrayList[num].transform.localPosition = new Vector2(-180 + counter * 40, -190);
+    arrayList[index].transform.parent = PlayerMe.transform;
+    playerA.Add(arrayList[index]);
+    arrayList[index].transform.localScale = new Vector3(50, 50, 50);
+    arrayList[index].transform.localPosition = new Vector2(-180 + counter * 40, -190);
     counter++;
   }
   [RPC]
