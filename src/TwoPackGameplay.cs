@@ -287,18 +287,18 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   }
   void GetName()
   {
-    string url2 = "http://api.example/dominosAPI/get_user_profile.php?";
-    WWWForm send2 = new WWWForm();
+    string url = "http://api.example/dominosAPI/get_user_profile.php?";
+    WWWForm form = new WWWForm();
     if (!PhotonNetwork.isMasterClient)
     {
-      send2.AddField("fbid", PlayerPrefs.GetString("FB_id"));
+      form.AddField("fbid", PlayerPrefs.GetString("FB_id"));
     }
     else
     {
-      send2.AddField("fbid", PlayerPrefs.GetString("SentID"));
+      form.AddField("fbid", PlayerPrefs.GetString("SentID"));
     }
-    WWW download2 = new WWW(url2, send2);
-    StartCoroutine(GetNameResponse(download2));
+    WWW download = new WWW(url, form);
+    StartCoroutine(GetNameResponse(download));
   }
   IEnumerator GetNameResponse(WWW downlaod)
   {
