@@ -343,7 +343,7 @@ public class DistributePoses : Photon.MonoBehaviour
             Debug.Log(data);
             Debug.Log(data.GetString("name"));
 
-            string senderFBID = request.GetString("name");
+            string senderName = request.GetString("name");
 
 
         }

@@ -259,7 +259,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
             Debug.Log(data);
             Debug.Log(data.GetString("name"));
 
-            string senderFBID = resultObject.GetString("name");
+            string senderName = resultObject.GetString("name");
         }
     }
 

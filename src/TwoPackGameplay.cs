@@ -318,9 +318,9 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
       Debug.Log(data.GetString("name"));
 
 
-      string senderFBID = request.GetString("name");
+      string senderName = request.GetString("name");
 
-      print("Opponent Name: " + senderFBID);
+      print("Opponent Name: " + senderName);
     }
   }
 
