@@ -628,7 +628,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   //POSE PLACED-------CLICKED
   public void PlaceHereClicked(GameObject go)
   {
-    int i = 1;
+    int rotateMultiple = 1;
     
     Quaternion _rotation = Quaternion.Euler(0f, 0f, 0f);
     int _up = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
@@ -660,12 +660,12 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
       print("Left side " + _leftSide);
       // _leftSide counts tiles on the left arm and drives the layout. Counts 5–6 and 16–17 are one
       // straight run, 7–15 another, and the remaining counts a third; each gets its own rotation.
-      // The value i = -2 flips the -90° fallback to 180° for those counts.
+      // The value rotateMultiple = -2 flips the -90° fallback to 180° for those counts.
       if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17)
       {
-        i = -2;
+        rotateMultiple = -2;
       }
-      else i = 1;
+      else rotateMultiple = 1;
       //  DOWN SIDE DOWN
       if (_matchWith == MATCH.Down)
       {
@@ -741,7 +741,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
             }
             else
             {
-              _rotation = Quaternion.Euler(0f, 0f, -90 * i);
+              _rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
             }
             print("The match Up middle");
           }
@@ -792,7 +792,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
           }
           else
           {
-            _rotation = Quaternion.Euler(0f, 0f, -90 * i);
+            _rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
           }
           print("The match Up middle");
         }
@@ -834,13 +834,13 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
         _rightSide += 1;
       }
 
-      // This mirrors the left arm but uses i = 2, so the fallback becomes -180° or 180° on the
+      // This mirrors the left arm but uses rotateMultiple = 2, so the fallback becomes -180° or 180° on the
       // right-hand runs.
       if ((_rightSide >= 5 && _rightSide < 7) || _rightSide == 16 || _rightSide == 17)
       {
-        i = 2;
+        rotateMultiple = 2;
       }
-      else i = 1;
+      else rotateMultiple = 1;
       //  DOWN SIDE DOWN
       if (_matchWith == MATCH.Down)
       {
@@ -860,7 +860,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
           }
           else
           {
-            _rotation = Quaternion.Euler(0f, 0f, -90 * i);
+            _rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
           }
           print("The down middle");
         }
@@ -887,7 +887,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
             }
             else
             {
-              _rotation = Quaternion.Euler(0f, 0f, 90 * i);
+              _rotation = Quaternion.Euler(0f, 0f, 90 * rotateMultiple);
             }
             print("The match Up middle");
           }
@@ -911,7 +911,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
             }
             else
             {
-              _rotation = Quaternion.Euler(0f, 0f, -90 * i);
+              _rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
             }
             print("The down middle");
           }
@@ -935,7 +935,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
             }
             else
             {
-              _rotation = Quaternion.Euler(0f, 0f, -90 * i);
+              _rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
             }
             print("The down middle");
           }
@@ -961,7 +961,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
           }
           else
           {
-            _rotation = Quaternion.Euler(0f, 0f, 90 * i);
+            _rotation = Quaternion.Euler(0f, 0f, 90 * rotateMultiple);
           }
           print("The match Up middle");
         }
@@ -2306,7 +2306,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   }
   public void RotatePoses()
   {
-    int i = 1;
+    int rotateMultiple = 1;
     if (side == "left")
     {
         // The arm counter only goes up after the first tile, so the opening tile doesn't shift the
@@ -2317,9 +2317,9 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
         }
       if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17)
       {
-        i = -2;
+        rotateMultiple = -2;
       }
-      else i = 1;
+      else rotateMultiple = 1;
       //  DOWN SIDE DOWN
       if (_matchWith == MATCH.Down)
       {
@@ -2363,7 +2363,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
           }
           else
           {
-            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * i);
+            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
           }
         }
         _lastUp = currentDown;
@@ -2377,9 +2377,9 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
         }
       if ((_rightSide >= 5 && _rightSide < 7) || _rightSide == 16 || _rightSide == 17)
       {
-        i = 2;
+        rotateMultiple = 2;
       }
-      else i = 1;
+      else rotateMultiple = 1;
       //  DOWN SIDE DOWN
       if (_matchWith == MATCH.Down)
       {
@@ -2399,7 +2399,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
           }
           else
           {
-            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * i);
+            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
           }
         }
         _lastDown = currentUp;
@@ -2423,7 +2423,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
           }
           else
           {
-            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * i);
+            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * rotateMultiple);
           }
         }
         _lastDown = currentDown;
