@@ -429,7 +429,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
     public void PlaceHereClicked(GameObject go)
     {
-        int x = 1;
+        int rotateMultiple = 1;
         Quaternion _rotation = Quaternion.Euler(0, 0, 0);
         int hh = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
         int ll = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
@@ -460,9 +460,9 @@ public class DistributeSpaces : Photon.MonoBehaviour
             print("Its on Left Side" + _leftSide + "matching with" + _matchWith);
             print("Left side " + _leftSide);
             if (_leftSide >= 5 && _leftSide < 7)
-                x = -2;
+                rotateMultiple = -2;
             else
-                x = 1;
+                rotateMultiple = 1;
 
             if (_matchWith == MATCH.Down)
             {
@@ -537,7 +537,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         }
                         else
                         {
-                            _rotation = Quaternion.Euler(0, 0, -90 * x);
+                            _rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                         }
                         print("The match Up middle");
                     }
@@ -591,7 +591,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     else
                     {
-                        _rotation = Quaternion.Euler(0, 0, -90 * x);
+                        _rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                     }
                     print("The match Up middle");
                 }
@@ -632,9 +632,9 @@ public class DistributeSpaces : Photon.MonoBehaviour
             }
 
             if (_rightSide >= 5 && _rightSide < 7)
-                x = 2;
+                rotateMultiple = 2;
             else
-                x = 1;
+                rotateMultiple = 1;
             if (_matchWith == MATCH.Down)
             {
                 if (hh == ll && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
@@ -654,7 +654,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     else
                     {
-                        _rotation = Quaternion.Euler(0, 0, -90 * x);
+                        _rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                     }
                     print("The down middle");
                 }
@@ -683,7 +683,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         }
                         else
                         {
-                            _rotation = Quaternion.Euler(0, 0, 90 * x);
+                            _rotation = Quaternion.Euler(0, 0, 90 * rotateMultiple);
                         }
                         print("The match Up middle");
                     }
@@ -709,7 +709,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         }
                         else
                         {
-                            _rotation = Quaternion.Euler(0, 0, -90 * x);
+                            _rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                         }
                         print("The down middle");
                     }
@@ -735,7 +735,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         }
                         else
                         {
-                            _rotation = Quaternion.Euler(0, 0, -90 * x);
+                            _rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                         }
                         print("The down middle");
                     }
@@ -765,7 +765,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     else
                     {
-                        _rotation = Quaternion.Euler(0, 0, 90 * x);
+                        _rotation = Quaternion.Euler(0, 0, 90 * rotateMultiple);
                     }
                     print("The match Up middle");
                 }
@@ -2117,13 +2117,13 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
     public void RotatePoses()
     {
-        int x = 1;
+        int rotateMultiple = 1;
         if (side == "left")
         {
             if (_leftSide >= 5 && _leftSide < 7)
-                x = -2;
+                rotateMultiple = -2;
             else
-                x = 1;
+                rotateMultiple = 1;
 
             if (UsedPosed.transform.childCount != 0)
             {
@@ -2171,7 +2171,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     else
                     {
-                        Indicate[selectPose].transform.rotation = Quaternion.Euler(0, 0, -90 * x);
+                        Indicate[selectPose].transform.rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                     }
                 }
                 _lastUp = currentDown;
@@ -2180,9 +2180,9 @@ public class DistributeSpaces : Photon.MonoBehaviour
         else if (side == "right")
         {
             if (_rightSide >= 5 && _rightSide < 7)
-                x = 2;
+                rotateMultiple = 2;
             else
-                x = 1;
+                rotateMultiple = 1;
 
             if (UsedPosed.transform.childCount != 0)
             {
@@ -2207,7 +2207,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     else
                     {
-                        Indicate[selectPose].transform.rotation = Quaternion.Euler(0, 0, -90 * x);
+                        Indicate[selectPose].transform.rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                     }
                 }
                 _lastDown = currentUp;
@@ -2230,7 +2230,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     else
                     {
-                        Indicate[selectPose].transform.rotation = Quaternion.Euler(0, 0, 90 * x);
+                        Indicate[selectPose].transform.rotation = Quaternion.Euler(0, 0, 90 * rotateMultiple);
                     }
                 }
                 _lastDown = currentDown;
