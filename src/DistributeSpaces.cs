@@ -431,11 +431,11 @@ public class DistributeSpaces : Photon.MonoBehaviour
     {
         int rotateMultiple = 1;
         Quaternion _rotation = Quaternion.Euler(0, 0, 0);
-        int hh = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
-        int ll = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
+        int currentUp = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
+        int currentDown = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
 
-        myUP = hh;
-        myDown = ll;
+        myUP = currentUp;
+        myDown = currentDown;
         
         MakeItNormalPose(_currentPose);
 
@@ -444,7 +444,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
         if (i != 0 && (i % 2) == 0)
         {
-            if (_lastUp != hh && _lastUp != ll)
+            if (_lastUp != currentUp && _lastUp != currentDown)
             {
                 return;
             }
@@ -466,7 +466,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
             if (_matchWith == MATCH.Down)
             {
-                if (hh == ll && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
+                if (currentUp == currentDown && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
                 {
                     _rotation = Quaternion.Euler(0, 0, 0);
                 }
@@ -486,7 +486,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     print("The down middle" + _rotation);
                 }
-                _lastUp = hh;
+                _lastUp = currentUp;
 
 
             }
@@ -494,7 +494,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
             {
                 if (midCount == 1)
                 {
-                    if (hh == ll && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
+                    if (currentUp == currentDown && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
                     {
                         _rotation = Quaternion.Euler(0, 0, 0);
                     }
@@ -514,13 +514,13 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         }
                         print("The down middle" + _rotation);
                     }
-                    _lastUp = hh;
+                    _lastUp = currentUp;
 
 
                 }
                 else if (midCount == 2)
                 {
-                    if (hh == ll && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
+                    if (currentUp == currentDown && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
                     {
                         _rotation = Quaternion.Euler(0, 0, 180);
 
@@ -542,12 +542,12 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         print("The match Up middle");
                     }
 
-                    _lastUp = ll;
+                    _lastUp = currentDown;
                 }
                 else if (midCount == 10)
                 {
 
-                    if (hh == ll && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
+                    if (currentUp == currentDown && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
                     {
                         _rotation = Quaternion.Euler(0, 0, 0);
 
@@ -568,12 +568,12 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         }
                         print("The down middle" + _rotation);
                     }
-                    _lastUp = hh;
+                    _lastUp = currentUp;
                 }
             }
             else if (_matchWith == MATCH.Up)
             {
-                if (hh == ll && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
+                if (currentUp == currentDown && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
                 {
                     _rotation = Quaternion.Euler(0, 0, 180);
 
@@ -595,14 +595,14 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     print("The match Up middle");
                 }
-                _lastUp = ll;
+                _lastUp = currentDown;
             }
 
 
         }
         else if (i == 0)
         {
-            if (hh == ll)
+            if (currentUp == currentDown)
             {
                 _rotation = Quaternion.Euler(0, 0, 0);
             }
@@ -611,13 +611,13 @@ public class DistributeSpaces : Photon.MonoBehaviour
                 _rotation = go.transform.localRotation;
             }
             print("The Position");
-            _lastUp = hh;
-            _lastDown = ll;
+            _lastUp = currentUp;
+            _lastDown = currentDown;
 
         }
         else if (i != 0 && i % 2 != 0)
         {
-            if (_lastDown != hh && _lastDown != ll)
+            if (_lastDown != currentUp && _lastDown != currentDown)
             {
                 return;
             }
@@ -637,7 +637,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                 rotateMultiple = 1;
             if (_matchWith == MATCH.Down)
             {
-                if (hh == ll && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
+                if (currentUp == currentDown && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
                 {
                     _rotation = Quaternion.Euler(0, 0, 180);
 
@@ -658,7 +658,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     print("The down middle");
                 }
-                _lastDown = hh;
+                _lastDown = currentUp;
 
 
             }
@@ -666,7 +666,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
             {
                 if (midCount == 1)
                 {
-                    if (hh == ll && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
+                    if (currentUp == currentDown && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
                     {
                         _rotation = Quaternion.Euler(0, 0, 0);
 
@@ -687,12 +687,12 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         }
                         print("The match Up middle");
                     }
-                    _lastDown = ll;
+                    _lastDown = currentDown;
 
                 }
                 else if (midCount == 2)
                 {
-                    if (hh == ll && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
+                    if (currentUp == currentDown && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
                     {
                         _rotation = Quaternion.Euler(0, 0, 180);
 
@@ -714,11 +714,11 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         print("The down middle");
                     }
 
-                    _lastDown = hh;
+                    _lastDown = currentUp;
                 }
                 else if (midCount == 10)
                 {
-                    if (hh == ll && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
+                    if (currentUp == currentDown && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
                     {
                         _rotation = Quaternion.Euler(0, 0, 180);
 
@@ -739,7 +739,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         }
                         print("The down middle");
                     }
-                    _lastDown = hh;
+                    _lastDown = currentUp;
 
 
                 }
@@ -748,7 +748,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
             }
             else if (_matchWith == MATCH.Up)
             {
-                if (hh == ll && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
+                if (currentUp == currentDown && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
                 {
                     _rotation = Quaternion.Euler(0, 0, 0);
 
@@ -769,7 +769,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     print("The match Up middle");
                 }
-                _lastDown = ll;
+                _lastDown = currentDown;
             }
         }
 
@@ -2036,8 +2036,8 @@ public class DistributeSpaces : Photon.MonoBehaviour
         Transform Tile = _places.transform.FindChild(tileNumber);
         Tile.gameObject.tag = "filled";
         Tile.GetComponent<BoxCollider>().enabled = false;
-        int hh = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
-        int ll = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
+        int currentUp = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
+        int currentDown = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
 
         if (PhotonNetwork.isMasterClient)
         {
