@@ -440,9 +440,9 @@ public class DistributeSpaces : Photon.MonoBehaviour
         MakeItNormalPose(_currentPose);
 
 
-        int i = int.Parse(go.name);
+        int tileNumber = int.Parse(go.name);
 
-        if (i != 0 && (i % 2) == 0)
+        if (tileNumber != 0 && (tileNumber % 2) == 0)
         {
             if (_lastUp != currentUp && _lastUp != currentDown)
             {
@@ -600,7 +600,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
 
         }
-        else if (i == 0)
+        else if (tileNumber == 0)
         {
             if (currentUp == currentDown)
             {
@@ -615,7 +615,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
             _lastDown = currentDown;
 
         }
-        else if (i != 0 && i % 2 != 0)
+        else if (tileNumber != 0 && tileNumber % 2 != 0)
         {
             if (_lastDown != currentUp && _lastDown != currentDown)
             {
