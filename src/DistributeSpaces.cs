@@ -805,10 +805,10 @@ public class DistributeSpaces : Photon.MonoBehaviour
         else
         {
             domimoPlaces.place.ColliderOff();
-            for (int outer = 0; outer < playerA.Count; outer++)
+            for (int i = 0; i < playerA.Count; i++)
             {
-                playerA[outer].GetComponent<BoxCollider>().enabled = false;
-                MakeItNormalPose(playerA[outer]);
+                playerA[i].GetComponent<BoxCollider>().enabled = false;
+                MakeItNormalPose(playerA[i]);
             }
 
             Indicate.Clear();
@@ -842,10 +842,10 @@ public class DistributeSpaces : Photon.MonoBehaviour
         OpponentTurn();
 
         Indicate.Clear();
-        for (int outer = 0; outer < playerA.Count; outer++)
+        for (int i = 0; i < playerA.Count; i++)
         {
-            playerA[outer].GetComponent<BoxCollider>().enabled = false;
-            MakeItNormalPose(playerA[outer]);
+            playerA[i].GetComponent<BoxCollider>().enabled = false;
+            MakeItNormalPose(playerA[i]);
         }
         for (int j = 0; j < playerB.Count; j++)
         {
@@ -868,10 +868,10 @@ public class DistributeSpaces : Photon.MonoBehaviour
         myWin = playerA.Count;
         Photonview.RPC("opponentNumber", PhotonTargets.AllBuffered, myWin, myID);
 
-        for (int outer = 0; outer < playerA.Count; outer++)
+        for (int i = 0; i < playerA.Count; i++)
         {
-            playerA[outer].GetComponent<BoxCollider>().enabled = false;
-            MakeItNormalPose(playerA[outer]);
+            playerA[i].GetComponent<BoxCollider>().enabled = false;
+            MakeItNormalPose(playerA[i]);
         }
         for (int j = 0; j < playerA.Count; j++)
         {
@@ -1974,9 +1974,9 @@ public class DistributeSpaces : Photon.MonoBehaviour
         selected = false;
         myWin = playerA.Count;
         opponentNumber(myWin, myID);
-        for (int outer = 0; outer < playerA.Count; outer++)
+        for (int i = 0; i < playerA.Count; i++)
         {
-            playerA[outer].GetComponent<BoxCollider>().enabled = true;
+            playerA[i].GetComponent<BoxCollider>().enabled = true;
         }
         for (int j = 0; j < playerA.Count; j++)
         {
@@ -1999,10 +1999,10 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
         if (opponentTimer.fillAmount >= 0.6f)
         {
-            for (int outer = 0; outer < playerA.Count; outer++)
+            for (int i = 0; i < playerA.Count; i++)
             {
-                playerA[outer].GetComponent<BoxCollider>().enabled = false;
-                MakeItNormalPose(playerA[outer]);
+                playerA[i].GetComponent<BoxCollider>().enabled = false;
+                MakeItNormalPose(playerA[i]);
             }
             for (int j = 0; j < playerB.Count; j++)
             {
