@@ -928,10 +928,10 @@ public class DistributeSpaces : Photon.MonoBehaviour
     {
         _currentPose = go;
         GameObject placePrefab;
-        int min = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
-        int max = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
+        int currentUp = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
+        int currentDown = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
 
-        if (min == max)
+        if (currentUp == currentDown)
         {
             placePrefab = Instantiate(placePrefab1, Vector3.zero, Quaternion.identity) as GameObject;
             placePrefab.transform.parent = placeHolder.transform;
@@ -952,19 +952,19 @@ public class DistributeSpaces : Photon.MonoBehaviour
             }
         }
 
-        print("_last up" + _lastUp + "down" + _lastDown + " Current up" + min + "now down" + max);
+        print("_last up" + _lastUp + "down" + _lastDown + " Current up" + currentUp + "now down" + currentDown);
 
-        if ((max == _lastDown) && (max == _lastUp))
+        if ((currentDown == _lastDown) && (currentDown == _lastUp))
         {
             print("place anywhere");
             _matchWith = MATCH.Down;
         }
-        else if ((min == _lastDown) && (min == _lastUp))
+        else if ((currentUp == _lastDown) && (currentUp == _lastUp))
         {
             print("place anywhere");
             _matchWith = MATCH.Up;
         }
-        else if (min == max)
+        else if (currentUp == currentDown)
         {
 
             _matchWith = MATCH.Middle;
@@ -972,38 +972,38 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
         }
 
-        else if ((min == _lastDown) && (max != _lastDown) && (min != _lastUp) && (max != _lastUp))
+        else if ((currentUp == _lastDown) && (currentDown != _lastDown) && (currentUp != _lastUp) && (currentDown != _lastUp))
         {
             print("Place At Right");
 
             _matchWith = MATCH.Up;
         }
-        else if ((min != _lastDown) && (max == _lastDown) && (min != _lastUp) && (max != _lastUp))
+        else if ((currentUp != _lastDown) && (currentDown == _lastDown) && (currentUp != _lastUp) && (currentDown != _lastUp))
         {
             print("Place At Right");
 
             _matchWith = MATCH.Down;
         }
-        else if ((min != _lastDown) && (max != _lastDown) && (min != _lastUp) && (max == _lastUp))
+        else if ((currentUp != _lastDown) && (currentDown != _lastDown) && (currentUp != _lastUp) && (currentDown == _lastUp))
         {
             print("Place anywhere");
 
             _matchWith = MATCH.Down;
         }
-        else if ((min != _lastDown) && (max != _lastDown) && (min == _lastUp) && (max != _lastUp))
+        else if ((currentUp != _lastDown) && (currentDown != _lastDown) && (currentUp == _lastUp) && (currentDown != _lastUp))
         {
 
             print("Inverse it");
             _matchWith = MATCH.Up;
             print("Place anywhere");
         }
-        else if (((min == _lastDown) && (min != _lastUp)) && ((max == _lastUp) && (max != _lastDown)))
+        else if (((currentUp == _lastDown) && (currentUp != _lastUp)) && ((currentDown == _lastUp) && (currentDown != _lastDown)))
         {
             print("Check Error");
             _matchWith = MATCH.Middle;
             midCount = 1;
         }
-        else if (((min == _lastUp) && (min != _lastDown)) && ((max == _lastDown) && (max != _lastUp)))
+        else if (((currentUp == _lastUp) && (currentUp != _lastDown)) && ((currentDown == _lastDown) && (currentDown != _lastUp)))
         {
             print("Check Error 2");
             _matchWith = MATCH.Middle;
