@@ -1184,7 +1184,7 @@ public class DistributePoses : Photon.MonoBehaviour
     {
 
         int placement = -1;
-        int playerAMax = -1;
+        int highestDouble = -1;
         int playerID = -1;
         for (int j = 0; j < 7; j++)
         {
@@ -1194,18 +1194,18 @@ public class DistributePoses : Photon.MonoBehaviour
         for (int j = 0; j < 7;j++)
         {
             if((int)playerA[j].GetComponent<PoseRankScript>().LeftRank == (int)playerA[j].GetComponent<PoseRankScript>().RightRank
-                && playerAMax < (int)playerA[j].GetComponent<PoseRankScript>().LeftRank)
+                && highestDouble < (int)playerA[j].GetComponent<PoseRankScript>().LeftRank)
             {
-                playerAMax = (int)playerA[j].GetComponent<PoseRankScript>().LeftRank;
+                highestDouble = (int)playerA[j].GetComponent<PoseRankScript>().LeftRank;
                 playerID = 0;
                 placement = j;
                 _lastUp = (int)playerA[j].GetComponent<PoseRankScript>().LeftRank;
                 _lastDown = (int)playerA[j].GetComponent<PoseRankScript>().RightRank;
             }
             if((int)playerB[j].GetComponent<PoseRankScript>().LeftRank == (int)playerB[j].GetComponent<PoseRankScript>().RightRank
-                && playerAMax < (int)playerB[j].GetComponent<PoseRankScript>().LeftRank)
+                && highestDouble < (int)playerB[j].GetComponent<PoseRankScript>().LeftRank)
             {
-                playerAMax = (int)playerB[j].GetComponent<PoseRankScript>().LeftRank;
+                highestDouble = (int)playerB[j].GetComponent<PoseRankScript>().LeftRank;
                 playerID = 1;
                 placement = j;
                 _lastUp = (int)playerB[j].GetComponent<PoseRankScript>().LeftRank;
@@ -1213,7 +1213,7 @@ public class DistributePoses : Photon.MonoBehaviour
             }
         }
         print("Placement" + placement);
-        if (playerAMax == -1)
+        if (highestDouble == -1)
         {
             playerA.Clear();
             playerB.Clear();

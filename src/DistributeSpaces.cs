@@ -1078,7 +1078,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
     }
     public void DistributeTwo()
     {
-        int max1 = -1;
+        int highestDouble = -1;
         int _turn = -1;
         int placement = -1;
         for (int i = 0; i < 7; i++)
@@ -1089,17 +1089,17 @@ public class DistributeSpaces : Photon.MonoBehaviour
         }
         for (int i = 0; i < 7; i++)
         {
-            if (((int)playerA[i].GetComponent<PoseRankScript>().LeftRank == (int)playerA[i].GetComponent<PoseRankScript>().RightRank) && (max1 < (int)playerA[i].GetComponent<PoseRankScript>().LeftRank))
+            if (((int)playerA[i].GetComponent<PoseRankScript>().LeftRank == (int)playerA[i].GetComponent<PoseRankScript>().RightRank) && (highestDouble < (int)playerA[i].GetComponent<PoseRankScript>().LeftRank))
             {
-                max1 = (int)playerA[i].GetComponent<PoseRankScript>().LeftRank;
+                highestDouble = (int)playerA[i].GetComponent<PoseRankScript>().LeftRank;
                 _turn = 0;
                 placement = i;
                 _lastUp = (int)playerA[i].GetComponent<PoseRankScript>().LeftRank;
                 _lastDown = (int)playerA[i].GetComponent<PoseRankScript>().RightRank;
             }
-            if (((int)playerB[i].GetComponent<PoseRankScript>().LeftRank == (int)playerB[i].GetComponent<PoseRankScript>().RightRank) && (max1 < (int)playerB[i].GetComponent<PoseRankScript>().LeftRank))
+            if (((int)playerB[i].GetComponent<PoseRankScript>().LeftRank == (int)playerB[i].GetComponent<PoseRankScript>().RightRank) && (highestDouble < (int)playerB[i].GetComponent<PoseRankScript>().LeftRank))
             {
-                max1 = (int)playerB[i].GetComponent<PoseRankScript>().LeftRank;
+                highestDouble = (int)playerB[i].GetComponent<PoseRankScript>().LeftRank;
                 _turn = 1;
                 placement = i;
                 _lastUp = (int)playerB[i].GetComponent<PoseRankScript>().LeftRank;
@@ -1108,7 +1108,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
         }
 
         print("Placement" + placement);
-        if (max1 == -1)
+        if (highestDouble == -1)
         {
             playerA.Clear();
             playerB.Clear();
