@@ -1033,18 +1033,18 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
         PhotonView view = GetComponent<PhotonView>();
 
-        for (int i1 = 0; i1 < 7; i1++)
+        for (int i = 0; i < 7; i++)
         {
-            playerB[i1].transform.parent = opponentPoses.transform;
+            playerB[i].transform.parent = opponentPoses.transform;
 
-            playerA[i1].transform.parent = PlayerMe.transform;
+            playerA[i].transform.parent = PlayerMe.transform;
 
-            ShowOpponentPoses(playerB[i1]);
+            ShowOpponentPoses(playerB[i]);
             if (PhotonNetwork.isMasterClient)
             {
-                MasterPoses(playerA[i1]);
-                view.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i1].name);
-                view.RPC("MyPosesRecieved", PhotonTargets.OthersBuffered, playerB[i1].name);
+                MasterPoses(playerA[i]);
+                view.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i].name);
+                view.RPC("MyPosesRecieved", PhotonTargets.OthersBuffered, playerB[i].name);
             }
         }
         view.RPC("PassingTurn", PhotonTargets.AllBuffered);
