@@ -1150,7 +1150,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
         GameObject go = null;
 
-        go = arrayList[random] as GameObject;
+        go = arrayList[random];
         arrayList.RemoveAt(random);
         return go;
     }
