@@ -2055,17 +2055,17 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
     public void MoveOpponentPoses()
     {
-        foreach (GameObject check in domimoPlaces.place.arrayList)
+        foreach (GameObject place in domimoPlaces.place.arrayList)
         {
-            if (check.activeSelf)
+            if (place.activeSelf)
             {                
-                if (int.Parse(check.name) % 2 == 0)
+                if (int.Parse(place.name) % 2 == 0)
                 {
-                    activeLeft = check;
+                    activeLeft = place;
                 }
-                else if (int.Parse(check.name) % 2 == 1)
+                else if (int.Parse(place.name) % 2 == 1)
                 {
-                    activeRight = check;
+                    activeRight = place;
                 }
             }
         }
@@ -2338,9 +2338,9 @@ public class DistributeSpaces : Photon.MonoBehaviour
     {
         if (usedPoses.Count != 0)
         {
-            foreach (GameObject sp in usedPoses)
+            foreach (GameObject pose in usedPoses)
             {
-                sp.GetComponent<SpriteRenderer>().color = Color.white;
+                pose.GetComponent<SpriteRenderer>().color = Color.white;
             }
         }
     }
