@@ -1048,10 +1048,10 @@ public class DistributePoses : Photon.MonoBehaviour
         
         Photonview.RPC("SetMyPassing", PhotonTargets.AllBuffered, 0);
 
-        Hashtable finalLeft = iTween.Hash("from", Color.white, "to", Color.yellow, "time", 0.3f, "looptype", "pingpong", "onupdate", "OnColorUpdated");
+        Hashtable colorTween = iTween.Hash("from", Color.white, "to", Color.yellow, "time", 0.3f, "looptype", "pingpong", "onupdate", "OnColorUpdated");
         for (int i = 0; i < Indicate.Count; i++)
         {
-            iTween.ValueTo(this.gameObject, finalLeft);
+            iTween.ValueTo(this.gameObject, colorTween);
         }
     }
     void OnColorUpdated(Color color)
