@@ -1667,12 +1667,12 @@ public class DistributePoses : Photon.MonoBehaviour
                     }
                     catch (Exception)
                     {
-                        Transform pose2 = allPoses.transform.FindChild(poseNumber);
-                        pose2.GetComponent<BoxCollider>().enabled = false;
-                        pose2.parent = UsedPosed.transform;
-                        pose2.localRotation = _rotation;
-                        iTween.MoveTo(pose2.gameObject, iTween.Hash("x", tilePosition.localPosition.x, "y", tilePosition.localPosition.y, "time", 0.5f, "islocal", true));
-                        iTween.ScaleTo(pose2.gameObject, iTween.Hash("x", tilePosition.localScale.x, "y", tilePosition.localScale.y, "time", 0.5f, "islocal", true));
+                        Transform pose = allPoses.transform.FindChild(poseNumber);
+                        pose.GetComponent<BoxCollider>().enabled = false;
+                        pose.parent = UsedPosed.transform;
+                        pose.localRotation = _rotation;
+                        iTween.MoveTo(pose.gameObject, iTween.Hash("x", tilePosition.localPosition.x, "y", tilePosition.localPosition.y, "time", 0.5f, "islocal", true));
+                        iTween.ScaleTo(pose.gameObject, iTween.Hash("x", tilePosition.localScale.x, "y", tilePosition.localScale.y, "time", 0.5f, "islocal", true));
                     }
 
                    
