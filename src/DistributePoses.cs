@@ -343,7 +343,7 @@ public class DistributePoses : Photon.MonoBehaviour
             Debug.Log(data);
             Debug.Log(data.GetString("name"));
 
-            string senderFBID = request.GetString("name");
+            string senderName = request.GetString("name");
 
 
         }
@@ -1048,10 +1048,10 @@ public class DistributePoses : Photon.MonoBehaviour
         
         Photonview.RPC("SetMyPassing", PhotonTargets.AllBuffered, 0);
 
-        Hashtable finalLeft = iTween.Hash("from", Color.white, "to", Color.yellow, "time", 0.3f, "looptype", "pingpong", "onupdate", "OnColorUpdated");
+        Hashtable colorTween = iTween.Hash("from", Color.white, "to", Color.yellow, "time", 0.3f, "looptype", "pingpong", "onupdate", "OnColorUpdated");
         for (int i = 0; i < Indicate.Count; i++)
         {
-            iTween.ValueTo(this.gameObject, finalLeft);
+            iTween.ValueTo(this.gameObject, colorTween);
         }
     }
     void OnColorUpdated(Color color)
@@ -1184,7 +1184,7 @@ public class DistributePoses : Photon.MonoBehaviour
     {
 
         int placement = -1;
-        int playerAMax = -1;
+        int highestDouble = -1;
         int playerID = -1;
         for (int j = 0; j < 7; j++)
         {
@@ -1194,18 +1194,18 @@ public class DistributePoses : Photon.MonoBehaviour
         for (int j = 0; j < 7;j++)
         {
             if((int)playerA[j].GetComponent<PoseRankScript>().LeftRank == (int)playerA[j].GetComponent<PoseRankScript>().RightRank
-                && playerAMax < (int)playerA[j].GetComponent<PoseRankScript>().LeftRank)
+                && highestDouble < (int)playerA[j].GetComponent<PoseRankScript>().LeftRank)
             {
-                playerAMax = (int)playerA[j].GetComponent<PoseRankScript>().LeftRank;
+                highestDouble = (int)playerA[j].GetComponent<PoseRankScript>().LeftRank;
                 playerID = 0;
                 placement = j;
                 _lastUp = (int)playerA[j].GetComponent<PoseRankScript>().LeftRank;
                 _lastDown = (int)playerA[j].GetComponent<PoseRankScript>().RightRank;
             }
             if((int)playerB[j].GetComponent<PoseRankScript>().LeftRank == (int)playerB[j].GetComponent<PoseRankScript>().RightRank
-                && playerAMax < (int)playerB[j].GetComponent<PoseRankScript>().LeftRank)
+                && highestDouble < (int)playerB[j].GetComponent<PoseRankScript>().LeftRank)
             {
-                playerAMax = (int)playerB[j].GetComponent<PoseRankScript>().LeftRank;
+                highestDouble = (int)playerB[j].GetComponent<PoseRankScript>().LeftRank;
                 playerID = 1;
                 placement = j;
                 _lastUp = (int)playerB[j].GetComponent<PoseRankScript>().LeftRank;
@@ -1213,7 +1213,7 @@ public class DistributePoses : Photon.MonoBehaviour
             }
         }
         print("Placement" + placement);
-        if (playerAMax == -1)
+        if (highestDouble == -1)
         {
             playerA.Clear();
             playerB.Clear();
@@ -1667,12 +1667,12 @@ public class DistributePoses : Photon.MonoBehaviour
                     }
                     catch (Exception)
                     {
-                        Transform pose2 = allPoses.transform.FindChild(poseNumber);
-                        pose2.GetComponent<BoxCollider>().enabled = false;
-                        pose2.parent = UsedPosed.transform;
-                        pose2.localRotation = _rotation;
-                        iTween.MoveTo(pose2.gameObject, iTween.Hash("x", tilePosition.localPosition.x, "y", tilePosition.localPosition.y, "time", 0.5f, "islocal", true));
-                        iTween.ScaleTo(pose2.gameObject, iTween.Hash("x", tilePosition.localScale.x, "y", tilePosition.localScale.y, "time", 0.5f, "islocal", true));
+                        Transform pose = allPoses.transform.FindChild(poseNumber);
+                        pose.GetComponent<BoxCollider>().enabled = false;
+                        pose.parent = UsedPosed.transform;
+                        pose.localRotation = _rotation;
+                        iTween.MoveTo(pose.gameObject, iTween.Hash("x", tilePosition.localPosition.x, "y", tilePosition.localPosition.y, "time", 0.5f, "islocal", true));
+                        iTween.ScaleTo(pose.gameObject, iTween.Hash("x", tilePosition.localScale.x, "y", tilePosition.localScale.y, "time", 0.5f, "islocal", true));
                     }
 
                    

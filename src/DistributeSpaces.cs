@@ -259,7 +259,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
             Debug.Log(data);
             Debug.Log(data.GetString("name"));
 
-            string senderFBID = resultObject.GetString("name");
+            string senderName = resultObject.GetString("name");
         }
     }
 
@@ -429,22 +429,22 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
     public void PlaceHereClicked(GameObject go)
     {
-        int x = 1;
+        int rotateMultiple = 1;
         Quaternion _rotation = Quaternion.Euler(0, 0, 0);
-        int hh = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
-        int ll = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
+        int currentUp = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
+        int currentDown = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
 
-        myUP = hh;
-        myDown = ll;
+        myUP = currentUp;
+        myDown = currentDown;
         
         MakeItNormalPose(_currentPose);
 
 
-        int i = int.Parse(go.name);
+        int tileNumber = int.Parse(go.name);
 
-        if (i != 0 && (i % 2) == 0)
+        if (tileNumber != 0 && (tileNumber % 2) == 0)
         {
-            if (_lastUp != hh && _lastUp != ll)
+            if (_lastUp != currentUp && _lastUp != currentDown)
             {
                 return;
             }
@@ -460,13 +460,13 @@ public class DistributeSpaces : Photon.MonoBehaviour
             print("Its on Left Side" + _leftSide + "matching with" + _matchWith);
             print("Left side " + _leftSide);
             if (_leftSide >= 5 && _leftSide < 7)
-                x = -2;
+                rotateMultiple = -2;
             else
-                x = 1;
+                rotateMultiple = 1;
 
             if (_matchWith == MATCH.Down)
             {
-                if (hh == ll && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
+                if (currentUp == currentDown && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
                 {
                     _rotation = Quaternion.Euler(0, 0, 0);
                 }
@@ -486,7 +486,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     print("The down middle" + _rotation);
                 }
-                _lastUp = hh;
+                _lastUp = currentUp;
 
 
             }
@@ -494,7 +494,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
             {
                 if (midCount == 1)
                 {
-                    if (hh == ll && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
+                    if (currentUp == currentDown && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
                     {
                         _rotation = Quaternion.Euler(0, 0, 0);
                     }
@@ -514,13 +514,13 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         }
                         print("The down middle" + _rotation);
                     }
-                    _lastUp = hh;
+                    _lastUp = currentUp;
 
 
                 }
                 else if (midCount == 2)
                 {
-                    if (hh == ll && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
+                    if (currentUp == currentDown && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
                     {
                         _rotation = Quaternion.Euler(0, 0, 180);
 
@@ -537,17 +537,17 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         }
                         else
                         {
-                            _rotation = Quaternion.Euler(0, 0, -90 * x);
+                            _rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                         }
                         print("The match Up middle");
                     }
 
-                    _lastUp = ll;
+                    _lastUp = currentDown;
                 }
                 else if (midCount == 10)
                 {
 
-                    if (hh == ll && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
+                    if (currentUp == currentDown && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
                     {
                         _rotation = Quaternion.Euler(0, 0, 0);
 
@@ -568,12 +568,12 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         }
                         print("The down middle" + _rotation);
                     }
-                    _lastUp = hh;
+                    _lastUp = currentUp;
                 }
             }
             else if (_matchWith == MATCH.Up)
             {
-                if (hh == ll && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
+                if (currentUp == currentDown && _leftSide != 4 && _leftSide != 7 && _leftSide != 15)
                 {
                     _rotation = Quaternion.Euler(0, 0, 180);
 
@@ -591,18 +591,18 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     else
                     {
-                        _rotation = Quaternion.Euler(0, 0, -90 * x);
+                        _rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                     }
                     print("The match Up middle");
                 }
-                _lastUp = ll;
+                _lastUp = currentDown;
             }
 
 
         }
-        else if (i == 0)
+        else if (tileNumber == 0)
         {
-            if (hh == ll)
+            if (currentUp == currentDown)
             {
                 _rotation = Quaternion.Euler(0, 0, 0);
             }
@@ -611,13 +611,13 @@ public class DistributeSpaces : Photon.MonoBehaviour
                 _rotation = go.transform.localRotation;
             }
             print("The Position");
-            _lastUp = hh;
-            _lastDown = ll;
+            _lastUp = currentUp;
+            _lastDown = currentDown;
 
         }
-        else if (i != 0 && i % 2 != 0)
+        else if (tileNumber != 0 && tileNumber % 2 != 0)
         {
-            if (_lastDown != hh && _lastDown != ll)
+            if (_lastDown != currentUp && _lastDown != currentDown)
             {
                 return;
             }
@@ -632,12 +632,12 @@ public class DistributeSpaces : Photon.MonoBehaviour
             }
 
             if (_rightSide >= 5 && _rightSide < 7)
-                x = 2;
+                rotateMultiple = 2;
             else
-                x = 1;
+                rotateMultiple = 1;
             if (_matchWith == MATCH.Down)
             {
-                if (hh == ll && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
+                if (currentUp == currentDown && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
                 {
                     _rotation = Quaternion.Euler(0, 0, 180);
 
@@ -654,11 +654,11 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     else
                     {
-                        _rotation = Quaternion.Euler(0, 0, -90 * x);
+                        _rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                     }
                     print("The down middle");
                 }
-                _lastDown = hh;
+                _lastDown = currentUp;
 
 
             }
@@ -666,7 +666,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
             {
                 if (midCount == 1)
                 {
-                    if (hh == ll && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
+                    if (currentUp == currentDown && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
                     {
                         _rotation = Quaternion.Euler(0, 0, 0);
 
@@ -683,16 +683,16 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         }
                         else
                         {
-                            _rotation = Quaternion.Euler(0, 0, 90 * x);
+                            _rotation = Quaternion.Euler(0, 0, 90 * rotateMultiple);
                         }
                         print("The match Up middle");
                     }
-                    _lastDown = ll;
+                    _lastDown = currentDown;
 
                 }
                 else if (midCount == 2)
                 {
-                    if (hh == ll && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
+                    if (currentUp == currentDown && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
                     {
                         _rotation = Quaternion.Euler(0, 0, 180);
 
@@ -709,16 +709,16 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         }
                         else
                         {
-                            _rotation = Quaternion.Euler(0, 0, -90 * x);
+                            _rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                         }
                         print("The down middle");
                     }
 
-                    _lastDown = hh;
+                    _lastDown = currentUp;
                 }
                 else if (midCount == 10)
                 {
-                    if (hh == ll && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
+                    if (currentUp == currentDown && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
                     {
                         _rotation = Quaternion.Euler(0, 0, 180);
 
@@ -735,11 +735,11 @@ public class DistributeSpaces : Photon.MonoBehaviour
                         }
                         else
                         {
-                            _rotation = Quaternion.Euler(0, 0, -90 * x);
+                            _rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                         }
                         print("The down middle");
                     }
-                    _lastDown = hh;
+                    _lastDown = currentUp;
 
 
                 }
@@ -748,7 +748,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
             }
             else if (_matchWith == MATCH.Up)
             {
-                if (hh == ll && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
+                if (currentUp == currentDown && _rightSide != 4 && _rightSide != 7 && _rightSide != 15)
                 {
                     _rotation = Quaternion.Euler(0, 0, 0);
 
@@ -765,11 +765,11 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     else
                     {
-                        _rotation = Quaternion.Euler(0, 0, 90 * x);
+                        _rotation = Quaternion.Euler(0, 0, 90 * rotateMultiple);
                     }
                     print("The match Up middle");
                 }
-                _lastDown = ll;
+                _lastDown = currentDown;
             }
         }
 
@@ -805,10 +805,10 @@ public class DistributeSpaces : Photon.MonoBehaviour
         else
         {
             domimoPlaces.place.ColliderOff();
-            for (int outer = 0; outer < playerA.Count; outer++)
+            for (int i = 0; i < playerA.Count; i++)
             {
-                playerA[outer].GetComponent<BoxCollider>().enabled = false;
-                MakeItNormalPose(playerA[outer]);
+                playerA[i].GetComponent<BoxCollider>().enabled = false;
+                MakeItNormalPose(playerA[i]);
             }
 
             Indicate.Clear();
@@ -842,10 +842,10 @@ public class DistributeSpaces : Photon.MonoBehaviour
         OpponentTurn();
 
         Indicate.Clear();
-        for (int outer = 0; outer < playerA.Count; outer++)
+        for (int i = 0; i < playerA.Count; i++)
         {
-            playerA[outer].GetComponent<BoxCollider>().enabled = false;
-            MakeItNormalPose(playerA[outer]);
+            playerA[i].GetComponent<BoxCollider>().enabled = false;
+            MakeItNormalPose(playerA[i]);
         }
         for (int j = 0; j < playerB.Count; j++)
         {
@@ -868,10 +868,10 @@ public class DistributeSpaces : Photon.MonoBehaviour
         myWin = playerA.Count;
         Photonview.RPC("opponentNumber", PhotonTargets.AllBuffered, myWin, myID);
 
-        for (int outer = 0; outer < playerA.Count; outer++)
+        for (int i = 0; i < playerA.Count; i++)
         {
-            playerA[outer].GetComponent<BoxCollider>().enabled = false;
-            MakeItNormalPose(playerA[outer]);
+            playerA[i].GetComponent<BoxCollider>().enabled = false;
+            MakeItNormalPose(playerA[i]);
         }
         for (int j = 0; j < playerA.Count; j++)
         {
@@ -928,10 +928,10 @@ public class DistributeSpaces : Photon.MonoBehaviour
     {
         _currentPose = go;
         GameObject placePrefab;
-        int min = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
-        int max = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
+        int currentUp = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
+        int currentDown = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
 
-        if (min == max)
+        if (currentUp == currentDown)
         {
             placePrefab = Instantiate(placePrefab1, Vector3.zero, Quaternion.identity) as GameObject;
             placePrefab.transform.parent = placeHolder.transform;
@@ -952,19 +952,19 @@ public class DistributeSpaces : Photon.MonoBehaviour
             }
         }
 
-        print("_last up" + _lastUp + "down" + _lastDown + " Current up" + min + "now down" + max);
+        print("_last up" + _lastUp + "down" + _lastDown + " Current up" + currentUp + "now down" + currentDown);
 
-        if ((max == _lastDown) && (max == _lastUp))
+        if ((currentDown == _lastDown) && (currentDown == _lastUp))
         {
             print("place anywhere");
             _matchWith = MATCH.Down;
         }
-        else if ((min == _lastDown) && (min == _lastUp))
+        else if ((currentUp == _lastDown) && (currentUp == _lastUp))
         {
             print("place anywhere");
             _matchWith = MATCH.Up;
         }
-        else if (min == max)
+        else if (currentUp == currentDown)
         {
 
             _matchWith = MATCH.Middle;
@@ -972,38 +972,38 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
         }
 
-        else if ((min == _lastDown) && (max != _lastDown) && (min != _lastUp) && (max != _lastUp))
+        else if ((currentUp == _lastDown) && (currentDown != _lastDown) && (currentUp != _lastUp) && (currentDown != _lastUp))
         {
             print("Place At Right");
 
             _matchWith = MATCH.Up;
         }
-        else if ((min != _lastDown) && (max == _lastDown) && (min != _lastUp) && (max != _lastUp))
+        else if ((currentUp != _lastDown) && (currentDown == _lastDown) && (currentUp != _lastUp) && (currentDown != _lastUp))
         {
             print("Place At Right");
 
             _matchWith = MATCH.Down;
         }
-        else if ((min != _lastDown) && (max != _lastDown) && (min != _lastUp) && (max == _lastUp))
+        else if ((currentUp != _lastDown) && (currentDown != _lastDown) && (currentUp != _lastUp) && (currentDown == _lastUp))
         {
             print("Place anywhere");
 
             _matchWith = MATCH.Down;
         }
-        else if ((min != _lastDown) && (max != _lastDown) && (min == _lastUp) && (max != _lastUp))
+        else if ((currentUp != _lastDown) && (currentDown != _lastDown) && (currentUp == _lastUp) && (currentDown != _lastUp))
         {
 
             print("Inverse it");
             _matchWith = MATCH.Up;
             print("Place anywhere");
         }
-        else if (((min == _lastDown) && (min != _lastUp)) && ((max == _lastUp) && (max != _lastDown)))
+        else if (((currentUp == _lastDown) && (currentUp != _lastUp)) && ((currentDown == _lastUp) && (currentDown != _lastDown)))
         {
             print("Check Error");
             _matchWith = MATCH.Middle;
             midCount = 1;
         }
-        else if (((min == _lastUp) && (min != _lastDown)) && ((max == _lastDown) && (max != _lastUp)))
+        else if (((currentUp == _lastUp) && (currentUp != _lastDown)) && ((currentDown == _lastDown) && (currentDown != _lastUp)))
         {
             print("Check Error 2");
             _matchWith = MATCH.Middle;
@@ -1033,18 +1033,18 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
         PhotonView view = GetComponent<PhotonView>();
 
-        for (int i1 = 0; i1 < 7; i1++)
+        for (int i = 0; i < 7; i++)
         {
-            playerB[i1].transform.parent = opponentPoses.transform;
+            playerB[i].transform.parent = opponentPoses.transform;
 
-            playerA[i1].transform.parent = PlayerMe.transform;
+            playerA[i].transform.parent = PlayerMe.transform;
 
-            ShowOpponentPoses(playerB[i1]);
+            ShowOpponentPoses(playerB[i]);
             if (PhotonNetwork.isMasterClient)
             {
-                MasterPoses(playerA[i1]);
-                view.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i1].name);
-                view.RPC("MyPosesRecieved", PhotonTargets.OthersBuffered, playerB[i1].name);
+                MasterPoses(playerA[i]);
+                view.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i].name);
+                view.RPC("MyPosesRecieved", PhotonTargets.OthersBuffered, playerB[i].name);
             }
         }
         view.RPC("PassingTurn", PhotonTargets.AllBuffered);
@@ -1078,7 +1078,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
     }
     public void DistributeTwo()
     {
-        int max1 = -1;
+        int highestDouble = -1;
         int _turn = -1;
         int placement = -1;
         for (int i = 0; i < 7; i++)
@@ -1089,17 +1089,17 @@ public class DistributeSpaces : Photon.MonoBehaviour
         }
         for (int i = 0; i < 7; i++)
         {
-            if (((int)playerA[i].GetComponent<PoseRankScript>().LeftRank == (int)playerA[i].GetComponent<PoseRankScript>().RightRank) && (max1 < (int)playerA[i].GetComponent<PoseRankScript>().LeftRank))
+            if (((int)playerA[i].GetComponent<PoseRankScript>().LeftRank == (int)playerA[i].GetComponent<PoseRankScript>().RightRank) && (highestDouble < (int)playerA[i].GetComponent<PoseRankScript>().LeftRank))
             {
-                max1 = (int)playerA[i].GetComponent<PoseRankScript>().LeftRank;
+                highestDouble = (int)playerA[i].GetComponent<PoseRankScript>().LeftRank;
                 _turn = 0;
                 placement = i;
                 _lastUp = (int)playerA[i].GetComponent<PoseRankScript>().LeftRank;
                 _lastDown = (int)playerA[i].GetComponent<PoseRankScript>().RightRank;
             }
-            if (((int)playerB[i].GetComponent<PoseRankScript>().LeftRank == (int)playerB[i].GetComponent<PoseRankScript>().RightRank) && (max1 < (int)playerB[i].GetComponent<PoseRankScript>().LeftRank))
+            if (((int)playerB[i].GetComponent<PoseRankScript>().LeftRank == (int)playerB[i].GetComponent<PoseRankScript>().RightRank) && (highestDouble < (int)playerB[i].GetComponent<PoseRankScript>().LeftRank))
             {
-                max1 = (int)playerB[i].GetComponent<PoseRankScript>().LeftRank;
+                highestDouble = (int)playerB[i].GetComponent<PoseRankScript>().LeftRank;
                 _turn = 1;
                 placement = i;
                 _lastUp = (int)playerB[i].GetComponent<PoseRankScript>().LeftRank;
@@ -1108,7 +1108,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
         }
 
         print("Placement" + placement);
-        if (max1 == -1)
+        if (highestDouble == -1)
         {
             playerA.Clear();
             playerB.Clear();
@@ -1150,7 +1150,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
         GameObject go = null;
 
-        go = arrayList[random] as GameObject;
+        go = arrayList[random];
         arrayList.RemoveAt(random);
         return go;
     }
@@ -1974,9 +1974,9 @@ public class DistributeSpaces : Photon.MonoBehaviour
         selected = false;
         myWin = playerA.Count;
         opponentNumber(myWin, myID);
-        for (int outer = 0; outer < playerA.Count; outer++)
+        for (int i = 0; i < playerA.Count; i++)
         {
-            playerA[outer].GetComponent<BoxCollider>().enabled = true;
+            playerA[i].GetComponent<BoxCollider>().enabled = true;
         }
         for (int j = 0; j < playerA.Count; j++)
         {
@@ -1999,10 +1999,10 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
         if (opponentTimer.fillAmount >= 0.6f)
         {
-            for (int outer = 0; outer < playerA.Count; outer++)
+            for (int i = 0; i < playerA.Count; i++)
             {
-                playerA[outer].GetComponent<BoxCollider>().enabled = false;
-                MakeItNormalPose(playerA[outer]);
+                playerA[i].GetComponent<BoxCollider>().enabled = false;
+                MakeItNormalPose(playerA[i]);
             }
             for (int j = 0; j < playerB.Count; j++)
             {
@@ -2036,8 +2036,8 @@ public class DistributeSpaces : Photon.MonoBehaviour
         Transform Tile = _places.transform.FindChild(tileNumber);
         Tile.gameObject.tag = "filled";
         Tile.GetComponent<BoxCollider>().enabled = false;
-        int hh = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
-        int ll = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
+        int currentUp = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
+        int currentDown = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
 
         if (PhotonNetwork.isMasterClient)
         {
@@ -2055,17 +2055,17 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
     public void MoveOpponentPoses()
     {
-        foreach (GameObject check in domimoPlaces.place.arrayList)
+        foreach (GameObject place in domimoPlaces.place.arrayList)
         {
-            if (check.activeSelf)
+            if (place.activeSelf)
             {                
-                if (int.Parse(check.name) % 2 == 0)
+                if (int.Parse(place.name) % 2 == 0)
                 {
-                    activeLeft = check;
+                    activeLeft = place;
                 }
-                else if (int.Parse(check.name) % 2 == 1)
+                else if (int.Parse(place.name) % 2 == 1)
                 {
-                    activeRight = check;
+                    activeRight = place;
                 }
             }
         }
@@ -2117,13 +2117,13 @@ public class DistributeSpaces : Photon.MonoBehaviour
 
     public void RotatePoses()
     {
-        int x = 1;
+        int rotateMultiple = 1;
         if (side == "left")
         {
             if (_leftSide >= 5 && _leftSide < 7)
-                x = -2;
+                rotateMultiple = -2;
             else
-                x = 1;
+                rotateMultiple = 1;
 
             if (UsedPosed.transform.childCount != 0)
             {
@@ -2171,7 +2171,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     else
                     {
-                        Indicate[selectPose].transform.rotation = Quaternion.Euler(0, 0, -90 * x);
+                        Indicate[selectPose].transform.rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                     }
                 }
                 _lastUp = currentDown;
@@ -2180,9 +2180,9 @@ public class DistributeSpaces : Photon.MonoBehaviour
         else if (side == "right")
         {
             if (_rightSide >= 5 && _rightSide < 7)
-                x = 2;
+                rotateMultiple = 2;
             else
-                x = 1;
+                rotateMultiple = 1;
 
             if (UsedPosed.transform.childCount != 0)
             {
@@ -2207,7 +2207,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     else
                     {
-                        Indicate[selectPose].transform.rotation = Quaternion.Euler(0, 0, -90 * x);
+                        Indicate[selectPose].transform.rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                     }
                 }
                 _lastDown = currentUp;
@@ -2230,7 +2230,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
                     }
                     else
                     {
-                        Indicate[selectPose].transform.rotation = Quaternion.Euler(0, 0, 90 * x);
+                        Indicate[selectPose].transform.rotation = Quaternion.Euler(0, 0, 90 * rotateMultiple);
                     }
                 }
                 _lastDown = currentDown;
@@ -2338,9 +2338,9 @@ public class DistributeSpaces : Photon.MonoBehaviour
     {
         if (usedPoses.Count != 0)
         {
-            foreach (GameObject sp in usedPoses)
+            foreach (GameObject pose in usedPoses)
             {
-                sp.GetComponent<SpriteRenderer>().color = Color.white;
+                pose.GetComponent<SpriteRenderer>().color = Color.white;
             }
         }
     }

@@ -287,18 +287,18 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   }
   void GetName()
   {
-    string url2 = "http://api.example/dominosAPI/get_user_profile.php?";
-    WWWForm send2 = new WWWForm();
+    string url = "http://api.example/dominosAPI/get_user_profile.php?";
+    WWWForm form = new WWWForm();
     if (!PhotonNetwork.isMasterClient)
     {
-      send2.AddField("fbid", PlayerPrefs.GetString("FB_id"));
+      form.AddField("fbid", PlayerPrefs.GetString("FB_id"));
     }
     else
     {
-      send2.AddField("fbid", PlayerPrefs.GetString("SentID"));
+      form.AddField("fbid", PlayerPrefs.GetString("SentID"));
     }
-    WWW download2 = new WWW(url2, send2);
-    StartCoroutine(GetNameResponse(download2));
+    WWW download = new WWW(url, form);
+    StartCoroutine(GetNameResponse(download));
   }
   IEnumerator GetNameResponse(WWW downlaod)
   {
@@ -318,9 +318,9 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
       Debug.Log(data.GetString("name"));
 
 
-      string senderFBID = request.GetString("name");
+      string senderName = request.GetString("name");
 
-      print("Opponent Name: " + senderFBID);
+      print("Opponent Name: " + senderName);
     }
   }
 
@@ -628,7 +628,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   //POSE PLACED-------CLICKED
   public void PlaceHereClicked(GameObject go)
   {
-    int i = 1;
+    int rotateMultiple = 1;
     
     Quaternion _rotation = Quaternion.Euler(0f, 0f, 0f);
     int _up = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
@@ -660,12 +660,12 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
       print("Left side " + _leftSide);
       // _leftSide counts tiles on the left arm and drives the layout. Counts 5–6 and 16–17 are one
       // straight run, 7–15 another, and the remaining counts a third; each gets its own rotation.
-      // The value i = -2 flips the -90° fallback to 180° for those counts.
+      // The value rotateMultiple = -2 flips the -90° fallback to 180° for those counts.
       if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17)
       {
-        i = -2;
+        rotateMultiple = -2;
       }
-      else i = 1;
+      else rotateMultiple = 1;
       //  DOWN SIDE DOWN
       if (_matchWith == MATCH.Down)
       {
@@ -741,7 +741,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
             }
             else
             {
-              _rotation = Quaternion.Euler(0f, 0f, -90 * i);
+              _rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
             }
             print("The match Up middle");
           }
@@ -792,7 +792,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
           }
           else
           {
-            _rotation = Quaternion.Euler(0f, 0f, -90 * i);
+            _rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
           }
           print("The match Up middle");
         }
@@ -834,13 +834,13 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
         _rightSide += 1;
       }
 
-      // This mirrors the left arm but uses i = 2, so the fallback becomes -180° or 180° on the
+      // This mirrors the left arm but uses rotateMultiple = 2, so the fallback becomes -180° or 180° on the
       // right-hand runs.
       if ((_rightSide >= 5 && _rightSide < 7) || _rightSide == 16 || _rightSide == 17)
       {
-        i = 2;
+        rotateMultiple = 2;
       }
-      else i = 1;
+      else rotateMultiple = 1;
       //  DOWN SIDE DOWN
       if (_matchWith == MATCH.Down)
       {
@@ -860,7 +860,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
           }
           else
           {
-            _rotation = Quaternion.Euler(0f, 0f, -90 * i);
+            _rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
           }
           print("The down middle");
         }
@@ -887,7 +887,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
             }
             else
             {
-              _rotation = Quaternion.Euler(0f, 0f, 90 * i);
+              _rotation = Quaternion.Euler(0f, 0f, 90 * rotateMultiple);
             }
             print("The match Up middle");
           }
@@ -911,7 +911,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
             }
             else
             {
-              _rotation = Quaternion.Euler(0f, 0f, -90 * i);
+              _rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
             }
             print("The down middle");
           }
@@ -935,7 +935,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
             }
             else
             {
-              _rotation = Quaternion.Euler(0f, 0f, -90 * i);
+              _rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
             }
             print("The down middle");
           }
@@ -961,7 +961,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
           }
           else
           {
-            _rotation = Quaternion.Euler(0f, 0f, 90 * i);
+            _rotation = Quaternion.Euler(0f, 0f, 90 * rotateMultiple);
           }
           print("The match Up middle");
         }
@@ -1196,10 +1196,10 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   {
     for (int i = 0; i < 7; i++)
     {
-      GameObject settlestuff = GetCard();
-      playerA.Add(settlestuff);
-      GameObject Addonstufflol = GetCard();
-      playerB.Add(Addonstufflol);
+      GameObject myPose = GetCard();
+      playerA.Add(myPose);
+      GameObject opponentPose = GetCard();
+      playerB.Add(opponentPose);
     }
     PhotonView Photonview = GetComponent<PhotonView>();
     for (int i = 0; i < 7; i++)
@@ -1256,10 +1256,10 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
     int placement = -1;
     for (int i = 0; i < 7; i++)
     {
-      GameObject settlestuff = GetCard();
-      playerA.Add(settlestuff);
-      GameObject Addonstufflol = GetCard();
-      playerB.Add(Addonstufflol);
+      GameObject myPose = GetCard();
+      playerA.Add(myPose);
+      GameObject opponentPose = GetCard();
+      playerB.Add(opponentPose);
     }
     for (int i = 0; i < 7; i++)
     {
@@ -1880,18 +1880,18 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
     // before its Start: the view and the deck are taken here then.
     Photonview = GetComponent<PhotonView>();
     if (allPoses == null) StartGame();
-    int num;
+    int index;
     // The name is the child index of the tile in the deck, so it must parse and fall inside
     // arrayList. Anything else is ignored.
-    if (!int.TryParse(name, out num) || num < 0 || num >= arrayList.Count)
+    if (!int.TryParse(name, out index) || index < 0 || index >= arrayList.Count)
     {
       return;
     }
     // This client's arrayList still holds every tile in deck order, because only the master deals.
     // That makes the index valid as long as both sides loaded the same prefab.
-    arrayList[num].transform.parent = opponentPoses.transform;
-    GameObject pose = arrayList[num].gameObject;
-    playerB.Add(arrayList[num]);
+    arrayList[index].transform.parent = opponentPoses.transform;
+    GameObject pose = arrayList[index].gameObject;
+    playerB.Add(arrayList[index]);
     pose.transform.localScale = new Vector3(40, 40, 40);
     pose.transform.localPosition = new Vector2(-220 + counter * 30, 220);
       oppoPosesSprite.Add(pose.GetComponent<SpriteRenderer>().sprite);
@@ -1912,15 +1912,15 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   [RPC]
   void MyPosesRecieved(string name)
   {
-    int num;
-    if (!int.TryParse(name, out num) || num < 0 || num >= arrayList.Count)
+    int index;
+    if (!int.TryParse(name, out index) || index < 0 || index >= arrayList.Count)
     {
       return;
     }
-    arrayList[num].transform.parent = PlayerMe.transform;
-    playerA.Add(arrayList[num]);
-    arrayList[num].transform.localScale = new Vector3(50, 50, 50);
-    arrayList[num].transform.localPosition = new Vector2(-180 + counter * 40, -190);
+    arrayList[index].transform.parent = PlayerMe.transform;
+    playerA.Add(arrayList[index]);
+    arrayList[index].transform.localScale = new Vector3(50, 50, 50);
+    arrayList[index].transform.localPosition = new Vector2(-180 + counter * 40, -190);
     counter++;
   }
   [RPC]
@@ -2306,7 +2306,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
   }
   public void RotatePoses()
   {
-    int i = 1;
+    int rotateMultiple = 1;
     if (side == "left")
     {
         // The arm counter only goes up after the first tile, so the opening tile doesn't shift the
@@ -2317,9 +2317,9 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
         }
       if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17)
       {
-        i = -2;
+        rotateMultiple = -2;
       }
-      else i = 1;
+      else rotateMultiple = 1;
       //  DOWN SIDE DOWN
       if (_matchWith == MATCH.Down)
       {
@@ -2363,7 +2363,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
           }
           else
           {
-            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * i);
+            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
           }
         }
         _lastUp = currentDown;
@@ -2377,9 +2377,9 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
         }
       if ((_rightSide >= 5 && _rightSide < 7) || _rightSide == 16 || _rightSide == 17)
       {
-        i = 2;
+        rotateMultiple = 2;
       }
-      else i = 1;
+      else rotateMultiple = 1;
       //  DOWN SIDE DOWN
       if (_matchWith == MATCH.Down)
       {
@@ -2399,7 +2399,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
           }
           else
           {
-            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * i);
+            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
           }
         }
         _lastDown = currentUp;
@@ -2423,7 +2423,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
           }
           else
           {
-            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * i);
+            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * rotateMultiple);
           }
         }
         _lastDown = currentDown;
