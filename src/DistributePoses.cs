@@ -552,7 +552,7 @@ public class DistributePoses : Photon.MonoBehaviour
 
     public void PlaceHereClicked(GameObject go)
     {
-        int rotmultiple = 1;
+        int rotateMultiple = 1;
         Quaternion startRot = Quaternion.Euler(0f,0f,0f);
         int currentUp = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
         int currentDown = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
@@ -597,11 +597,11 @@ public class DistributePoses : Photon.MonoBehaviour
             print("Left side " + _leftSide);
             if(_leftSide >= 5 && _leftSide < 7)
             {
-                rotmultiple = -2;
+                rotateMultiple = -2;
             }
             else
             {
-                rotmultiple = 1;
+                rotateMultiple = 1;
             }
 
             if (_matchWith == MATCH.Down)
@@ -677,7 +677,7 @@ public class DistributePoses : Photon.MonoBehaviour
                         }
                         else
                         {
-                            startRot = Quaternion.Euler(0f, 0f, -90f*rotmultiple);
+                            startRot = Quaternion.Euler(0f, 0f, -90f*rotateMultiple);
                         }
                         print("The match Up middle");
                         leftRotation = "h";
@@ -731,7 +731,7 @@ public class DistributePoses : Photon.MonoBehaviour
                     }
                     else
                     {
-                        startRot = Quaternion.Euler(0f, 0f, -90f*rotmultiple);
+                        startRot = Quaternion.Euler(0f, 0f, -90f*rotateMultiple);
                     }
                     print("The match Up middle");
                     leftRotation = "h";
@@ -776,11 +776,11 @@ public class DistributePoses : Photon.MonoBehaviour
             }
             if (_rightSide >= 5 && _rightSide < 7)
             {
-                rotmultiple = 2;
+                rotateMultiple = 2;
             }
             else
             {
-                rotmultiple = 1;
+                rotateMultiple = 1;
             }
             if (_matchWith == MATCH.Down)
             {
@@ -801,7 +801,7 @@ public class DistributePoses : Photon.MonoBehaviour
                     }
                     else
                     {
-                        startRot = Quaternion.Euler(0f, 0f, -90f*rotmultiple);
+                        startRot = Quaternion.Euler(0f, 0f, -90f*rotateMultiple);
                     }
                     print("The down middle");
                     rightRotation = "h";
@@ -829,7 +829,7 @@ public class DistributePoses : Photon.MonoBehaviour
                         }
                         else
                         {
-                            startRot = Quaternion.Euler(0f, 0f, 90f*rotmultiple);
+                            startRot = Quaternion.Euler(0f, 0f, 90f*rotateMultiple);
                         }
                         print("The match Up middle");
                         rightRotation = "h";
@@ -855,7 +855,7 @@ public class DistributePoses : Photon.MonoBehaviour
                         }
                         else
                         {
-                            startRot = Quaternion.Euler(0f, 0f, -90f*rotmultiple);
+                            startRot = Quaternion.Euler(0f, 0f, -90f*rotateMultiple);
                         }
                         print("The down middle");
                         rightRotation = "h";
@@ -881,7 +881,7 @@ public class DistributePoses : Photon.MonoBehaviour
                         }
                         else
                         {
-                            startRot = Quaternion.Euler(0f, 0f, -90f * rotmultiple);
+                            startRot = Quaternion.Euler(0f, 0f, -90f * rotateMultiple);
                         }
                         print("The down middle");
                         rightRotation = "h";
@@ -909,7 +909,7 @@ public class DistributePoses : Photon.MonoBehaviour
                     }
                     else
                     {
-                        startRot = Quaternion.Euler(0f, 0f, 90f * rotmultiple);
+                        startRot = Quaternion.Euler(0f, 0f, 90f * rotateMultiple);
                     }
                     print("The match Up middle");
                     rightRotation = "h";

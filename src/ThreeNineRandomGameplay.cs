@@ -537,7 +537,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     /// </summary>
     public void PlaceHereClicked(GameObject go)
     {
-        int rotationFactor = 1;
+        int rotateMultiple = 1;
         Quaternion _rotation = Quaternion.Euler(0f, 0f, 0f);
         int _valueUp = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
         int _valueDown = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
@@ -570,11 +570,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                     // the other way.
                     if ((_leftSide >= 5 && _leftSide < 7) ||_leftSide == 16 ||_leftSide == 17)
                     {
-                        rotationFactor = -2;
+                        rotateMultiple = -2;
                     }
                     else
                     {
-                        rotationFactor = 1;
+                        rotateMultiple = 1;
                     }
 
 
@@ -650,10 +650,10 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                                 }
                                 else
                                 {
-                                    // rotationFactor is -2 only in the 5–6 and 16–17 range, and that range is
-                                    // taken by the branch above. Here rotationFactor is always 1, which gives
+                                    // rotateMultiple is -2 only in the 5–6 and 16–17 range, and that range is
+                                    // taken by the branch above. Here rotateMultiple is always 1, which gives
                                     // -90°.
-                                    _rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
+                                    _rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
                                 }
                                 print("The match Up middle");
                             }
@@ -704,7 +704,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                             }
                             else
                             {
-                                _rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
+                                _rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
                             }
                             print("The match Up middle");
                         }
@@ -734,11 +734,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
 
                     if ((_rightSide >= 5 && _rightSide < 7) || _rightSide == 16 || _rightSide == 17)
                     {
-                        rotationFactor = 2;
+                        rotateMultiple = 2;
                     }
                     else
                     {
-                        rotationFactor = 1;
+                        rotateMultiple = 1;
                     }
 
                     if (_matchWith == MATCH.Down)
@@ -759,7 +759,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                             }
                             else
                             {
-                                _rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
+                                _rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
                             }
                             print("The down middle");
                         }
@@ -786,7 +786,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                                 }
                                 else
                                 {
-                                    _rotation = Quaternion.Euler(0f, 0f, 90 * rotationFactor);
+                                    _rotation = Quaternion.Euler(0f, 0f, 90 * rotateMultiple);
                                 }
                                 print("The match Up middle");
                             }
@@ -810,7 +810,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                                 }
                                 else
                                 {
-                                    _rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
+                                    _rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
                                 }
                                 print("The down middle");
                             }
@@ -834,7 +834,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                                 }
                                 else
                                 {
-                                    _rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
+                                    _rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
                                 }
                                 print("The down middle");
                             }
@@ -859,7 +859,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                             }
                             else
                             {
-                                _rotation = Quaternion.Euler(0f, 0f, 90 * rotationFactor);
+                                _rotation = Quaternion.Euler(0f, 0f, 90 * rotateMultiple);
                             }
                             print("The match Up middle");
                         }
@@ -3762,7 +3762,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     [RPC]
     public void RotatePoses()
     {
-        int rotationFactor = 1;
+        int rotateMultiple = 1;
         if (side == "left")
         {
             if (PhotonNetwork.offlineMode)
@@ -3774,11 +3774,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             }
             if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17)
             {
-                rotationFactor = -2;
+                rotateMultiple = -2;
             }
             else
             {
-                rotationFactor = 1;
+                rotateMultiple = 1;
             }
 
             if (_matchWith == MATCH.Down)
@@ -3822,7 +3822,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
                     }
                 }
                 _lastUp = currentDown;
@@ -3842,11 +3842,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             }
             if ((_rightSide >= 5 && _rightSide < 7) || _rightSide == 16 || _rightSide == 17)
             {
-                rotationFactor = 2;
+                rotateMultiple = 2;
             }
             else
             {
-                rotationFactor = 1;
+                rotateMultiple = 1;
             }
 
             if (_matchWith == MATCH.Down)
@@ -3867,7 +3867,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
                     }
                 }
 
@@ -3891,7 +3891,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * rotationFactor);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * rotateMultiple);
                     }
                 }
                 _lastDown = currentDown;
@@ -3906,16 +3906,16 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
     {
         if (PhotonNetwork.isMasterClient)
         {
-            int rotationFactor = 1;
+            int rotateMultiple = 1;
             if (side == "left")
             {
                 if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17)
                 {
-                    rotationFactor = -2;
+                    rotateMultiple = -2;
                 }
                 else
                 {
-                    rotationFactor = 1;
+                    rotateMultiple = 1;
                 }
 
                 if (_matchWith == MATCH.Down)
@@ -3959,7 +3959,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         }
                         else
                         {
-                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
+                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
                         }
                     }
                     _lastUp = currentDown;
@@ -3969,11 +3969,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             {
                 if ((_rightSide >= 5 && _rightSide < 7) && _rightSide == 16 && _rightSide == 17)
                 {
-                    rotationFactor = 2;
+                    rotateMultiple = 2;
                 }
                 else
                 {
-                    rotationFactor = 1;
+                    rotateMultiple = 1;
                 }
 
                 if (_matchWith == MATCH.Down)
@@ -3994,7 +3994,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         }
                         else
                         {
-                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
+                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
                         }
                     }
 
@@ -4018,7 +4018,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         }
                         else
                         {
-                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * rotationFactor);
+                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * rotateMultiple);
                         }
                     }
                     _lastDown = currentDown;
@@ -4027,16 +4027,16 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         }
         else
         {
-            int rotationFactor = 1;
+            int rotateMultiple = 1;
             if (side == "left")
             {
                 if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17)
                 {
-                    rotationFactor = -2;
+                    rotateMultiple = -2;
                 }
                 else
                 {
-                    rotationFactor = 1;
+                    rotateMultiple = 1;
                 }
 
                 if (_matchWith == MATCH.Up)
@@ -4080,7 +4080,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         }
                         else
                         {
-                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
+                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
                         }
                     }
                     _lastUp = currentUp;
@@ -4090,11 +4090,11 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
             {
                 if ((_rightSide >= 5 && _rightSide < 7) && _rightSide == 16 && _rightSide == 17)
                 {
-                    rotationFactor = 2;
+                    rotateMultiple = 2;
                 }
                 else
                 {
-                    rotationFactor = 1;
+                    rotateMultiple = 1;
                 }
 
                 if (_matchWith == MATCH.Up)
@@ -4115,7 +4115,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         }
                         else
                         {
-                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotationFactor);
+                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, -90 * rotateMultiple);
                         }
                     }
 
@@ -4139,7 +4139,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
                         }
                         else
                         {
-                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * rotationFactor);
+                            opponentCurrentPos.transform.rotation = Quaternion.Euler(0f, 0f, 90 * rotateMultiple);
                         }
                     }
                     _lastDown = currentUp;

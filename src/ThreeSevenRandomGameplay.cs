@@ -576,7 +576,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     public void PlaceHereClicked(GameObject go)
     {
         //Check if i have correct right and left trans
-        int rotationFactor = 1;
+        int rotateMultiple = 1;
         Quaternion _rotation = Quaternion.Euler(0, 0, 0);
 
         //Get the left and right matcher of the pose
@@ -610,15 +610,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
 
             //Enter the code if matched on up
             print("Left side " + _leftSide);
-            // Left-chain slot counts from 5 to 6 mark a corner where the chain turns. Here rotationFactor
+            // Left-chain slot counts from 5 to 6 mark a corner where the chain turns. Here rotateMultiple
             // flips the perpendicular rotation, giving -90 × -2 = 180. From 7 onwards, the chain
             // runs in the other direction.
             if (_leftSide >= 5 && _leftSide < 7)
             {
-                rotationFactor = -2;
+                rotateMultiple = -2;
             }
             else
-                rotationFactor = 1;
+                rotateMultiple = 1;
 
             if (_matchWith == MATCH.Down)
             {
@@ -686,7 +686,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                             _rotation = Quaternion.Euler(0, 0, 90);
 
                         else
-                            _rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
+                            _rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                         print("The match Up middle");
                     }
                     _lastUp = _rightposeRank;
@@ -731,7 +731,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                         _rotation = Quaternion.Euler(0, 0, 90);
 
                     else
-                        _rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
+                        _rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                     print("The match Up middle");
                 }
                 _lastUp = _rightposeRank;
@@ -765,14 +765,14 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             }
 
 
-            // On the right chain, rotationFactor is positive 2, so at the corner -90 × 2 gives the same -180
+            // On the right chain, rotateMultiple is positive 2, so at the corner -90 × 2 gives the same -180
             // turn on the opposite side.
             if (_rightSide >= 5 && _rightSide < 7)
             {
-                rotationFactor = 2;
+                rotateMultiple = 2;
             }
             else
-                rotationFactor = 1;
+                rotateMultiple = 1;
 
             if (_matchWith == MATCH.Down)
             {
@@ -789,7 +789,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                         _rotation = Quaternion.Euler(0, 0, 90);
 
                     else
-                        _rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
+                        _rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                     print("The down middle");
                 }
                 _lastDown = _leftposeRank;
@@ -811,7 +811,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                             _rotation = Quaternion.Euler(0, 0, -90);
 
                         else
-                            _rotation = Quaternion.Euler(0, 0, 90 * rotationFactor);
+                            _rotation = Quaternion.Euler(0, 0, 90 * rotateMultiple);
                         print("The match Up middle");
                     }
                     _lastDown = _rightposeRank;
@@ -831,7 +831,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                             _rotation = Quaternion.Euler(0, 0, 90);
 
                         else
-                            _rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
+                            _rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                         print("The down middle");
                     }
                     _lastDown = _leftposeRank;
@@ -851,7 +851,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                             _rotation = Quaternion.Euler(0, 0, 90);
 
                         else
-                            _rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
+                            _rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
                         print("The down middle");
                     }
                     _lastDown = _leftposeRank;
@@ -871,7 +871,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                         _rotation = Quaternion.Euler(0, 0, -90);
 
                     else
-                        _rotation = Quaternion.Euler(0, 0, 90 * rotationFactor);
+                        _rotation = Quaternion.Euler(0, 0, 90 * rotateMultiple);
                     print("The match Up middle");
                 }
                 _lastDown = _rightposeRank;
@@ -3799,15 +3799,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     [RPC]
     public void RotatePoses()
     {
-        int rotationFactor = 1;
+        int rotateMultiple = 1;
         if (side == "left")
         {
             if (_leftSide >= 5 && _leftSide < 7)
             {
-                rotationFactor = -2;
+                rotateMultiple = -2;
             }
             else
-                rotationFactor = 1;
+                rotateMultiple = 1;
 
             // In offline play, the first move does not count toward the side total, because the
             // board has no used tiles yet.
@@ -3845,7 +3845,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 else if (_leftSide >= 7)
                     opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90);
                 else
-                    opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
+                    opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
 
                 _lastUp = currentDown;
             }
@@ -3854,10 +3854,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         {
             if (_rightSide >= 5 && _rightSide < 7)
             {
-                rotationFactor = 2;
+                rotateMultiple = 2;
             }
             else
-                rotationFactor = 1;
+                rotateMultiple = 1;
 
             if (PhotonNetwork.offlineMode && UsedPosed.transform.childCount != 0)
             {
@@ -3877,7 +3877,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 else if (_rightSide >= 7)
                     opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90);
                 else
-                    opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
+                    opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
 
                 _lastDown = currentUp;
             }
@@ -3894,7 +3894,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                 else if (_rightSide >= 7)
                     opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90);
                 else
-                    opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90 * rotationFactor);
+                    opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90 * rotateMultiple);
 
                 _lastDown = currentDown;
             }
@@ -3905,15 +3905,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
     {
         if (PhotonNetwork.isMasterClient)
         {
-            int rotationFactor = 1;
+            int rotateMultiple = 1;
             if (side == "left")
             {
                 if (_leftSide >= 5 && _leftSide < 7)
                 {
-                    rotationFactor = -2;
+                    rotateMultiple = -2;
                 }
                 else
-                    rotationFactor = 1;
+                    rotateMultiple = 1;
 
                 if (_matchWith == MATCH.Down)
                 {
@@ -3945,7 +3945,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     else if (_leftSide >= 7)
                         opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90);
                     else
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
 
                     _lastUp = currentDown;
                 }
@@ -3954,10 +3954,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             {
                 if (_rightSide >= 5 && _rightSide < 7)
                 {
-                    rotationFactor = 2;
+                    rotateMultiple = 2;
                 }
                 else
-                    rotationFactor = 1;
+                    rotateMultiple = 1;
 
                 if (_matchWith == MATCH.Down)
                 {
@@ -3973,7 +3973,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     else if (_rightSide >= 7)
                         opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90);
                     else
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
 
                     _lastDown = currentUp;
                 }
@@ -3990,7 +3990,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     else if (_rightSide >= 7)
                         opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90);
                     else
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90 * rotationFactor);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90 * rotateMultiple);
 
                     _lastDown = currentDown;
                 }
@@ -3998,15 +3998,15 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         }
         else
         {
-            int rotationFactor = 1;
+            int rotateMultiple = 1;
             if (side == "left")
             {
                 if (_leftSide >= 5 && _leftSide < 7)
                 {
-                    rotationFactor = -2;
+                    rotateMultiple = -2;
                 }
                 else
-                    rotationFactor = 1;
+                    rotateMultiple = 1;
                 if (_matchWith == MATCH.Up)
                 {
                     if ((currentUp == currentDown) && (_leftSide != 4 && _leftSide != 7 && _leftSide != 15))
@@ -4037,7 +4037,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     else if (_leftSide >= 7)
                         opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90);
                     else
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
 
                     _lastUp = currentUp;
                 }
@@ -4046,10 +4046,10 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
             {
                 if (_rightSide >= 5 && _rightSide < 7)
                 {
-                    rotationFactor = 2;
+                    rotateMultiple = 2;
                 }
                 else
-                    rotationFactor = 1;
+                    rotateMultiple = 1;
                 if (_matchWith == MATCH.Up)
                 {
                     if ((currentUp == currentDown) && (_rightSide != 4 && _rightSide != 7 && _rightSide != 15))
@@ -4064,7 +4064,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     else if (_rightSide >= 7)
                         opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90);
                     else
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotationFactor);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90 * rotateMultiple);
 
                     _lastDown = currentDown;
                 }
@@ -4081,7 +4081,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
                     else if (_rightSide >= 7)
                         opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, -90);
                     else
-                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90 * rotationFactor);
+                        opponentCurrentPos.transform.rotation = Quaternion.Euler(0, 0, 90 * rotateMultiple);
 
                     _lastDown = currentUp;
                 }
