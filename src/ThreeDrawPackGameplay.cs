@@ -2467,24 +2467,24 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	}
 
 	[RPC]
-	void opponentNumber(int tilesLeft , int id)
+	void opponentNumber(int no , int id)
 	{
 
 		if (myID == id) {
 
-						myWin = tilesLeft;
+						myWin = no;
 				}
 
 		else if(oppoID1 == id)
 		{
 			
-			opponentWin1 = tilesLeft;
+			opponentWin1 = no;
 		}
 		
 		else if(oppoID2 == id)
 		{
 			
-			opponentWin2 = tilesLeft;
+			opponentWin2 = no;
 		}
 	}
 	[RPC]
