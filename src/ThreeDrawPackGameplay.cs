@@ -3210,7 +3210,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		try
 		{
 			
-			int _counter = 0;
+			int spriteIndex = 0;
 			
 			Testinglabel.text = "Opponent B turn";
 			
@@ -3226,11 +3226,11 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					// _poseCounterForOpponent1 is the child's position among the hidden tiles. It
 					// indexes oppoPosesSprite1, which stores each tile's real face in the same
 					// order so the face can be shown when the tile is played.
-					_counter = _poseCounterForOpponent1;
+					spriteIndex = _poseCounterForOpponent1;
 					
-					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
 					
-					oppoPosesSprite1.RemoveAt(_counter);
+					oppoPosesSprite1.RemoveAt(spriteIndex);
 					
 					
 					
@@ -3287,7 +3287,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		try
 		{
 			
-			int _counter = 0;
+			int spriteIndex = 0;
 			
 			Testinglabel.text = "Opponent C turn";
 			
@@ -3300,15 +3300,15 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				if(child.name == pose.name)
 				{
 					
-					_counter = _poseCounterForOpponent2;
+					spriteIndex = _poseCounterForOpponent2;
 					
 					
-					UnityEngine.Debug.Log("This is the value" + _counter);
+					UnityEngine.Debug.Log("This is the value" + spriteIndex);
 					
-					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
 					
 					
-					oppoPosesSprite2.RemoveAt(_counter);
+					oppoPosesSprite2.RemoveAt(spriteIndex);
 					
 					
 					
@@ -6497,7 +6497,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			opponentused1 = true;
 			
 			
-			int _counter = 0;
+			int spriteIndex = 0;
 			
 			_poseCounterForOpponent1 = 0;
 			
@@ -6530,13 +6530,13 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				if(child.name == pose.name)
 				{
 					
-					_counter = _poseCounterForOpponent1;
+					spriteIndex = _poseCounterForOpponent1;
 					
-					UnityEngine.Debug.Log("This is the value" + _counter);
+					UnityEngine.Debug.Log("This is the value" + spriteIndex);
 					
-					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
 					
-					oppoPosesSprite1.RemoveAt(_counter);
+					oppoPosesSprite1.RemoveAt(spriteIndex);
 					
 					
 					
@@ -6569,7 +6569,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			opponentpassing1 = 0;
 			
 			opponentused1 = true;
-			int _counter = 0;
+			int spriteIndex = 0;
 			
 			_poseCounterForOpponent1 = 0;
 			
@@ -6599,14 +6599,14 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				if(child.name == pose.name)
 				{
-					_counter = _poseCounterForOpponent1;
+					spriteIndex = _poseCounterForOpponent1;
 
-					UnityEngine.Debug.Log("This is the value of PoseSprite: " + _counter);
+					UnityEngine.Debug.Log("This is the value of PoseSprite: " + spriteIndex);
 
 					
-					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
 
-					oppoPosesSprite1.RemoveAt(_counter);
+					oppoPosesSprite1.RemoveAt(spriteIndex);
 					
 				}
 				
@@ -6651,7 +6651,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			
 			
 			
-			int _counter = 0;
+			int spriteIndex = 0;
 			
 			_poseCounterForOpponent2 = 0;
 			
@@ -6683,13 +6683,13 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				if(child.name == pose.name)
 				{
 					
-					_counter = _poseCounterForOpponent2;
+					spriteIndex = _poseCounterForOpponent2;
 					
-					UnityEngine.Debug.Log("This is the value" + _counter);
+					UnityEngine.Debug.Log("This is the value" + spriteIndex);
 					
-					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
 					
-					oppoPosesSprite2.RemoveAt(_counter);
+					oppoPosesSprite2.RemoveAt(spriteIndex);
 					
 					
 					
@@ -6725,7 +6725,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			opponentpassing2 = 0;
 			
 			opponentused2 = true;
-			int _counter = 0;
+			int spriteIndex = 0;
 			
 			_poseCounterForOpponent2 = 0;
 			
@@ -6753,15 +6753,15 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				if(child.name == pose.name)
 				{
 					
-					_counter = _poseCounterForOpponent2;
+					spriteIndex = _poseCounterForOpponent2;
 
-					UnityEngine.Debug.Log("This is the value PoseSprite: " + _counter);
+					UnityEngine.Debug.Log("This is the value PoseSprite: " + spriteIndex);
 
 					
 					
-					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[_counter];
+					pose.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
 					
-					oppoPosesSprite2.RemoveAt(_counter);
+					oppoPosesSprite2.RemoveAt(spriteIndex);
 					
 					
 					
