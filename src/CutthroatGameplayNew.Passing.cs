@@ -12,7 +12,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour
         // Tiles run in a horizontal row at y = 220, 30 units apart, starting at x = -160. For
         // example, counter 3 gives x = -70. counter is read here but never advanced, so the
         // spacing depends on whatever code advances it.
-        pose2.transform.localPosition = new UnityEngine.Vector2((float)(-160 + this.counter * 30), 220f);
+        pose2.transform.localPosition = new UnityEngine.Vector2(-160 + this.counter * 30, 220f);
         // The real face is saved before it is replaced, so the list keeps the tile's true sprite
         // for a later reveal. If this line ran after the swap below, the list would hold only the
         // back sprite.
@@ -41,7 +41,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour
         pose3.transform.rotation = Quaternion.Euler(0f, 0f, -90f);
         // Tiles stack in a column at x = -360, 30 units apart, starting at y = -100. For example,
         // counter 2 gives y = -40.
-        pose3.transform.localPosition = new UnityEngine.Vector2((float)-360, (float)(-100 + this.counter * 30));
+        pose3.transform.localPosition = new UnityEngine.Vector2(-360, -100 + this.counter * 30);
         // As for seat 2, the true face is stored before the back sprite covers it, so the store
         // must stay ahead of the swap.
         this.oppoPosesSprite3.Add(pose3.GetComponent<SpriteRenderer>().sprite);
@@ -61,10 +61,10 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour
         // The local hand lies under PlayerMe at scale 60 with a step of 50, larger than the
         // opponents' 40 and 30.
         pose.transform.parent = this.PlayerMe.transform;
-        pose.transform.localScale = new UnityEngine.Vector3((float)60, (float)60, (float)60);
+        pose.transform.localScale = new UnityEngine.Vector3(60, 60, 60);
         // The x position is -180 + counter * 50. For example, counters 0 to 6 give x = -180 up to
         // 120, all at y = -190.
-        pose.transform.localPosition = new UnityEngine.Vector2((float)(-180 + this.counter * 50), (float)(-190));
+        pose.transform.localPosition = new UnityEngine.Vector2(-180 + this.counter * 50, -190);
         // counter is advanced only after the tile is placed, so the first tile sits at counter's
         // current value. The opponent layouts read the same counter.
         this.counter++;
