@@ -1975,26 +1975,26 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		distributeNext = false;
 		// Destroying every tile under the hands and the board is needed before NewRound
 		// instantiates a fresh tile set. Otherwise old children would remain beside the new ones.
-		foreach(Transform child in PlayerMe.transform){
-			Destroy(child.gameObject);
+		foreach(Transform tile in PlayerMe.transform){
+			Destroy(tile.gameObject);
 		}	
-		foreach(Transform child1 in opponentPoses1.transform){
-			Destroy(child1.gameObject);
+		foreach(Transform tile in opponentPoses1.transform){
+			Destroy(tile.gameObject);
 		}
-		foreach(Transform child2 in opponentPoses2.transform){
-			Destroy(child2.gameObject);
+		foreach(Transform tile in opponentPoses2.transform){
+			Destroy(tile.gameObject);
 		}
-		foreach(Transform child3 in opponentPoses3.transform){
-			Destroy(child3.gameObject);
+		foreach(Transform tile in opponentPoses3.transform){
+			Destroy(tile.gameObject);
 		}
-		foreach(Transform child4 in UsedPosed.transform){
-			Destroy(child4.gameObject);
+		foreach(Transform tile in UsedPosed.transform){
+			Destroy(tile.gameObject);
 		}		
 		// Board slots are retagged "empty" and hidden so the next round can reuse them.
-		foreach (Transform child in _places.transform) {
-			child.tag = "empty";
-			child.GetComponent<BoxCollider>().enabled = true;
-			child.gameObject.SetActive(false);
+		foreach (Transform slot in _places.transform) {
+			slot.tag = "empty";
+			slot.GetComponent<BoxCollider>().enabled = true;
+			slot.gameObject.SetActive(false);
 		}
 		passBtn.GetComponent<UISpriteAnimation>().enabled = false;
 		passBtn.GetComponent<BoxCollider>().enabled = false;

@@ -45,32 +45,32 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
         _rightSide = 0;
         distributeNext = false;
         
-        foreach (Transform child1 in PlayerMe.transform)
+        foreach (Transform tile in PlayerMe.transform)
         {
-            Destroy(child1.gameObject);
+            Destroy(tile.gameObject);
         }
-        foreach (Transform child2 in opponentPoses1.transform)
+        foreach (Transform tile in opponentPoses1.transform)
         {
-            Destroy(child2.gameObject);
+            Destroy(tile.gameObject);
         }
-        foreach (Transform child3 in opponentPoses2.transform)
+        foreach (Transform tile in opponentPoses2.transform)
         {
-            Destroy(child3.gameObject);
+            Destroy(tile.gameObject);
         }
-        foreach (Transform child4 in opponentPoses3.transform)
+        foreach (Transform tile in opponentPoses3.transform)
         {
-            Destroy(child4.gameObject);
+            Destroy(tile.gameObject);
         }
-        foreach (Transform child5 in UsedPosed.transform)
+        foreach (Transform tile in UsedPosed.transform)
         {
-            Destroy(child5.gameObject);
+            Destroy(tile.gameObject);
         }
 		// Board places are reset to the "empty" tag with their colliders on, then hidden.
 		// FilledPosition later looks them up by name and marks them "filled".
-		foreach (Transform child6 in _places.transform) {
-			child6.tag = "empty";
-            child6.GetComponent<BoxCollider>().enabled = true;
-			child6.gameObject.SetActive(false);
+		foreach (Transform slot in _places.transform) {
+			slot.tag = "empty";
+            slot.GetComponent<BoxCollider>().enabled = true;
+			slot.gameObject.SetActive(false);
 		}
         passBtn.GetComponent<UISpriteAnimation>().enabled = false;
         passBtn.GetComponent<BoxCollider>().enabled = false;
