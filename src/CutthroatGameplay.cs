@@ -1174,7 +1174,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			playerC.Add (GetCard());
 			playerD.Add (GetCard());
 		}
-		PhotonView obj = GetComponent <PhotonView>();
+		PhotonView view = GetComponent <PhotonView>();
 		for (int i = 0; i < 7; i++) {
 			playerA[i].transform.parent = PlayerMe.transform;
 			playerB[i].transform.parent = opponentPoses1.transform;
@@ -1185,17 +1185,17 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 				ShowOpponentPoses2(playerC[i]);	
 				ShowOpponentPoses3(playerD[i]);
 				MasterPoses(playerA[i]);
-				obj.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i].name, playerB[i].name, playerC[i].name, playerD[i].name);
+				view.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i].name, playerB[i].name, playerC[i].name, playerD[i].name);
 			}			
 		}
-		obj.RPC ("PassingTurn", PhotonTargets.AllBuffered);
+		view.RPC ("PassingTurn", PhotonTargets.AllBuffered);
 		// If the master won the last round, its whole hand is made playable for the opening move.
 		if (meWon && !oppoWon1 && !oppoWon2 && !oppoWon3) {
 			selectAll ();
 			oppoWon1 = false;
 			oppoWon2 = false;
 			meWon = true;
-			obj.RPC ("GameBreak",PhotonTargets.AllBuffered);
+			view.RPC ("GameBreak",PhotonTargets.AllBuffered);
 		}
 	}
 	[RPC]
@@ -1309,7 +1309,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			playerD.Clear();
 			DistributeTwo();
 		}else{
-			PhotonView obj = GetComponent <PhotonView>();
+			PhotonView view = GetComponent <PhotonView>();
 			for (int i = 0; i < 7; i++) {
 				playerA[i].transform.parent = PlayerMe.transform;
 				playerB[i].transform.parent = opponentPoses1.transform;
@@ -1319,15 +1319,15 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 				ShowOpponentPoses2(playerC[i]);	
 				ShowOpponentPoses3(playerD[i]);
 				MasterPoses(playerA[i]);
-				obj.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i].name, playerB[i].name, playerC[i].name, playerD[i].name);
+				view.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i].name, playerB[i].name, playerC[i].name, playerD[i].name);
 			}	// Passing id of which poses is going to be distribute first
 			// StartGameTurn must reach clients before PlayerTurns, because PlayerTurns compares
 			// _turnValue with each client's own seat.
-			obj.RPC("StartGameTurn", PhotonTargets.AllBuffered, _whosePose);
+			view.RPC("StartGameTurn", PhotonTargets.AllBuffered, _whosePose);
 			Testinglabel.text = "Whose Position" + _whosPlace;
 			// _placement is the index of the opening double inside its owner's hand. PlayerTurns
 			// lights only that tile for the opener.
-			obj.RPC("PlayerTurns", PhotonTargets.AllBuffered, _placement);
+			view.RPC("PlayerTurns", PhotonTargets.AllBuffered, _placement);
 		}
 	}
 	/// <summary>

@@ -723,7 +723,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 
         }
 
-        PhotonView Photonview2 = GetComponent<PhotonView>();
+        PhotonView view = GetComponent<PhotonView>();
         for (int i = 0; i < 7; i++)
         {
             playerA[i].transform.parent = PlayerMe.transform;
@@ -737,10 +737,10 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                 ShowOpponentPoses2(playerC[i]);
                 ShowOpponentPoses3(playerD[i]);
                 MasterPoses(playerA[i]);
-                Photonview2.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i].name, playerB[i].name, playerC[i].name, playerD[i].name);
+                view.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i].name, playerB[i].name, playerC[i].name, playerD[i].name);
             }
         }
-		Photonview2.RPC("PassingTurn", PhotonTargets.AllBuffered);
+		view.RPC("PassingTurn", PhotonTargets.AllBuffered);
         // If only this player won the last round, every tile in the local hand becomes playable
         // and a GameBreak is broadcast.
         if (meWon && !oppoWon1 && !oppoWon2 && !oppoWon3)
@@ -749,7 +749,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
             oppoWon1 = false;
             oppoWon2 = false;
             meWon = true;
-            Photonview2.RPC("GameBreak", PhotonTargets.AllBuffered);
+            view.RPC("GameBreak", PhotonTargets.AllBuffered);
 
 
         }
@@ -882,7 +882,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
         }
         else
         {
-            PhotonView Photonview2 = GetComponent<PhotonView>();
+            PhotonView view = GetComponent<PhotonView>();
             for (int i = 0; i < 7; i++)
             {
 
@@ -895,15 +895,15 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                 ShowOpponentPoses2(playerC[i]);
                 ShowOpponentPoses3(playerD[i]);
                 MasterPoses(playerA[i]);
-                Photonview2.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i].name, playerB[i].name, playerC[i].name, playerD[i].name);
+                view.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i].name, playerB[i].name, playerC[i].name, playerD[i].name);
             }
 
             // StartGameTurn tells every client which seat moves first, and PlayerTurns sends the
             // index of that player's double.
-            Photonview2.RPC("StartGameTurn", PhotonTargets.AllBuffered, (int)firstMove);
+            view.RPC("StartGameTurn", PhotonTargets.AllBuffered, (int)firstMove);
 
             Testinglabel.text = "Whose Position" + firstMove;
-            Photonview2.RPC("PlayerTurns", PhotonTargets.AllBuffered, findIndex);
+            view.RPC("PlayerTurns", PhotonTargets.AllBuffered, findIndex);
         }
     }
 
