@@ -734,65 +734,65 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 			// East keeps name2 and assigns the rest clockwise: name3 to opponent 1, name4 to
 			// opponent 2, name1 to opponent 3. This matches the mod-4 mapping used in
 			// FilledPosition.
-			int num = int.Parse(name2);
-			arrayList[num].transform.parent = PlayerMe.transform;
-			playerA.Add(arrayList[num]);
-            Debug.Log(arrayList[num]);
-            arrayList[num].transform.localScale = new Vector3(60f, 60f, 60f);
+			int myIndex = int.Parse(name2);
+			arrayList[myIndex].transform.parent = PlayerMe.transform;
+			playerA.Add(arrayList[myIndex]);
+            Debug.Log(arrayList[myIndex]);
+            arrayList[myIndex].transform.localScale = new Vector3(60f, 60f, 60f);
 			// oppoCount steps the hand layout once per round: 50 units for this client's tiles and
 			// 30 for opponents. For example, the third deal (oppoCount 2) puts this client's tile
 			// at x = -180 + 100 = -80.
-			arrayList[num].transform.localPosition = new Vector2(-180 + oppoCount * 50, -190);
+			arrayList[myIndex].transform.localPosition = new Vector2(-180 + oppoCount * 50, -190);
 			
-			int num1 = int.Parse(name3);
-			arrayList[num1].transform.parent = opponentPoses1.transform;
-			GameObject obj = arrayList[num1].gameObject;
-			playerB.Add(arrayList[num1]);
-			obj.transform.localScale = new Vector3(40f,40f,40f);
-			obj.transform.localRotation = Quaternion.Euler(0f,0f,90f);
-			obj.transform.localPosition = new Vector2(360,-100+oppoCount*30);
+			int oppoIndex1 = int.Parse(name3);
+			arrayList[oppoIndex1].transform.parent = opponentPoses1.transform;
+			GameObject oppoPose1 = arrayList[oppoIndex1].gameObject;
+			playerB.Add(arrayList[oppoIndex1]);
+			oppoPose1.transform.localScale = new Vector3(40f,40f,40f);
+			oppoPose1.transform.localRotation = Quaternion.Euler(0f,0f,90f);
+			oppoPose1.transform.localPosition = new Vector2(360,-100+oppoCount*30);
 			// The real sprite is saved before the face-down sprite replaces it. The save order
 			// follows the child order, which the DrawFromPlayer sibling-index lookup relies on.
-			oppoPosesSprite1.Add(obj.GetComponent<SpriteRenderer>().sprite);
+			oppoPosesSprite1.Add(oppoPose1.GetComponent<SpriteRenderer>().sprite);
             // A white back is used only in the "Facebook4Cut" scene with DominosColor set to 1;
             // every other case gets the black back.
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
-            int num2 = int.Parse(name4);
-			arrayList[num2].transform.parent = opponentPoses2.transform;
-			GameObject obj1 = arrayList[num2].gameObject;
-			playerC.Add(arrayList[num2]);
-			obj1.transform.localScale = new Vector3(40,40,40);
-			obj1.transform.localPosition = new Vector2(-150+oppoCount*30,220);
-			oppoPosesSprite2.Add(obj1.GetComponent<SpriteRenderer>().sprite);
+            int oppoIndex2 = int.Parse(name4);
+			arrayList[oppoIndex2].transform.parent = opponentPoses2.transform;
+			GameObject oppoPose2 = arrayList[oppoIndex2].gameObject;
+			playerC.Add(arrayList[oppoIndex2]);
+			oppoPose2.transform.localScale = new Vector3(40,40,40);
+			oppoPose2.transform.localPosition = new Vector2(-150+oppoCount*30,220);
+			oppoPosesSprite2.Add(oppoPose2.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj1.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj1.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
-            int num3 = int.Parse (name1);
-			arrayList[num3].transform.parent = opponentPoses3.transform;
-			GameObject obj2 = arrayList[num3].gameObject;
-			playerD.Add(arrayList[num3]);
-			obj2.transform.localScale = new Vector3(40f,40f,40f);
-			obj2.transform.localRotation = Quaternion.Euler(0f,0f,-90f);
-			obj2.transform.localPosition = new Vector2(-360,-100+oppoCount*30);
-			oppoPosesSprite3.Add(obj2.GetComponent<SpriteRenderer>().sprite);
+            int oppoIndex3 = int.Parse (name1);
+			arrayList[oppoIndex3].transform.parent = opponentPoses3.transform;
+			GameObject oppoPose3 = arrayList[oppoIndex3].gameObject;
+			playerD.Add(arrayList[oppoIndex3]);
+			oppoPose3.transform.localScale = new Vector3(40f,40f,40f);
+			oppoPose3.transform.localRotation = Quaternion.Euler(0f,0f,-90f);
+			oppoPose3.transform.localPosition = new Vector2(-360,-100+oppoCount*30);
+			oppoPosesSprite3.Add(oppoPose3.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj2.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj2.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
             oppoCount++;
@@ -803,59 +803,59 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 		if(PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 2)
 		{
 			_myPlace = Position.South;
-			int num = int.Parse(name3);
-			arrayList[num].transform.parent = PlayerMe.transform;
-			playerA.Add(arrayList[num]);
-			Debug.Log(arrayList[num]);
-			arrayList[num].transform.localScale = new Vector3(60f,60f,60f);
-			arrayList[num].transform.localPosition = new Vector2(-180+oppoCount*50,-190);
+			int myIndex = int.Parse(name3);
+			arrayList[myIndex].transform.parent = PlayerMe.transform;
+			playerA.Add(arrayList[myIndex]);
+			Debug.Log(arrayList[myIndex]);
+			arrayList[myIndex].transform.localScale = new Vector3(60f,60f,60f);
+			arrayList[myIndex].transform.localPosition = new Vector2(-180+oppoCount*50,-190);
 			
-			int num1 = int.Parse(name4);
-			arrayList[num1].transform.parent = opponentPoses1.transform;
-			GameObject obj = arrayList[num1].gameObject;
-			playerB.Add(arrayList[num1]);
-			Debug.Log(arrayList[num1]);
-			obj.transform.localScale = new Vector3(40f,40f,40f);
-			obj.transform.localRotation = Quaternion.Euler(0f,0f,90f);
-			obj.transform.localPosition = new Vector2(360,-100+oppoCount*30);
-			oppoPosesSprite1.Add(obj.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex1 = int.Parse(name4);
+			arrayList[oppoIndex1].transform.parent = opponentPoses1.transform;
+			GameObject oppoPose1 = arrayList[oppoIndex1].gameObject;
+			playerB.Add(arrayList[oppoIndex1]);
+			Debug.Log(arrayList[oppoIndex1]);
+			oppoPose1.transform.localScale = new Vector3(40f,40f,40f);
+			oppoPose1.transform.localRotation = Quaternion.Euler(0f,0f,90f);
+			oppoPose1.transform.localPosition = new Vector2(360,-100+oppoCount*30);
+			oppoPosesSprite1.Add(oppoPose1.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-            int num2 = int.Parse (name1);
-			arrayList[num2].transform.parent = opponentPoses2.transform;
-			GameObject obj1 = arrayList[num2].gameObject;
-			playerC.Add(arrayList[num2]);
-			Debug.Log(arrayList[num2]);
-			obj1.transform.localScale = new Vector3(40,40,40);
-			obj1.transform.localPosition = new Vector2(-150+oppoCount*30,220);
-			oppoPosesSprite2.Add(obj1.GetComponent<SpriteRenderer>().sprite);
+            int oppoIndex2 = int.Parse (name1);
+			arrayList[oppoIndex2].transform.parent = opponentPoses2.transform;
+			GameObject oppoPose2 = arrayList[oppoIndex2].gameObject;
+			playerC.Add(arrayList[oppoIndex2]);
+			Debug.Log(arrayList[oppoIndex2]);
+			oppoPose2.transform.localScale = new Vector3(40,40,40);
+			oppoPose2.transform.localPosition = new Vector2(-150+oppoCount*30,220);
+			oppoPosesSprite2.Add(oppoPose2.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj1.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj1.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-            int num3 = int.Parse(name2);
-			arrayList[num3].transform.parent = opponentPoses3.transform;
-			GameObject obj2 = arrayList[num3].gameObject;
-			playerD.Add(arrayList[num3]);
-			Debug.Log(arrayList[num3]);
-			obj2.transform.localScale = new Vector3(40f,40f,40f);
-			obj2.transform.localRotation = Quaternion.Euler(0f,0f,-90f);
-			obj2.transform.localPosition = new Vector2(-360,-100+oppoCount*30);
-			oppoPosesSprite3.Add(obj2.GetComponent<SpriteRenderer>().sprite);
+            int oppoIndex3 = int.Parse(name2);
+			arrayList[oppoIndex3].transform.parent = opponentPoses3.transform;
+			GameObject oppoPose3 = arrayList[oppoIndex3].gameObject;
+			playerD.Add(arrayList[oppoIndex3]);
+			Debug.Log(arrayList[oppoIndex3]);
+			oppoPose3.transform.localScale = new Vector3(40f,40f,40f);
+			oppoPose3.transform.localRotation = Quaternion.Euler(0f,0f,-90f);
+			oppoPose3.transform.localPosition = new Vector2(-360,-100+oppoCount*30);
+			oppoPosesSprite3.Add(oppoPose3.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj2.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj2.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
             oppoCount++;
@@ -864,59 +864,59 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 		if(PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 3)
 		{
 			_myPlace = Position.West;
-			int num = int.Parse(name4);
-			arrayList[num].transform.parent = PlayerMe.transform;
-			playerA.Add(arrayList[num]);
-			Debug.Log(arrayList[num]);
-			arrayList[num].transform.localScale = new Vector3(60f,60f,60f);
-			arrayList[num].transform.localPosition = new Vector2(-180+oppoCount*50,-190);
+			int myIndex = int.Parse(name4);
+			arrayList[myIndex].transform.parent = PlayerMe.transform;
+			playerA.Add(arrayList[myIndex]);
+			Debug.Log(arrayList[myIndex]);
+			arrayList[myIndex].transform.localScale = new Vector3(60f,60f,60f);
+			arrayList[myIndex].transform.localPosition = new Vector2(-180+oppoCount*50,-190);
 			
-			int num1 = int.Parse(name1);
-			arrayList[num1].transform.parent = opponentPoses1.transform;
-			GameObject obj = arrayList[num1].gameObject;
-			playerB.Add(arrayList[num1]);
-			Debug.Log(arrayList[num1]);
-			obj.transform.localScale = new Vector3(40f,40f,40f);
-			obj.transform.localRotation = Quaternion.Euler(0f,0f,90f);
-			obj.transform.localPosition = new Vector2(360,-100+oppoCount*30);
-			oppoPosesSprite1.Add (obj.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex1 = int.Parse(name1);
+			arrayList[oppoIndex1].transform.parent = opponentPoses1.transform;
+			GameObject oppoPose1 = arrayList[oppoIndex1].gameObject;
+			playerB.Add(arrayList[oppoIndex1]);
+			Debug.Log(arrayList[oppoIndex1]);
+			oppoPose1.transform.localScale = new Vector3(40f,40f,40f);
+			oppoPose1.transform.localRotation = Quaternion.Euler(0f,0f,90f);
+			oppoPose1.transform.localPosition = new Vector2(360,-100+oppoCount*30);
+			oppoPosesSprite1.Add (oppoPose1.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-            int num2 = int.Parse(name2);
-			arrayList[num2].transform.parent = opponentPoses2.transform;
-			GameObject obj1 = arrayList[num2].gameObject;
-			playerC.Add(arrayList[num2]);
-			Debug.Log(arrayList[num2]);
-			obj1.transform.localScale = new Vector3(40,40,40);
-			obj1.transform.localPosition = new Vector2(-150+oppoCount*30,220);
-			oppoPosesSprite2.Add(obj1.GetComponent<SpriteRenderer>().sprite);
+            int oppoIndex2 = int.Parse(name2);
+			arrayList[oppoIndex2].transform.parent = opponentPoses2.transform;
+			GameObject oppoPose2 = arrayList[oppoIndex2].gameObject;
+			playerC.Add(arrayList[oppoIndex2]);
+			Debug.Log(arrayList[oppoIndex2]);
+			oppoPose2.transform.localScale = new Vector3(40,40,40);
+			oppoPose2.transform.localPosition = new Vector2(-150+oppoCount*30,220);
+			oppoPosesSprite2.Add(oppoPose2.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj1.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj1.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-            int num3 = int.Parse(name3);
-			arrayList[num3].transform.parent = opponentPoses3.transform;
-			GameObject obj2 = arrayList[num3].gameObject;
-			playerD.Add(arrayList[num3]);
-			Debug.Log(arrayList[num3]);
-			obj2.transform.localScale = new Vector3(40f,40f,40f);
-			obj2.transform.localRotation = Quaternion.Euler(0f,0f,-90f);
-			obj2.transform.localPosition = new Vector2(-360,-100+oppoCount*30);
-			oppoPosesSprite3.Add(obj2.GetComponent<SpriteRenderer>().sprite);
+            int oppoIndex3 = int.Parse(name3);
+			arrayList[oppoIndex3].transform.parent = opponentPoses3.transform;
+			GameObject oppoPose3 = arrayList[oppoIndex3].gameObject;
+			playerD.Add(arrayList[oppoIndex3]);
+			Debug.Log(arrayList[oppoIndex3]);
+			oppoPose3.transform.localScale = new Vector3(40f,40f,40f);
+			oppoPose3.transform.localRotation = Quaternion.Euler(0f,0f,-90f);
+			oppoPose3.transform.localPosition = new Vector2(-360,-100+oppoCount*30);
+			oppoPosesSprite3.Add(oppoPose3.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj2.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj2.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
             
             oppoCount++;
