@@ -10,10 +10,10 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
     /// </summary>
     public void PlaceHereClicked(GameObject go)
     {
-        var temp = 1;
+        var turnFactor = 1;
         Quaternion rotationOfMatchedPoses = Quaternion.Euler(0, 0, 0);
-        int tempLeft = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
-        int tempRight = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
+        int leftRank = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
+        int rightRank = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
       
         MakeItNormalPose(_currentPose);
         
@@ -25,7 +25,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
             // An even slot extends the _lastUp end, so a tile with neither pip equal to _lastUp
             // cannot go here. It returns before any counter, RPC or turn change, and the player
             // can pick another slot.
-            if (_lastUp != tempLeft && _lastUp != tempRight) //placed from left side then it need to be matched from better left than return if there is nothing to match found
+            if (_lastUp != leftRank && _lastUp != rightRank) //placed from left side then it need to be matched from better left than return if there is nothing to match found
                 return;
             // Online, _leftSide is changed by a buffered RPC instead of a direct increment. The
             // branches below read _leftSide in the same call, so they see whatever value that RPC
@@ -36,19 +36,19 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                 _leftSide++;
 			print("Its on Left Side" + _leftSide + "matching with" + _matchWith);
 			print("Left side " + _leftSide );
-            // The ranges 5–6 and 16–17 are the slots where the line runs the other way. There temp
-            // = -2 turns the closing -90 * temp into 180, and any other count gives -90.
+            // The ranges 5–6 and 16–17 are the slots where the line runs the other way. There turnFactor
+            // = -2 turns the closing -90 * turnFactor into 180, and any other count gives -90.
             if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17)
-                temp = -2;
+                turnFactor = -2;
             else
-                temp = 1;
+                turnFactor = 1;
 
             if (_matchWith == MATCH.Down)
             {
 
                 // A double is laid square, at 0, except at counts 4, 7, 15 and 18. At those counts
                 // it falls through to the same rotation a plain tile gets.
-                if (tempLeft == tempRight && _leftSide != 4 && _leftSide != 7 && _leftSide != 15 && _leftSide != 18)
+                if (leftRank == rightRank && _leftSide != 4 && _leftSide != 7 && _leftSide != 15 && _leftSide != 18)
                 {
                     rotationOfMatchedPoses = Quaternion.Euler(0, 0, 0);
                 }
@@ -67,7 +67,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 
                 // The new open pip on this end is the tile's left rank, because a Down match puts
                 // the right rank against the line.
-                _lastUp = tempLeft;
+                _lastUp = leftRank;
 
             }
 
@@ -81,7 +81,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                 // The rotation then stays at 0 and _lastUp stays as it was.
                 if (midCount == 1)
                 {
-                    if (tempLeft == tempRight && _leftSide != 4 && _leftSide != 7 && _leftSide != 15 && _leftSide != 18)
+                    if (leftRank == rightRank && _leftSide != 4 && _leftSide != 7 && _leftSide != 15 && _leftSide != 18)
                     {
                         rotationOfMatchedPoses = Quaternion.Euler(0, 0, 0);
                     }
@@ -96,12 +96,12 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 
                         print("The down middle" + rotationOfMatchedPoses);
                     }
-                    _lastUp = tempLeft;
+                    _lastUp = leftRank;
                 }
 
                 else if (midCount == 2)
                 {
-                    if (tempLeft == tempRight && _leftSide != 4 && _leftSide != 7 && _leftSide != 15 && _leftSide != 18)
+                    if (leftRank == rightRank && _leftSide != 4 && _leftSide != 7 && _leftSide != 15 && _leftSide != 18)
                     {
                         rotationOfMatchedPoses = Quaternion.Euler(0, 0, 180);
                     }
@@ -114,17 +114,17 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                         else if (_leftSide >= 7 && _leftSide < 16)
                             rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90);
                         else
-                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * temp);
+                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * turnFactor);
 
                         print("The match Up middle");
                     }
                     // With midCount 2 the tile is turned the other way, so the right rank is left
                     // as the open pip.
-                    _lastUp = tempRight;
+                    _lastUp = rightRank;
                 }
                 else if (midCount == 10)
                 {
-                    if (tempLeft == tempRight && _leftSide != 4 && _leftSide != 7 && _leftSide != 15 && _leftSide != 18)
+                    if (leftRank == rightRank && _leftSide != 4 && _leftSide != 7 && _leftSide != 15 && _leftSide != 18)
                     {
                         rotationOfMatchedPoses = Quaternion.Euler(0, 0, 0);
                     }
@@ -141,14 +141,14 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 
                         print("The down middle" + rotationOfMatchedPoses);
                     }
-                    _lastUp = tempLeft;
+                    _lastUp = leftRank;
                 }
 
             }
 
             else if (_matchWith == MATCH.Up)
             {
-                if (tempLeft == tempRight && _leftSide != 4 && _leftSide != 7 && _leftSide != 15 && _leftSide != 18)
+                if (leftRank == rightRank && _leftSide != 4 && _leftSide != 7 && _leftSide != 15 && _leftSide != 18)
                 {
                     rotationOfMatchedPoses = Quaternion.Euler(0, 0, 180);
                 }
@@ -162,11 +162,11 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                         rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90);
 
                     else
-                        rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * temp);
+                        rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * turnFactor);
 
                     print("The match Up middle");
                 }
-                _lastUp = tempRight;
+                _lastUp = rightRank;
             }
 
         }
@@ -175,7 +175,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
         {
             // The opening tile keeps the slot's own rotation unless it is a double, which is laid
             // square. Both open ends are set from this one tile.
-            if (tempLeft == tempRight)
+            if (leftRank == rightRank)
             {
                 rotationOfMatchedPoses = Quaternion.Euler(0, 0, 0);
             }
@@ -185,8 +185,8 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
             }
             print("The Position");
 
-            _lastUp = tempLeft;
-            _lastDown = tempRight;
+            _lastUp = leftRank;
+            _lastDown = rightRank;
         }
 
         //2nd else matchrightside
@@ -194,7 +194,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
         {
             // An odd slot extends the _lastDown end, and the same early return applies as on the
             // left: nothing has changed yet when it returns.
-            if (_lastDown != tempLeft && _lastDown != tempRight)
+            if (_lastDown != leftRank && _lastDown != rightRank)
                 return;
             if (!PhotonNetwork.offlineMode)
             {
@@ -203,17 +203,17 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
             }
             else
                 _rightSide++;
-            // On the right the factor is +2 rather than -2, so -90 * temp becomes -180 in the turn
+            // On the right the factor is +2 rather than -2, so -90 * turnFactor becomes -180 in the turn
             // slots and matches the left side's 180.
             if ((_rightSide >= 5 && _rightSide < 7) || _rightSide == 16 || _rightSide == 17)
-                temp = 2;
+                turnFactor = 2;
             else
-                temp = 1;
+                turnFactor = 1;
 
             if (_matchWith == MATCH.Down)
             {
 
-                if (tempLeft == tempRight && _rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)
+                if (leftRank == rightRank && _rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)
                 {
                     rotationOfMatchedPoses = Quaternion.Euler(0, 0, 180);
                 }
@@ -224,11 +224,11 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                     else if (_rightSide >= 7 && _rightSide < 16)
                         rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90);
                     else
-                        rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * temp);
+                        rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * turnFactor);
 
                     print("The down middle");
                 }
-                _lastDown = tempLeft;
+                _lastDown = leftRank;
 
             }
 
@@ -236,7 +236,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
             {
                 if (midCount == 1)
                 {
-                    if (tempLeft == tempRight && _rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)
+                    if (leftRank == rightRank && _rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)
                     {
                         rotationOfMatchedPoses = Quaternion.Euler(0, 0, 0);
                     }
@@ -249,16 +249,16 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                         else if (_rightSide >= 7 && _rightSide < 16)
                             rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90);
                         else
-                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90 * temp);
+                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90 * turnFactor);
 
                         print("The match Up middle");
                     }
-                    _lastDown = tempRight;
+                    _lastDown = rightRank;
                 }
 
                 else if (midCount == 2)
                 {
-                    if (tempLeft == tempRight && _rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)
+                    if (leftRank == rightRank && _rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)
                     {
                         rotationOfMatchedPoses = Quaternion.Euler(0, 0, 180);
                     }
@@ -269,16 +269,16 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                         else if (_rightSide >= 7 && _rightSide < 16)
                             rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90);
                         else
-                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * temp);
+                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * turnFactor);
 
                         print("The down middle");
                     }
-                    _lastDown = tempLeft;
+                    _lastDown = leftRank;
 
                 }
                 else if (midCount == 10)
                 {
-                    if (tempLeft == tempRight && _rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)
+                    if (leftRank == rightRank && _rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)
                     {
                         rotationOfMatchedPoses = Quaternion.Euler(0, 0, 180);
                     }
@@ -289,17 +289,17 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                         else if (_rightSide >= 7 && _rightSide < 16)
                             rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90);
                         else
-                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * temp);
+                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * turnFactor);
 
                         print("The down middle");
                     }
-                    _lastDown = tempLeft;
+                    _lastDown = leftRank;
                 }
             }
 
             else if (_matchWith == MATCH.Up)
             {
-                if (tempLeft == tempRight && _rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)
+                if (leftRank == rightRank && _rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)
                 {
                     rotationOfMatchedPoses = Quaternion.Euler(0, 0, 0);
                 }
@@ -312,11 +312,11 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                     else if (_rightSide >= 7 && _rightSide < 16)
                         rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90);
                     else
-                        rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90 * temp);
+                        rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90 * turnFactor);
 
                     print("The match Up middle");
                 }
-                _lastDown = tempRight;
+                _lastDown = rightRank;
             }
 
         }
