@@ -108,17 +108,17 @@ public class CutthroatRandomNew : Photon.MonoBehaviour {
 	{
 		
 		string[] ArrayNew = new string[3];
-		int temp=0;
+		int userNumber=0;
 		for (int i=0; i<ArrayNew.Length; i++)
 		{
 			// With playerName "usr1", the loop yields usr0, usr2, usr3, skipping the local
 			// player's own name.
-			string number = "usr" + temp++;
-			if(number.Equals(PhotonNetwork.playerName))
+			string friendName = "usr" + userNumber++;
+			if(friendName.Equals(PhotonNetwork.playerName))
 			{
-				number="usr"+temp++;
+				friendName="usr"+userNumber++;
 			}
-			ArrayNew[i] = number;
+			ArrayNew[i] = friendName;
 		}
 		return ArrayNew;
 		
