@@ -174,12 +174,12 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 		catch(Exception)
 		{
 			Testinglabel.text = "MY Exception Caught " + poseNumber;
-			Transform child1 = allPoses.transform.FindChild(poseNumber);
-			child1.GetComponent<BoxCollider>().enabled = false;
-			child1.parent = UsedPosed.transform;
-			child1.localRotation = _rotation;
-			iTween.MoveTo(child1.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
-			iTween.ScaleTo(child1.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
+			Transform child = allPoses.transform.FindChild(poseNumber);
+			child.GetComponent<BoxCollider>().enabled = false;
+			child.parent = UsedPosed.transform;
+			child.localRotation = _rotation;
+			iTween.MoveTo(child.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
+			iTween.ScaleTo(child.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
 		}
 	}
 
@@ -223,12 +223,12 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 		catch(Exception)
 		{
 			Testinglabel.text = "PlayerB Exception Caught " + poseNumber;
-			Transform child1 = allPoses.transform.FindChild(poseNumber);
-			child1.GetComponent<BoxCollider>().enabled = false;
-			child1.parent = UsedPosed.transform;
-			child1.localRotation = _rotation;
-			iTween.MoveTo(child1.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
-			iTween.ScaleTo(child1.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
+			Transform child = allPoses.transform.FindChild(poseNumber);
+			child.GetComponent<BoxCollider>().enabled = false;
+			child.parent = UsedPosed.transform;
+			child.localRotation = _rotation;
+			iTween.MoveTo(child.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
+			iTween.ScaleTo(child.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
 
 		}
 	}
@@ -269,12 +269,12 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 		catch(Exception)
 		{
 			Testinglabel.text = "PlayerC Exception Caught " + poseNumber;
-			Transform child1 = allPoses.transform.FindChild(poseNumber);
-			child1.GetComponent<BoxCollider>().enabled = false;
-			child1.parent = UsedPosed.transform;
-			child1.localRotation = _rotation;
-			iTween.MoveTo(child1.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
-			iTween.ScaleTo(child1.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
+			Transform child = allPoses.transform.FindChild(poseNumber);
+			child.GetComponent<BoxCollider>().enabled = false;
+			child.parent = UsedPosed.transform;
+			child.localRotation = _rotation;
+			iTween.MoveTo(child.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
+			iTween.ScaleTo(child.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
 
 		}
 	}
@@ -314,12 +314,12 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 		catch(Exception)
 		{
 			Testinglabel.text = "PlayerD Exception Caught " + poseNumber;
-			Transform child1 = allPoses.transform.FindChild(poseNumber);
-			child1.GetComponent<BoxCollider>().enabled = false;
-			child1.parent = UsedPosed.transform;
-			child1.localRotation = _rotation;
-			iTween.MoveTo(child1.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
-			iTween.ScaleTo(child1.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
+			Transform child = allPoses.transform.FindChild(poseNumber);
+			child.GetComponent<BoxCollider>().enabled = false;
+			child.parent = UsedPosed.transform;
+			child.localRotation = _rotation;
+			iTween.MoveTo(child.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
+			iTween.ScaleTo(child.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
 
 		}
 	}
