@@ -1340,10 +1340,9 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		// keeps it inside the pool. For example, 0.5 gives 22730, and 22730 % 28 = 22. The pool
 		// must not be empty, or the modulo divides by zero.
 		random = (int)(Random.value * 45461) % arrayList.Count;
-		GameObject _pose = null;
-		_pose = arrayList [random];
+		GameObject card = arrayList [random];
 		arrayList.RemoveAt (random);
-		return _pose;
+		return card;
 	}
 	void ShowOpponentPoses1(GameObject pose1){
 		pose1.transform.parent = opponentPoses1.transform;		

@@ -913,11 +913,10 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
         // falls from 0 to Count-1. An empty arrayList makes the modulus throw
         // DivideByZeroException.
         random = (int)(Random.value * 45461) % arrayList.Count;
-        GameObject value = null;
-        value = arrayList[random];
+        GameObject card = arrayList[random];
         // Removing the tile means it can never be dealt twice in the same round.
         arrayList.RemoveAt(random);
-        return value;
+        return card;
     }
 
     void ShowOpponentPoses1(GameObject pose1)
