@@ -638,58 +638,58 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
     {
 
         _currentPose = go;
-        int CLeft = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
-        int CRight = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
+        int leftRank = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
+        int rightRank = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
         domimoPlaces.place.FillSpace(go);  // add indicator the space
-        print("_last up" + _lastUp + "down" + _lastDown + " Current up" + CLeft + "now down" + CRight);
+        print("_last up" + _lastUp + "down" + _lastDown + " Current up" + leftRank + "now down" + rightRank);
         // Get Move Type
-        if (CRight == _lastDown && CRight == _lastUp)
+        if (rightRank == _lastDown && rightRank == _lastUp)
         {
             print("place anywhere");
             _matchWith = MATCH.Down;
         }
 
-        else if (CLeft == _lastDown && CLeft == _lastUp)
+        else if (leftRank == _lastDown && leftRank == _lastUp)
         {
             print("place anywhere");
             _matchWith = MATCH.Up;
         }
-        else if (CLeft == CRight)
+        else if (leftRank == rightRank)
         {
             _matchWith = MATCH.Middle;
             midCount = 10;
         }
-        else if (CLeft == _lastDown && CRight != _lastDown && CLeft != _lastUp && CRight != _lastUp)
+        else if (leftRank == _lastDown && rightRank != _lastDown && leftRank != _lastUp && rightRank != _lastUp)
         {
             print("Place At Right");
             _matchWith = MATCH.Up;
         }
-        else if (CLeft != _lastDown && CRight == _lastDown && CLeft != _lastUp && CRight != _lastUp)
+        else if (leftRank != _lastDown && rightRank == _lastDown && leftRank != _lastUp && rightRank != _lastUp)
         {
             print("Place At Right");
             _matchWith = MATCH.Down;
 
         }
-        else if (CLeft != _lastDown && CRight != _lastDown && CLeft != _lastUp && CRight == _lastUp)
+        else if (leftRank != _lastDown && rightRank != _lastDown && leftRank != _lastUp && rightRank == _lastUp)
         {
             print("Place anywhere");
             _matchWith = MATCH.Down;
         }
-        else if (CLeft != _lastDown && CRight != _lastDown && CLeft == _lastUp && CRight != _lastUp)
+        else if (leftRank != _lastDown && rightRank != _lastDown && leftRank == _lastUp && rightRank != _lastUp)
         {
             print("Inverse it");
             _matchWith = MATCH.Up;
             print("Place anywhere");
 
         }
-        else if (CLeft == _lastDown && CLeft != _lastUp && CRight == _lastUp && CRight != _lastDown)
+        else if (leftRank == _lastDown && leftRank != _lastUp && rightRank == _lastUp && rightRank != _lastDown)
         {
             print("Check Error");
             _matchWith = MATCH.Middle;
             midCount = 1;
 
         }
-        else if (CLeft == _lastUp && CLeft != _lastDown && CRight == _lastDown && CRight != _lastUp)
+        else if (leftRank == _lastUp && leftRank != _lastDown && rightRank == _lastDown && rightRank != _lastUp)
         {
             print("Check Error 2");
             _matchWith = MATCH.Middle;
