@@ -622,7 +622,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	}
 
 	public void PlaceHereClicked(GameObject go){
-		int _left = 1;		
+		int turnFactor = 1;		
 		Quaternion _rotation = UnityEngine.Quaternion.Euler(0,0,0);
 		int currentUp = (int)_currentPose.GetComponent<PoseRankScript> ().LeftRank;
 		int currentDown =(int)_currentPose.GetComponent<PoseRankScript> ().RightRank;
@@ -651,9 +651,9 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			// 7, 15 and 18.
 			if((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17)
 			{
-				_left = -2;
+				turnFactor = -2;
 			}else{
-				_left = 1;
+				turnFactor = 1;
 			}
 			// _matchWith says which face of the played tile touches the chain. That decides
 			// whether it is turned 0 or 180 degrees and which face becomes the new open end.
@@ -703,7 +703,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 						{
 							_rotation = UnityEngine.Quaternion.Euler(0,0,90);				
 						}else{
-							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*_left));
+							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*turnFactor));
 						}
 						print ("The match Up middle");
 					}
@@ -736,7 +736,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					{
 						_rotation = UnityEngine.Quaternion.Euler(0,0,90);				
 					}else{
-						_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*_left));
+						_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*turnFactor));
 					}
 					print ("The match Up middle");
 				}
@@ -763,13 +763,13 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			}else{
 				_rightSide++;
 			}
-			// The right chain uses the same count bands as the left, with _left set to 2 instead
+			// The right chain uses the same count bands as the left, with turnFactor set to 2 instead
 			// of -2 for the turned segments.
 			if(_rightSide >= 5 && _rightSide < 7 || _rightSide == 16 || _rightSide == 17)
 			{
-				_left = 2;
+				turnFactor = 2;
 			}else{
-				_left = 1;
+				turnFactor = 1;
 			}
 			if (_matchWith == MATCH.Down) {
 				if(currentUp == currentDown && (_rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)){
@@ -782,7 +782,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					{
 						_rotation = UnityEngine.Quaternion.Euler(0,0,90);				
 					}else{
-						_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*_left));
+						_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*turnFactor));
 					}
 					print ("The down middle");
 				}
@@ -799,7 +799,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 						{
 							_rotation = UnityEngine.Quaternion.Euler(0,0,-90);				
 						}else{
-							_rotation = UnityEngine.Quaternion.Euler(0,0,(90*_left));
+							_rotation = UnityEngine.Quaternion.Euler(0,0,(90*turnFactor));
 						}
 						print ("The match Up middle");
 					}
@@ -815,7 +815,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 						{
 							_rotation = UnityEngine.Quaternion.Euler(0,0,90);				
 						}else{
-							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*_left));
+							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*turnFactor));
 						}
 						print ("The down middle");
 					}
@@ -831,7 +831,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 						{
 							_rotation = UnityEngine.Quaternion.Euler(0,0,90);				
 						}else{
-							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*_left));
+							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*turnFactor));
 						}
 						print ("The down middle");
 					}
@@ -848,7 +848,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					{
 						_rotation = UnityEngine.Quaternion.Euler(0,0,-90);				
 					}else{
-						_rotation = UnityEngine.Quaternion.Euler(0,0,(90*_left));
+						_rotation = UnityEngine.Quaternion.Euler(0,0,(90*turnFactor));
 					}
 					print ("The match Up middle");
 				}
@@ -4034,7 +4034,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	}
 	[RPC]
 	public void RotatePoses(){
-		int _left= 1;
+		int turnFactor= 1;
 
 		if (side == "left") {
 			// Offline, the left count is raised here only once a tile is already on the board.
@@ -4042,9 +4042,9 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 				_leftSide++;
 			}
 			if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17) {
-				_left = -2;
+				turnFactor = -2;
 			} else {
-				_left = 1;
+				turnFactor = 1;
 			}
 			if (_matchWith == MATCH.Down) {
 				if (currentUp == currentDown && (_leftSide != 4 && _leftSide != 7 && _leftSide != 15 && _leftSide != 18)) {
@@ -4068,7 +4068,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					} else if (_leftSide >= 7 && _leftSide < 16) {
 						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, 90);
 					} else {
-						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * _left));
+						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * turnFactor));
 					}
 				}
 				_lastUp = currentDown;
@@ -4078,9 +4078,9 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 				_rightSide++;
 			}
 			if ((_rightSide >= 5 && _rightSide < 7) || _rightSide == 16 || _rightSide == 17) {
-				_left = 2;
+				turnFactor = 2;
 			} else {
-				_left = 1;
+				turnFactor = 1;
 			}
 			if (_matchWith == MATCH.Down) {
 				if (currentUp == currentDown && (_rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)) {
@@ -4091,7 +4091,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					} else if (_rightSide >= 7 && _rightSide < 16) {
 						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, 90);
 					} else {
-						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * _left));
+						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * turnFactor));
 					}
 				}
 				_lastDown = currentUp;
@@ -4104,7 +4104,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					} else if (_rightSide >= 7 && _rightSide < 16) {
 						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, -90);
 					} else {
-						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (90 * _left));
+						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (90 * turnFactor));
 					}
 				}
 				_lastDown = currentDown;
@@ -4119,17 +4119,17 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
     {
         if (PhotonNetwork.isMasterClient)
         {
-            int _left = 1;
+            int turnFactor = 1;
 
             if (side == "left")
             {
                 if ((_leftSide >= 5 && _leftSide < 7))
                 {
-                    _left = -2;
+                    turnFactor = -2;
                 }
                 else
                 {
-                    _left = 1;
+                    turnFactor = 1;
                 }
                 if (PhotonNetwork.isMasterClient)
                 {
@@ -4163,7 +4163,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * _left));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
                     }
                     _lastUp = currentDown;
                 }
@@ -4172,11 +4172,11 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
             {
                 if ((_rightSide >= 5 && _rightSide < 7))
                 {
-                    _left = 2;
+                    turnFactor = 2;
                 }
                 else
                 {
-                    _left = 1;
+                    turnFactor = 1;
                 }
                 if (PhotonNetwork.isMasterClient)
                 {
@@ -4194,7 +4194,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * _left));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
                     }
                     _lastDown = currentUp;
                 }
@@ -4210,7 +4210,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * _left));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * turnFactor));
                     }
                     _lastDown = currentDown;
                 }
@@ -4218,17 +4218,17 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
         }
         else
         {
-            int _left = 1;
+            int turnFactor = 1;
 
             if (side == "left")
             {
                 if ((_leftSide >= 5 && _leftSide < 7))
                 {
-                    _left = -2;
+                    turnFactor = -2;
                 }
                 else
                 {
-                    _left = 1;
+                    turnFactor = 1;
                 }
                 if (_matchWith == MATCH.Up)
                 {
@@ -4258,7 +4258,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * _left));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
                     }
                     _lastUp = currentUp;
                 }
@@ -4267,11 +4267,11 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
             {
                 if ((_rightSide >= 5 && _rightSide < 7))
                 {
-                    _left = 2;
+                    turnFactor = 2;
                 }
                 else
                 {
-                    _left = 1;
+                    turnFactor = 1;
                 }
                 if (_matchWith == MATCH.Up)
                 {
@@ -4285,7 +4285,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * _left));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
                     }
                     _lastDown = currentDown;
                 }
@@ -4301,7 +4301,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * _left));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * turnFactor));
                     }
                     _lastDown = currentUp;
                 }
