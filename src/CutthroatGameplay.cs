@@ -627,11 +627,11 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		int currentUp = (int)_currentPose.GetComponent<PoseRankScript> ().LeftRank;
 		int currentDown =(int)_currentPose.GetComponent<PoseRankScript> ().RightRank;
 		MakeItNormalPose (_currentPose);
-		int _tile = System.Int32.Parse(go.name);
+		int placeToMatch = System.Int32.Parse(go.name);
 		// Board slots follow their names. "0" holds the first tile, even numbers extend the left
 		// chain, and odd numbers extend the right chain. A tile is accepted only if one of its
 		// ranks equals that end's open rank.
-		if (_tile != 0 && _tile % 2 == 0) {	
+		if (placeToMatch != 0 && placeToMatch % 2 == 0) {	
 			if((_lastUp != currentUp) && (_lastUp !=currentDown)){
 				return;
 			}
@@ -742,7 +742,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 				}
 				_lastUp = currentDown;
 			}
-		}else if(_tile == 0){
+		}else if(placeToMatch == 0){
 			// The first tile: a double lies flat, anything else takes the slot's own rotation.
 			// Both ranks become the two open ends.
 			if(currentUp == currentDown){
