@@ -2432,64 +2432,64 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			// rotates them so that its own tile goes to PlayerMe and the next seats clockwise go
 			// to opponentPoses1, 2 and 3. Here East takes name2 for itself, then name3, name4 and
 			// name1.
-			int second = int.Parse(name2);	
-			arrayList [second].transform.parent = PlayerMe.transform;
-			playerA.Add (arrayList [second]);
-			Debug.Log(arrayList [second]);
-			arrayList [second].transform.localScale = new UnityEngine.Vector3(60,60,60);
+			int myIndex = int.Parse(name2);	
+			arrayList [myIndex].transform.parent = PlayerMe.transform;
+			playerA.Add (arrayList [myIndex]);
+			Debug.Log(arrayList [myIndex]);
+			arrayList [myIndex].transform.localScale = new UnityEngine.Vector3(60,60,60);
 			// oppoCount counts the deal messages received, one per tile slot. It sets the
 			// horizontal offset of the next tile in the hand (50 units apart). ClearTheGame resets
 			// it to 0.
-			arrayList [second].transform.localPosition = new UnityEngine.Vector2((-180 + (oppoCount * 50)),-190);
-			int third = int.Parse(name3);	
-			arrayList [third].transform.parent = opponentPoses1.transform;
-			GameObject one = arrayList [third].gameObject;
-			playerB.Add (arrayList [third]);
-			one.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			one.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,90);
-			one.transform.localPosition = new UnityEngine.Vector2(360,(-100 + (oppoCount * 30)));
+			arrayList [myIndex].transform.localPosition = new UnityEngine.Vector2((-180 + (oppoCount * 50)),-190);
+			int oppoIndex1 = int.Parse(name3);	
+			arrayList [oppoIndex1].transform.parent = opponentPoses1.transform;
+			GameObject oppoPose1 = arrayList [oppoIndex1].gameObject;
+			playerB.Add (arrayList [oppoIndex1]);
+			oppoPose1.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose1.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,90);
+			oppoPose1.transform.localPosition = new UnityEngine.Vector2(360,(-100 + (oppoCount * 30)));
 			// The real face sprite is stored before being covered with the face-down sprite. The
 			// list index matches the tile's order under opponentPoses1, and the Draw and Fill
 			// methods rely on that to reveal it later.
-			oppoPosesSprite1.Add (one.GetComponent<SpriteRenderer>().sprite);
+			oppoPosesSprite1.Add (oppoPose1.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                one.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                one.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-			int fourth = int.Parse(name4);	
-			arrayList [fourth].transform.parent = opponentPoses2.transform;
-			GameObject two = arrayList [fourth].gameObject;
-			playerC.Add (arrayList [fourth]);
-			two.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			two.transform.localPosition = new UnityEngine.Vector2((-150 + (oppoCount * 30)),220);
-			oppoPosesSprite2.Add (two.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex2 = int.Parse(name4);	
+			arrayList [oppoIndex2].transform.parent = opponentPoses2.transform;
+			GameObject oppoPose2 = arrayList [oppoIndex2].gameObject;
+			playerC.Add (arrayList [oppoIndex2]);
+			oppoPose2.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose2.transform.localPosition = new UnityEngine.Vector2((-150 + (oppoCount * 30)),220);
+			oppoPosesSprite2.Add (oppoPose2.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                two.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                two.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-			int first = int.Parse(name1);	
-			arrayList [first].transform.parent = opponentPoses3.transform;
-			GameObject three = arrayList [first].gameObject;
-			playerD.Add (arrayList [first]);
-			three.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			three.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,-90);
-			three.transform.localPosition = new UnityEngine.Vector2(-360,(-100 + (oppoCount * 30)));
-			oppoPosesSprite3.Add (three.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex3 = int.Parse(name1);	
+			arrayList [oppoIndex3].transform.parent = opponentPoses3.transform;
+			GameObject oppoPose3 = arrayList [oppoIndex3].gameObject;
+			playerD.Add (arrayList [oppoIndex3]);
+			oppoPose3.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose3.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,-90);
+			oppoPose3.transform.localPosition = new UnityEngine.Vector2(-360,(-100 + (oppoCount * 30)));
+			oppoPosesSprite3.Add (oppoPose3.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                three.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                three.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 			oppoCount++;
 			// Sets distributeNext on every client; Update reads it on non-master clients to start
@@ -2500,62 +2500,62 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			_myPlace = Position.South;
 			// South's rotation: name3 is its own, then name4, name1 and name2 for the next seats
 			// clockwise.
-			int second = int.Parse(name3);	
-			arrayList [second].transform.parent = PlayerMe.transform;
-			playerA.Add (arrayList [second]);
-			Debug.Log(arrayList [second]);
-			arrayList [second].transform.localScale = new UnityEngine.Vector3(60,60,60);
-			arrayList [second].transform.localPosition = new UnityEngine.Vector2((-180 + (oppoCount * 50)),-190);
-			int third = int.Parse(name4);	
-			arrayList [third].transform.parent = opponentPoses1.transform;
-			GameObject one = arrayList [third].gameObject;
-			playerB.Add (arrayList [third]);
-			Debug.Log(arrayList [third]);
-			one.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			one.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,90);
-			one.transform.localPosition = new UnityEngine.Vector2(360,(-100 + (oppoCount * 30)));
-			oppoPosesSprite1.Add (one.GetComponent<SpriteRenderer>().sprite);
+			int myIndex = int.Parse(name3);	
+			arrayList [myIndex].transform.parent = PlayerMe.transform;
+			playerA.Add (arrayList [myIndex]);
+			Debug.Log(arrayList [myIndex]);
+			arrayList [myIndex].transform.localScale = new UnityEngine.Vector3(60,60,60);
+			arrayList [myIndex].transform.localPosition = new UnityEngine.Vector2((-180 + (oppoCount * 50)),-190);
+			int oppoIndex1 = int.Parse(name4);	
+			arrayList [oppoIndex1].transform.parent = opponentPoses1.transform;
+			GameObject oppoPose1 = arrayList [oppoIndex1].gameObject;
+			playerB.Add (arrayList [oppoIndex1]);
+			Debug.Log(arrayList [oppoIndex1]);
+			oppoPose1.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose1.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,90);
+			oppoPose1.transform.localPosition = new UnityEngine.Vector2(360,(-100 + (oppoCount * 30)));
+			oppoPosesSprite1.Add (oppoPose1.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                one.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                one.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-			int fourth = int.Parse(name1);	
-			arrayList [fourth].transform.parent = opponentPoses2.transform;
-			GameObject two = arrayList [fourth].gameObject;
-			playerC.Add (arrayList [fourth]);
-			Debug.Log(arrayList [fourth]);
-			two.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			two.transform.localPosition = new UnityEngine.Vector2((-150 + (oppoCount * 30)),220);
-			oppoPosesSprite2.Add (two.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex2 = int.Parse(name1);	
+			arrayList [oppoIndex2].transform.parent = opponentPoses2.transform;
+			GameObject oppoPose2 = arrayList [oppoIndex2].gameObject;
+			playerC.Add (arrayList [oppoIndex2]);
+			Debug.Log(arrayList [oppoIndex2]);
+			oppoPose2.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose2.transform.localPosition = new UnityEngine.Vector2((-150 + (oppoCount * 30)),220);
+			oppoPosesSprite2.Add (oppoPose2.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                two.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                two.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
-			int first = int.Parse(name2);	
-			arrayList [first].transform.parent = opponentPoses3.transform;
-			GameObject three = arrayList [first].gameObject;
-			playerD.Add (arrayList [first]);
-			Debug.Log(arrayList [first]);
-			three.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			three.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,-90);
-			three.transform.localPosition = new UnityEngine.Vector2(-360,(-100 + (oppoCount * 30)));
-			oppoPosesSprite3.Add (three.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex3 = int.Parse(name2);	
+			arrayList [oppoIndex3].transform.parent = opponentPoses3.transform;
+			GameObject oppoPose3 = arrayList [oppoIndex3].gameObject;
+			playerD.Add (arrayList [oppoIndex3]);
+			Debug.Log(arrayList [oppoIndex3]);
+			oppoPose3.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose3.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,-90);
+			oppoPose3.transform.localPosition = new UnityEngine.Vector2(-360,(-100 + (oppoCount * 30)));
+			oppoPosesSprite3.Add (oppoPose3.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                three.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                three.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 			oppoCount++;
 			Photonview.RPC("distributeBool", PhotonTargets.AllBuffered);
@@ -2563,61 +2563,61 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		if (PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 3) {
 			_myPlace = Position.West;
 			// West's rotation: name4 is its own, then name1, name2 and name3.
-			int second = int.Parse(name4);	
-			arrayList [second].transform.parent = PlayerMe.transform;
-			playerA.Add (arrayList [second]);
-			Debug.Log(arrayList [second]);
-			arrayList [second].transform.localScale = new UnityEngine.Vector3(60,60,60);
-			arrayList [second].transform.localPosition = new UnityEngine.Vector2((-180 + (oppoCount * 50)),-190);
-			int third = int.Parse(name1);	
-			arrayList [third].transform.parent = opponentPoses1.transform;
-			GameObject one = arrayList [third].gameObject;
-			playerB.Add (arrayList [third]);
-			Debug.Log(arrayList [third]);
-			one.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			one.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,90);
-			one.transform.localPosition = new UnityEngine.Vector2(360,(-100 + (oppoCount * 30)));
-			oppoPosesSprite1.Add (one.GetComponent<SpriteRenderer>().sprite);
+			int myIndex = int.Parse(name4);	
+			arrayList [myIndex].transform.parent = PlayerMe.transform;
+			playerA.Add (arrayList [myIndex]);
+			Debug.Log(arrayList [myIndex]);
+			arrayList [myIndex].transform.localScale = new UnityEngine.Vector3(60,60,60);
+			arrayList [myIndex].transform.localPosition = new UnityEngine.Vector2((-180 + (oppoCount * 50)),-190);
+			int oppoIndex1 = int.Parse(name1);	
+			arrayList [oppoIndex1].transform.parent = opponentPoses1.transform;
+			GameObject oppoPose1 = arrayList [oppoIndex1].gameObject;
+			playerB.Add (arrayList [oppoIndex1]);
+			Debug.Log(arrayList [oppoIndex1]);
+			oppoPose1.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose1.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,90);
+			oppoPose1.transform.localPosition = new UnityEngine.Vector2(360,(-100 + (oppoCount * 30)));
+			oppoPosesSprite1.Add (oppoPose1.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                one.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                one.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-			int fourth = int.Parse(name2);	
-			arrayList [fourth].transform.parent = opponentPoses2.transform;
-			GameObject two = arrayList [fourth].gameObject;
-			playerC.Add (arrayList [fourth]);
-			Debug.Log(arrayList [fourth]);
-			two.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			two.transform.localPosition = new UnityEngine.Vector2((-150 + (oppoCount * 30)),220);
-			oppoPosesSprite2.Add (two.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex2 = int.Parse(name2);	
+			arrayList [oppoIndex2].transform.parent = opponentPoses2.transform;
+			GameObject oppoPose2 = arrayList [oppoIndex2].gameObject;
+			playerC.Add (arrayList [oppoIndex2]);
+			Debug.Log(arrayList [oppoIndex2]);
+			oppoPose2.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose2.transform.localPosition = new UnityEngine.Vector2((-150 + (oppoCount * 30)),220);
+			oppoPosesSprite2.Add (oppoPose2.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                two.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                two.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-			int first = int.Parse(name3);	
-			arrayList [first].transform.parent = opponentPoses3.transform;
-			GameObject three = arrayList [first].gameObject;
-			playerD.Add (arrayList [first]);
-			Debug.Log(arrayList [first]);
-			three.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			three.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,-90);
-			three.transform.localPosition = new UnityEngine.Vector2(-360,(-100 + (oppoCount * 30)));
-			oppoPosesSprite3.Add (three.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex3 = int.Parse(name3);	
+			arrayList [oppoIndex3].transform.parent = opponentPoses3.transform;
+			GameObject oppoPose3 = arrayList [oppoIndex3].gameObject;
+			playerD.Add (arrayList [oppoIndex3]);
+			Debug.Log(arrayList [oppoIndex3]);
+			oppoPose3.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose3.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,-90);
+			oppoPose3.transform.localPosition = new UnityEngine.Vector2(-360,(-100 + (oppoCount * 30)));
+			oppoPosesSprite3.Add (oppoPose3.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                three.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                three.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 			oppoCount++;
 			Photonview.RPC("distributeBool", PhotonTargets.AllBuffered);
