@@ -521,27 +521,27 @@ public partial class CutthroatGameplayNew{
 		// Only the master client moves the tile and starts the next turn. Other clients do nothing
 		// here.
 		if(PhotonNetwork.isMasterClient){
-			Transform tiles;
-			tiles = PlayerMe.transform.FindChild(poseNumber);
-			tiles.GetComponent<BoxCollider>().enabled = false;
+			Transform pose;
+			pose = PlayerMe.transform.FindChild(poseNumber);
+			pose.GetComponent<BoxCollider>().enabled = false;
 			
 			// The tile is reparented before it is rotated and moved, so its local rotation and the
 			// local iTween targets are taken in UsedPosed space. The target position is the slot's
 			// local position under _places.
-			tiles.parent = UsedPosed.transform;	
-			tiles.localRotation = _rotation;
+			pose.parent = UsedPosed.transform;	
+			pose.localRotation = _rotation;
 			
 			// Position and scale tween together over 0.5 seconds, so the tile lands at the slot's
 			// size.
-			iTween.MoveTo(tiles.gameObject,iTween.Hash("x",tile.localPosition.x,
+			iTween.MoveTo(pose.gameObject,iTween.Hash("x",tile.localPosition.x,
 			                                            "y",tile.localPosition.y,
 			                                            "time",0.5f,
 			                                            "islocal",true));
-			iTween.ScaleTo(tiles.gameObject,iTween.Hash("x",tile.localScale.x,
+			iTween.ScaleTo(pose.gameObject,iTween.Hash("x",tile.localScale.x,
 			                                             "y",tile.localScale.y,
 			                                             "time",0.5f,
 			                                             "islocal",true));
-			MakeItNormalPose(tiles.gameObject);
+			MakeItNormalPose(pose.gameObject);
 			
 			// Placing a tile resets this player's pass count and stops this player's timer before
 			// the first opponent's turn begins.
