@@ -897,7 +897,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		PassTheTurn();
 		// Clears the idle state only if the turn just passed was ours (the turn is now the next
 		// seat's); a click at any other time leaves the missed-turn count alone.
-		if((int)_myPlace == 0){
+		if(_myPlace == Position.North){
 			if(_turnValue == 1){
 				inactive = false;
 				myMissedTurn = 0;
@@ -1215,7 +1215,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	/// </summary>
 	public void selectAll(){
 		
-		if((int)_myPlace == 0 && _turnValue == 0){
+		if(_myPlace == Position.North && _turnValue == 0){
 			for(int i = 0; i<PlayerMe.transform.childCount; i++){
 				Indicate.Add(PlayerMe.transform.GetChild(i).gameObject);
 			}
@@ -1491,7 +1491,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
             if (turn == 0)
             {
                 testingLabel3.text = "master ";
-                if ((int)_myPlace == 0)
+                if (_myPlace == Position.North)
                 {
                     _turnValue = 1;
                 }
@@ -1515,7 +1515,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
             else
             {
                 testingLabel3.text = "DC ";
-                if ((int)placeDC == 0)
+                if (placeDC == Position.North)
                 {
                     _turnValue = 1;
                 }
@@ -2169,7 +2169,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		tile.GetComponent<BoxCollider> ().enabled = false;
 		// Maps the absolute turn seat to a local hand. The turn equal to our own seat is PlayerMe;
 		// each following seat clockwise is opponent 1, 2 and 3.
-		if((int)_myPlace == 0){
+		if(_myPlace == Position.North){
 			if(_turnValue == 0){
 				DrawFromPlayerA(poseNumber, _rotation, tile);
 			}else if(_turnValue == 1){
@@ -2295,7 +2295,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
         CancelInvoke("OpponentTurn1");
         CancelInvoke("OpponentTurn2");
         CancelInvoke("OpponentTurn3");
-        if ((int)_myPlace == 0)
+        if (_myPlace == Position.North)
         {
             if (_turnValue == 0)
             {

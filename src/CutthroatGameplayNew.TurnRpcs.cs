@@ -350,7 +350,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 		// Each block maps the absolute seat to a local hand by (_turnValue - seat) mod 4. Result 0
 		// is this client (A), 1 is opponent B, 2 is C and 3 is D. For example, at East (1) with
 		// turn 3, (3 - 1) = 2 gives C.
-		if((int)_myPlace == 0)
+		if(_myPlace == Position.North)
 		{
 			if(_turnValue == 0)
 			{
@@ -553,7 +553,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 
         //////PlayerTurns//////
 
-        if ((int)_myPlace == 0)
+        if (_myPlace == Position.North)
         {
             if (_turnValue == 0)
             {
