@@ -191,7 +191,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 	{
 		try
 		{
-            int counter = 0;
+            int spriteIndex = 0;
 			Testinglabel.text = "Opponent B turn";
 			Transform child = opponentPoses1.transform.FindChild(poseNumber);
             
@@ -202,13 +202,13 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
             {
                 if (tileN.name == child.name)
                 {
-                    counter = _poseCounterForOpponent1;
-                    child.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[counter];
+                    spriteIndex = _poseCounterForOpponent1;
+                    child.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
 
                     // Removing the sprite keeps oppoPosesSprite1 aligned with the children. The
                     // played tile leaves opponentPoses1 just below, so every later tile's index
                     // drops by one in both places.
-                    oppoPosesSprite1.RemoveAt(counter);
+                    oppoPosesSprite1.RemoveAt(spriteIndex);
 
                 }
                 _poseCounterForOpponent1++;
@@ -240,7 +240,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 	{
 		try
 		{
-            int counter = 0;
+            int spriteIndex = 0;
 			Testinglabel.text = "Opponent C turn";
 			Transform child = opponentPoses2.transform.FindChild(poseNumber);
 
@@ -249,11 +249,11 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                 
                 if (tileN.name == child.name)
                 {
-                    counter = _poseCounterForOpponent2;
-                    Debug.Log("This is the value" + counter);
-                    child.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[counter];
+                    spriteIndex = _poseCounterForOpponent2;
+                    Debug.Log("This is the value" + spriteIndex);
+                    child.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
                     
-                    oppoPosesSprite2.RemoveAt(counter);
+                    oppoPosesSprite2.RemoveAt(spriteIndex);
                     
                 }
                 _poseCounterForOpponent2++;
@@ -286,7 +286,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 	{
 		try
 		{
-            int counter = 0;
+            int spriteIndex = 0;
 			Testinglabel.text = "Opponent D turn";
 			Transform child = opponentPoses3.transform.FindChild(poseNumber);
             foreach (Transform tileN in opponentPoses3.transform)
@@ -294,11 +294,11 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 
                 if (tileN.name == child.name)
                 {
-                    counter = _poseCounterForOpponent3;
-                    Debug.Log("This is the value" + counter);
-                    child.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite3[counter];
+                    spriteIndex = _poseCounterForOpponent3;
+                    Debug.Log("This is the value" + spriteIndex);
+                    child.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite3[spriteIndex];
 
-                    oppoPosesSprite3.RemoveAt(counter);
+                    oppoPosesSprite3.RemoveAt(spriteIndex);
 
                 }
                 _poseCounterForOpponent3++;
