@@ -2160,7 +2160,6 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	void FilledPosition(string tileNumber, string poseNumber, Quaternion _rotation){
 		// Sprite counters restart at 0 for each move, because the Draw methods count children from
 		// the start to find the hidden face's index.
-		int _poseCounter = 0;
 		_poseCounterForOpponent1 = 0;
 		_poseCounterForOpponent2 = 0;
 		_poseCounterForOpponent3 = 0;
@@ -3732,7 +3731,6 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	/// Offline path for our own move; afterwards it hands the turn straight to computer 1.
 	/// </summary>
 	public void SingleMovePoses(string tileNumber, string poseNumber, Quaternion _rotation){
-		int _poseCounter = 0;
 		_poseCounterForOpponent1 = 0;
 		_poseCounterForOpponent2 = 0;
 		_poseCounterForOpponent3 = 0;

@@ -334,7 +334,6 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 	[RPC]
 	private void FilledPosition(string tileNumber,string poseNumber, Quaternion _rotation)
 	{
-        int counter = 0;
         // These counters must start at 0 on every play, because the DrawFromPlayer methods treat
         // them as sibling indexes.
         _poseCounterForOpponent1 = 0;
