@@ -76,7 +76,6 @@ public class CutthroatRandomNew : Photon.MonoBehaviour {
 	public void OnPhotonPlayerConnected(PhotonPlayer player)
 	{
 		Debug.Log("OnPhotonPlayerConnected: " + player.name + "My Id " + player.ID);
-		int id=player.ID;
 
 		if (PhotonNetwork.otherPlayers.Length  == 3) {
 			myOppoName1.text = PhotonNetwork.otherPlayers [0].name;	
