@@ -622,16 +622,16 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	}
 
 	public void PlaceHereClicked(GameObject go){
-		int _left = 1;		
+		int turnFactor = 1;		
 		Quaternion _rotation = UnityEngine.Quaternion.Euler(0,0,0);
 		int currentUp = (int)_currentPose.GetComponent<PoseRankScript> ().LeftRank;
 		int currentDown =(int)_currentPose.GetComponent<PoseRankScript> ().RightRank;
 		MakeItNormalPose (_currentPose);
-		int _tile = System.Int32.Parse(go.name);
+		int placeToMatch = System.Int32.Parse(go.name);
 		// Board slots follow their names. "0" holds the first tile, even numbers extend the left
 		// chain, and odd numbers extend the right chain. A tile is accepted only if one of its
 		// ranks equals that end's open rank.
-		if (_tile != 0 && _tile % 2 == 0) {	
+		if (placeToMatch != 0 && placeToMatch % 2 == 0) {	
 			if((_lastUp != currentUp) && (_lastUp !=currentDown)){
 				return;
 			}
@@ -651,9 +651,9 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			// 7, 15 and 18.
 			if((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17)
 			{
-				_left = -2;
+				turnFactor = -2;
 			}else{
-				_left = 1;
+				turnFactor = 1;
 			}
 			// _matchWith says which face of the played tile touches the chain. That decides
 			// whether it is turned 0 or 180 degrees and which face becomes the new open end.
@@ -703,7 +703,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 						{
 							_rotation = UnityEngine.Quaternion.Euler(0,0,90);				
 						}else{
-							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*_left));
+							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*turnFactor));
 						}
 						print ("The match Up middle");
 					}
@@ -736,13 +736,13 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					{
 						_rotation = UnityEngine.Quaternion.Euler(0,0,90);				
 					}else{
-						_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*_left));
+						_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*turnFactor));
 					}
 					print ("The match Up middle");
 				}
 				_lastUp = currentDown;
 			}
-		}else if(_tile == 0){
+		}else if(placeToMatch == 0){
 			// The first tile: a double lies flat, anything else takes the slot's own rotation.
 			// Both ranks become the two open ends.
 			if(currentUp == currentDown){
@@ -763,13 +763,13 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			}else{
 				_rightSide++;
 			}
-			// The right chain uses the same count bands as the left, with _left set to 2 instead
+			// The right chain uses the same count bands as the left, with turnFactor set to 2 instead
 			// of -2 for the turned segments.
 			if(_rightSide >= 5 && _rightSide < 7 || _rightSide == 16 || _rightSide == 17)
 			{
-				_left = 2;
+				turnFactor = 2;
 			}else{
-				_left = 1;
+				turnFactor = 1;
 			}
 			if (_matchWith == MATCH.Down) {
 				if(currentUp == currentDown && (_rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)){
@@ -782,7 +782,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					{
 						_rotation = UnityEngine.Quaternion.Euler(0,0,90);				
 					}else{
-						_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*_left));
+						_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*turnFactor));
 					}
 					print ("The down middle");
 				}
@@ -799,7 +799,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 						{
 							_rotation = UnityEngine.Quaternion.Euler(0,0,-90);				
 						}else{
-							_rotation = UnityEngine.Quaternion.Euler(0,0,(90*_left));
+							_rotation = UnityEngine.Quaternion.Euler(0,0,(90*turnFactor));
 						}
 						print ("The match Up middle");
 					}
@@ -815,7 +815,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 						{
 							_rotation = UnityEngine.Quaternion.Euler(0,0,90);				
 						}else{
-							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*_left));
+							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*turnFactor));
 						}
 						print ("The down middle");
 					}
@@ -831,7 +831,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 						{
 							_rotation = UnityEngine.Quaternion.Euler(0,0,90);				
 						}else{
-							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*_left));
+							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*turnFactor));
 						}
 						print ("The down middle");
 					}
@@ -848,7 +848,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					{
 						_rotation = UnityEngine.Quaternion.Euler(0,0,-90);				
 					}else{
-						_rotation = UnityEngine.Quaternion.Euler(0,0,(90*_left));
+						_rotation = UnityEngine.Quaternion.Euler(0,0,(90*turnFactor));
 					}
 					print ("The match Up middle");
 				}
@@ -897,7 +897,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		PassTheTurn();
 		// Clears the idle state only if the turn just passed was ours (the turn is now the next
 		// seat's); a click at any other time leaves the missed-turn count alone.
-		if((int)_myPlace == 0){
+		if(_myPlace == Position.North){
 			if(_turnValue == 1){
 				inactive = false;
 				myMissedTurn = 0;
@@ -1174,7 +1174,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			playerC.Add (GetCard());
 			playerD.Add (GetCard());
 		}
-		PhotonView obj = GetComponent <PhotonView>();
+		PhotonView view = GetComponent <PhotonView>();
 		for (int i = 0; i < 7; i++) {
 			playerA[i].transform.parent = PlayerMe.transform;
 			playerB[i].transform.parent = opponentPoses1.transform;
@@ -1185,17 +1185,17 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 				ShowOpponentPoses2(playerC[i]);	
 				ShowOpponentPoses3(playerD[i]);
 				MasterPoses(playerA[i]);
-				obj.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i].name, playerB[i].name, playerC[i].name, playerD[i].name);
+				view.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i].name, playerB[i].name, playerC[i].name, playerD[i].name);
 			}			
 		}
-		obj.RPC ("PassingTurn", PhotonTargets.AllBuffered);
+		view.RPC ("PassingTurn", PhotonTargets.AllBuffered);
 		// If the master won the last round, its whole hand is made playable for the opening move.
 		if (meWon && !oppoWon1 && !oppoWon2 && !oppoWon3) {
 			selectAll ();
 			oppoWon1 = false;
 			oppoWon2 = false;
 			meWon = true;
-			obj.RPC ("GameBreak",PhotonTargets.AllBuffered);
+			view.RPC ("GameBreak",PhotonTargets.AllBuffered);
 		}
 	}
 	[RPC]
@@ -1215,7 +1215,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	/// </summary>
 	public void selectAll(){
 		
-		if((int)_myPlace == 0 && _turnValue == 0){
+		if(_myPlace == Position.North && _turnValue == 0){
 			for(int i = 0; i<PlayerMe.transform.childCount; i++){
 				Indicate.Add(PlayerMe.transform.GetChild(i).gameObject);
 			}
@@ -1309,7 +1309,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			playerD.Clear();
 			DistributeTwo();
 		}else{
-			PhotonView obj = GetComponent <PhotonView>();
+			PhotonView view = GetComponent <PhotonView>();
 			for (int i = 0; i < 7; i++) {
 				playerA[i].transform.parent = PlayerMe.transform;
 				playerB[i].transform.parent = opponentPoses1.transform;
@@ -1319,15 +1319,15 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 				ShowOpponentPoses2(playerC[i]);	
 				ShowOpponentPoses3(playerD[i]);
 				MasterPoses(playerA[i]);
-				obj.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i].name, playerB[i].name, playerC[i].name, playerD[i].name);
+				view.RPC("OpponentPosesRecieved", PhotonTargets.OthersBuffered, playerA[i].name, playerB[i].name, playerC[i].name, playerD[i].name);
 			}	// Passing id of which poses is going to be distribute first
 			// StartGameTurn must reach clients before PlayerTurns, because PlayerTurns compares
 			// _turnValue with each client's own seat.
-			obj.RPC("StartGameTurn", PhotonTargets.AllBuffered, _whosePose);
+			view.RPC("StartGameTurn", PhotonTargets.AllBuffered, _whosePose);
 			Testinglabel.text = "Whose Position" + _whosPlace;
 			// _placement is the index of the opening double inside its owner's hand. PlayerTurns
 			// lights only that tile for the opener.
-			obj.RPC("PlayerTurns", PhotonTargets.AllBuffered, _placement);
+			view.RPC("PlayerTurns", PhotonTargets.AllBuffered, _placement);
 		}
 	}
 	/// <summary>
@@ -1340,10 +1340,9 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		// keeps it inside the pool. For example, 0.5 gives 22730, and 22730 % 28 = 22. The pool
 		// must not be empty, or the modulo divides by zero.
 		random = (int)(Random.value * 45461) % arrayList.Count;
-		GameObject _pose = null;
-		_pose = arrayList [random];
+		GameObject card = arrayList [random];
 		arrayList.RemoveAt (random);
-		return _pose;
+		return card;
 	}
 	void ShowOpponentPoses1(GameObject pose1){
 		pose1.transform.parent = opponentPoses1.transform;		
@@ -1492,7 +1491,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
             if (turn == 0)
             {
                 testingLabel3.text = "master ";
-                if ((int)_myPlace == 0)
+                if (_myPlace == Position.North)
                 {
                     _turnValue = 1;
                 }
@@ -1516,7 +1515,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
             else
             {
                 testingLabel3.text = "DC ";
-                if ((int)placeDC == 0)
+                if (placeDC == Position.North)
                 {
                     _turnValue = 1;
                 }
@@ -1975,26 +1974,26 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		distributeNext = false;
 		// Destroying every tile under the hands and the board is needed before NewRound
 		// instantiates a fresh tile set. Otherwise old children would remain beside the new ones.
-		foreach(Transform child in PlayerMe.transform){
-			Destroy(child.gameObject);
+		foreach(Transform tile in PlayerMe.transform){
+			Destroy(tile.gameObject);
 		}	
-		foreach(Transform child1 in opponentPoses1.transform){
-			Destroy(child1.gameObject);
+		foreach(Transform tile in opponentPoses1.transform){
+			Destroy(tile.gameObject);
 		}
-		foreach(Transform child2 in opponentPoses2.transform){
-			Destroy(child2.gameObject);
+		foreach(Transform tile in opponentPoses2.transform){
+			Destroy(tile.gameObject);
 		}
-		foreach(Transform child3 in opponentPoses3.transform){
-			Destroy(child3.gameObject);
+		foreach(Transform tile in opponentPoses3.transform){
+			Destroy(tile.gameObject);
 		}
-		foreach(Transform child4 in UsedPosed.transform){
-			Destroy(child4.gameObject);
+		foreach(Transform tile in UsedPosed.transform){
+			Destroy(tile.gameObject);
 		}		
 		// Board slots are retagged "empty" and hidden so the next round can reuse them.
-		foreach (Transform child in _places.transform) {
-			child.tag = "empty";
-			child.GetComponent<BoxCollider>().enabled = true;
-			child.gameObject.SetActive(false);
+		foreach (Transform slot in _places.transform) {
+			slot.tag = "empty";
+			slot.GetComponent<BoxCollider>().enabled = true;
+			slot.gameObject.SetActive(false);
 		}
 		passBtn.GetComponent<UISpriteAnimation>().enabled = false;
 		passBtn.GetComponent<BoxCollider>().enabled = false;
@@ -2161,7 +2160,6 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	void FilledPosition(string tileNumber, string poseNumber, Quaternion _rotation){
 		// Sprite counters restart at 0 for each move, because the Draw methods count children from
 		// the start to find the hidden face's index.
-		int _poseCounter = 0;
 		_poseCounterForOpponent1 = 0;
 		_poseCounterForOpponent2 = 0;
 		_poseCounterForOpponent3 = 0;
@@ -2170,7 +2168,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		tile.GetComponent<BoxCollider> ().enabled = false;
 		// Maps the absolute turn seat to a local hand. The turn equal to our own seat is PlayerMe;
 		// each following seat clockwise is opponent 1, 2 and 3.
-		if((int)_myPlace == 0){
+		if(_myPlace == Position.North){
 			if(_turnValue == 0){
 				DrawFromPlayerA(poseNumber, _rotation, tile);
 			}else if(_turnValue == 1){
@@ -2296,7 +2294,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
         CancelInvoke("OpponentTurn1");
         CancelInvoke("OpponentTurn2");
         CancelInvoke("OpponentTurn3");
-        if ((int)_myPlace == 0)
+        if (_myPlace == Position.North)
         {
             if (_turnValue == 0)
             {
@@ -2433,64 +2431,64 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			// rotates them so that its own tile goes to PlayerMe and the next seats clockwise go
 			// to opponentPoses1, 2 and 3. Here East takes name2 for itself, then name3, name4 and
 			// name1.
-			int second = int.Parse(name2);	
-			arrayList [second].transform.parent = PlayerMe.transform;
-			playerA.Add (arrayList [second]);
-			Debug.Log(arrayList [second]);
-			arrayList [second].transform.localScale = new UnityEngine.Vector3(60,60,60);
+			int myIndex = int.Parse(name2);	
+			arrayList [myIndex].transform.parent = PlayerMe.transform;
+			playerA.Add (arrayList [myIndex]);
+			Debug.Log(arrayList [myIndex]);
+			arrayList [myIndex].transform.localScale = new UnityEngine.Vector3(60,60,60);
 			// oppoCount counts the deal messages received, one per tile slot. It sets the
 			// horizontal offset of the next tile in the hand (50 units apart). ClearTheGame resets
 			// it to 0.
-			arrayList [second].transform.localPosition = new UnityEngine.Vector2((-180 + (oppoCount * 50)),-190);
-			int third = int.Parse(name3);	
-			arrayList [third].transform.parent = opponentPoses1.transform;
-			GameObject one = arrayList [third].gameObject;
-			playerB.Add (arrayList [third]);
-			one.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			one.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,90);
-			one.transform.localPosition = new UnityEngine.Vector2(360,(-100 + (oppoCount * 30)));
+			arrayList [myIndex].transform.localPosition = new UnityEngine.Vector2((-180 + (oppoCount * 50)),-190);
+			int oppoIndex1 = int.Parse(name3);	
+			arrayList [oppoIndex1].transform.parent = opponentPoses1.transform;
+			GameObject oppoPose1 = arrayList [oppoIndex1].gameObject;
+			playerB.Add (arrayList [oppoIndex1]);
+			oppoPose1.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose1.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,90);
+			oppoPose1.transform.localPosition = new UnityEngine.Vector2(360,(-100 + (oppoCount * 30)));
 			// The real face sprite is stored before being covered with the face-down sprite. The
 			// list index matches the tile's order under opponentPoses1, and the Draw and Fill
 			// methods rely on that to reveal it later.
-			oppoPosesSprite1.Add (one.GetComponent<SpriteRenderer>().sprite);
+			oppoPosesSprite1.Add (oppoPose1.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                one.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                one.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-			int fourth = int.Parse(name4);	
-			arrayList [fourth].transform.parent = opponentPoses2.transform;
-			GameObject two = arrayList [fourth].gameObject;
-			playerC.Add (arrayList [fourth]);
-			two.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			two.transform.localPosition = new UnityEngine.Vector2((-150 + (oppoCount * 30)),220);
-			oppoPosesSprite2.Add (two.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex2 = int.Parse(name4);	
+			arrayList [oppoIndex2].transform.parent = opponentPoses2.transform;
+			GameObject oppoPose2 = arrayList [oppoIndex2].gameObject;
+			playerC.Add (arrayList [oppoIndex2]);
+			oppoPose2.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose2.transform.localPosition = new UnityEngine.Vector2((-150 + (oppoCount * 30)),220);
+			oppoPosesSprite2.Add (oppoPose2.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                two.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                two.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-			int first = int.Parse(name1);	
-			arrayList [first].transform.parent = opponentPoses3.transform;
-			GameObject three = arrayList [first].gameObject;
-			playerD.Add (arrayList [first]);
-			three.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			three.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,-90);
-			three.transform.localPosition = new UnityEngine.Vector2(-360,(-100 + (oppoCount * 30)));
-			oppoPosesSprite3.Add (three.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex3 = int.Parse(name1);	
+			arrayList [oppoIndex3].transform.parent = opponentPoses3.transform;
+			GameObject oppoPose3 = arrayList [oppoIndex3].gameObject;
+			playerD.Add (arrayList [oppoIndex3]);
+			oppoPose3.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose3.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,-90);
+			oppoPose3.transform.localPosition = new UnityEngine.Vector2(-360,(-100 + (oppoCount * 30)));
+			oppoPosesSprite3.Add (oppoPose3.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                three.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                three.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 			oppoCount++;
 			// Sets distributeNext on every client; Update reads it on non-master clients to start
@@ -2501,62 +2499,62 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			_myPlace = Position.South;
 			// South's rotation: name3 is its own, then name4, name1 and name2 for the next seats
 			// clockwise.
-			int second = int.Parse(name3);	
-			arrayList [second].transform.parent = PlayerMe.transform;
-			playerA.Add (arrayList [second]);
-			Debug.Log(arrayList [second]);
-			arrayList [second].transform.localScale = new UnityEngine.Vector3(60,60,60);
-			arrayList [second].transform.localPosition = new UnityEngine.Vector2((-180 + (oppoCount * 50)),-190);
-			int third = int.Parse(name4);	
-			arrayList [third].transform.parent = opponentPoses1.transform;
-			GameObject one = arrayList [third].gameObject;
-			playerB.Add (arrayList [third]);
-			Debug.Log(arrayList [third]);
-			one.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			one.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,90);
-			one.transform.localPosition = new UnityEngine.Vector2(360,(-100 + (oppoCount * 30)));
-			oppoPosesSprite1.Add (one.GetComponent<SpriteRenderer>().sprite);
+			int myIndex = int.Parse(name3);	
+			arrayList [myIndex].transform.parent = PlayerMe.transform;
+			playerA.Add (arrayList [myIndex]);
+			Debug.Log(arrayList [myIndex]);
+			arrayList [myIndex].transform.localScale = new UnityEngine.Vector3(60,60,60);
+			arrayList [myIndex].transform.localPosition = new UnityEngine.Vector2((-180 + (oppoCount * 50)),-190);
+			int oppoIndex1 = int.Parse(name4);	
+			arrayList [oppoIndex1].transform.parent = opponentPoses1.transform;
+			GameObject oppoPose1 = arrayList [oppoIndex1].gameObject;
+			playerB.Add (arrayList [oppoIndex1]);
+			Debug.Log(arrayList [oppoIndex1]);
+			oppoPose1.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose1.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,90);
+			oppoPose1.transform.localPosition = new UnityEngine.Vector2(360,(-100 + (oppoCount * 30)));
+			oppoPosesSprite1.Add (oppoPose1.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                one.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                one.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-			int fourth = int.Parse(name1);	
-			arrayList [fourth].transform.parent = opponentPoses2.transform;
-			GameObject two = arrayList [fourth].gameObject;
-			playerC.Add (arrayList [fourth]);
-			Debug.Log(arrayList [fourth]);
-			two.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			two.transform.localPosition = new UnityEngine.Vector2((-150 + (oppoCount * 30)),220);
-			oppoPosesSprite2.Add (two.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex2 = int.Parse(name1);	
+			arrayList [oppoIndex2].transform.parent = opponentPoses2.transform;
+			GameObject oppoPose2 = arrayList [oppoIndex2].gameObject;
+			playerC.Add (arrayList [oppoIndex2]);
+			Debug.Log(arrayList [oppoIndex2]);
+			oppoPose2.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose2.transform.localPosition = new UnityEngine.Vector2((-150 + (oppoCount * 30)),220);
+			oppoPosesSprite2.Add (oppoPose2.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                two.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                two.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
-			int first = int.Parse(name2);	
-			arrayList [first].transform.parent = opponentPoses3.transform;
-			GameObject three = arrayList [first].gameObject;
-			playerD.Add (arrayList [first]);
-			Debug.Log(arrayList [first]);
-			three.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			three.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,-90);
-			three.transform.localPosition = new UnityEngine.Vector2(-360,(-100 + (oppoCount * 30)));
-			oppoPosesSprite3.Add (three.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex3 = int.Parse(name2);	
+			arrayList [oppoIndex3].transform.parent = opponentPoses3.transform;
+			GameObject oppoPose3 = arrayList [oppoIndex3].gameObject;
+			playerD.Add (arrayList [oppoIndex3]);
+			Debug.Log(arrayList [oppoIndex3]);
+			oppoPose3.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose3.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,-90);
+			oppoPose3.transform.localPosition = new UnityEngine.Vector2(-360,(-100 + (oppoCount * 30)));
+			oppoPosesSprite3.Add (oppoPose3.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                three.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                three.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 			oppoCount++;
 			Photonview.RPC("distributeBool", PhotonTargets.AllBuffered);
@@ -2564,61 +2562,61 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 		if (PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 3) {
 			_myPlace = Position.West;
 			// West's rotation: name4 is its own, then name1, name2 and name3.
-			int second = int.Parse(name4);	
-			arrayList [second].transform.parent = PlayerMe.transform;
-			playerA.Add (arrayList [second]);
-			Debug.Log(arrayList [second]);
-			arrayList [second].transform.localScale = new UnityEngine.Vector3(60,60,60);
-			arrayList [second].transform.localPosition = new UnityEngine.Vector2((-180 + (oppoCount * 50)),-190);
-			int third = int.Parse(name1);	
-			arrayList [third].transform.parent = opponentPoses1.transform;
-			GameObject one = arrayList [third].gameObject;
-			playerB.Add (arrayList [third]);
-			Debug.Log(arrayList [third]);
-			one.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			one.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,90);
-			one.transform.localPosition = new UnityEngine.Vector2(360,(-100 + (oppoCount * 30)));
-			oppoPosesSprite1.Add (one.GetComponent<SpriteRenderer>().sprite);
+			int myIndex = int.Parse(name4);	
+			arrayList [myIndex].transform.parent = PlayerMe.transform;
+			playerA.Add (arrayList [myIndex]);
+			Debug.Log(arrayList [myIndex]);
+			arrayList [myIndex].transform.localScale = new UnityEngine.Vector3(60,60,60);
+			arrayList [myIndex].transform.localPosition = new UnityEngine.Vector2((-180 + (oppoCount * 50)),-190);
+			int oppoIndex1 = int.Parse(name1);	
+			arrayList [oppoIndex1].transform.parent = opponentPoses1.transform;
+			GameObject oppoPose1 = arrayList [oppoIndex1].gameObject;
+			playerB.Add (arrayList [oppoIndex1]);
+			Debug.Log(arrayList [oppoIndex1]);
+			oppoPose1.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose1.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,90);
+			oppoPose1.transform.localPosition = new UnityEngine.Vector2(360,(-100 + (oppoCount * 30)));
+			oppoPosesSprite1.Add (oppoPose1.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                one.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                one.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-			int fourth = int.Parse(name2);	
-			arrayList [fourth].transform.parent = opponentPoses2.transform;
-			GameObject two = arrayList [fourth].gameObject;
-			playerC.Add (arrayList [fourth]);
-			Debug.Log(arrayList [fourth]);
-			two.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			two.transform.localPosition = new UnityEngine.Vector2((-150 + (oppoCount * 30)),220);
-			oppoPosesSprite2.Add (two.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex2 = int.Parse(name2);	
+			arrayList [oppoIndex2].transform.parent = opponentPoses2.transform;
+			GameObject oppoPose2 = arrayList [oppoIndex2].gameObject;
+			playerC.Add (arrayList [oppoIndex2]);
+			Debug.Log(arrayList [oppoIndex2]);
+			oppoPose2.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose2.transform.localPosition = new UnityEngine.Vector2((-150 + (oppoCount * 30)),220);
+			oppoPosesSprite2.Add (oppoPose2.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                two.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                two.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-			int first = int.Parse(name3);	
-			arrayList [first].transform.parent = opponentPoses3.transform;
-			GameObject three = arrayList [first].gameObject;
-			playerD.Add (arrayList [first]);
-			Debug.Log(arrayList [first]);
-			three.transform.localScale = new UnityEngine.Vector3(40,40,40);
-			three.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,-90);
-			three.transform.localPosition = new UnityEngine.Vector2(-360,(-100 + (oppoCount * 30)));
-			oppoPosesSprite3.Add (three.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex3 = int.Parse(name3);	
+			arrayList [oppoIndex3].transform.parent = opponentPoses3.transform;
+			GameObject oppoPose3 = arrayList [oppoIndex3].gameObject;
+			playerD.Add (arrayList [oppoIndex3]);
+			Debug.Log(arrayList [oppoIndex3]);
+			oppoPose3.transform.localScale = new UnityEngine.Vector3(40,40,40);
+			oppoPose3.transform.localRotation = UnityEngine.Quaternion.Euler(0,0,-90);
+			oppoPose3.transform.localPosition = new UnityEngine.Vector2(-360,(-100 + (oppoCount * 30)));
+			oppoPosesSprite3.Add (oppoPose3.GetComponent<SpriteRenderer>().sprite);
             if (UnityEngine.Application.loadedLevelName == "Facebook4six" && UnityEngine.PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                three.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else
             {
-                three.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 			oppoCount++;
 			Photonview.RPC("distributeBool", PhotonTargets.AllBuffered);
@@ -3733,7 +3731,6 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	/// Offline path for our own move; afterwards it hands the turn straight to computer 1.
 	/// </summary>
 	public void SingleMovePoses(string tileNumber, string poseNumber, Quaternion _rotation){
-		int _poseCounter = 0;
 		_poseCounterForOpponent1 = 0;
 		_poseCounterForOpponent2 = 0;
 		_poseCounterForOpponent3 = 0;
@@ -4035,7 +4032,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	}
 	[RPC]
 	public void RotatePoses(){
-		int _left= 1;
+		int turnFactor= 1;
 
 		if (side == "left") {
 			// Offline, the left count is raised here only once a tile is already on the board.
@@ -4043,9 +4040,9 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 				_leftSide++;
 			}
 			if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17) {
-				_left = -2;
+				turnFactor = -2;
 			} else {
-				_left = 1;
+				turnFactor = 1;
 			}
 			if (_matchWith == MATCH.Down) {
 				if (currentUp == currentDown && (_leftSide != 4 && _leftSide != 7 && _leftSide != 15 && _leftSide != 18)) {
@@ -4069,7 +4066,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					} else if (_leftSide >= 7 && _leftSide < 16) {
 						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, 90);
 					} else {
-						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * _left));
+						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * turnFactor));
 					}
 				}
 				_lastUp = currentDown;
@@ -4079,9 +4076,9 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 				_rightSide++;
 			}
 			if ((_rightSide >= 5 && _rightSide < 7) || _rightSide == 16 || _rightSide == 17) {
-				_left = 2;
+				turnFactor = 2;
 			} else {
-				_left = 1;
+				turnFactor = 1;
 			}
 			if (_matchWith == MATCH.Down) {
 				if (currentUp == currentDown && (_rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)) {
@@ -4092,7 +4089,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					} else if (_rightSide >= 7 && _rightSide < 16) {
 						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, 90);
 					} else {
-						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * _left));
+						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * turnFactor));
 					}
 				}
 				_lastDown = currentUp;
@@ -4105,7 +4102,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					} else if (_rightSide >= 7 && _rightSide < 16) {
 						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, -90);
 					} else {
-						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (90 * _left));
+						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (90 * turnFactor));
 					}
 				}
 				_lastDown = currentDown;
@@ -4120,17 +4117,17 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
     {
         if (PhotonNetwork.isMasterClient)
         {
-            int _left = 1;
+            int turnFactor = 1;
 
             if (side == "left")
             {
                 if ((_leftSide >= 5 && _leftSide < 7))
                 {
-                    _left = -2;
+                    turnFactor = -2;
                 }
                 else
                 {
-                    _left = 1;
+                    turnFactor = 1;
                 }
                 if (PhotonNetwork.isMasterClient)
                 {
@@ -4164,7 +4161,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * _left));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
                     }
                     _lastUp = currentDown;
                 }
@@ -4173,11 +4170,11 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
             {
                 if ((_rightSide >= 5 && _rightSide < 7))
                 {
-                    _left = 2;
+                    turnFactor = 2;
                 }
                 else
                 {
-                    _left = 1;
+                    turnFactor = 1;
                 }
                 if (PhotonNetwork.isMasterClient)
                 {
@@ -4195,7 +4192,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * _left));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
                     }
                     _lastDown = currentUp;
                 }
@@ -4211,7 +4208,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * _left));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * turnFactor));
                     }
                     _lastDown = currentDown;
                 }
@@ -4219,17 +4216,17 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
         }
         else
         {
-            int _left = 1;
+            int turnFactor = 1;
 
             if (side == "left")
             {
                 if ((_leftSide >= 5 && _leftSide < 7))
                 {
-                    _left = -2;
+                    turnFactor = -2;
                 }
                 else
                 {
-                    _left = 1;
+                    turnFactor = 1;
                 }
                 if (_matchWith == MATCH.Up)
                 {
@@ -4259,7 +4256,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * _left));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
                     }
                     _lastUp = currentUp;
                 }
@@ -4268,11 +4265,11 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
             {
                 if ((_rightSide >= 5 && _rightSide < 7))
                 {
-                    _left = 2;
+                    turnFactor = 2;
                 }
                 else
                 {
-                    _left = 1;
+                    turnFactor = 1;
                 }
                 if (_matchWith == MATCH.Up)
                 {
@@ -4286,7 +4283,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * _left));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
                     }
                     _lastDown = currentDown;
                 }
@@ -4302,7 +4299,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * _left));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * turnFactor));
                     }
                     _lastDown = currentUp;
                 }

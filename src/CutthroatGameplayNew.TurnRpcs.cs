@@ -45,32 +45,32 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
         _rightSide = 0;
         distributeNext = false;
         
-        foreach (Transform child1 in PlayerMe.transform)
+        foreach (Transform tile in PlayerMe.transform)
         {
-            Destroy(child1.gameObject);
+            Destroy(tile.gameObject);
         }
-        foreach (Transform child2 in opponentPoses1.transform)
+        foreach (Transform tile in opponentPoses1.transform)
         {
-            Destroy(child2.gameObject);
+            Destroy(tile.gameObject);
         }
-        foreach (Transform child3 in opponentPoses2.transform)
+        foreach (Transform tile in opponentPoses2.transform)
         {
-            Destroy(child3.gameObject);
+            Destroy(tile.gameObject);
         }
-        foreach (Transform child4 in opponentPoses3.transform)
+        foreach (Transform tile in opponentPoses3.transform)
         {
-            Destroy(child4.gameObject);
+            Destroy(tile.gameObject);
         }
-        foreach (Transform child5 in UsedPosed.transform)
+        foreach (Transform tile in UsedPosed.transform)
         {
-            Destroy(child5.gameObject);
+            Destroy(tile.gameObject);
         }
 		// Board places are reset to the "empty" tag with their colliders on, then hidden.
 		// FilledPosition later looks them up by name and marks them "filled".
-		foreach (Transform child6 in _places.transform) {
-			child6.tag = "empty";
-            child6.GetComponent<BoxCollider>().enabled = true;
-			child6.gameObject.SetActive(false);
+		foreach (Transform slot in _places.transform) {
+			slot.tag = "empty";
+            slot.GetComponent<BoxCollider>().enabled = true;
+			slot.gameObject.SetActive(false);
 		}
         passBtn.GetComponent<UISpriteAnimation>().enabled = false;
         passBtn.GetComponent<BoxCollider>().enabled = false;
@@ -174,12 +174,12 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 		catch(Exception)
 		{
 			Testinglabel.text = "MY Exception Caught " + poseNumber;
-			Transform child1 = allPoses.transform.FindChild(poseNumber);
-			child1.GetComponent<BoxCollider>().enabled = false;
-			child1.parent = UsedPosed.transform;
-			child1.localRotation = _rotation;
-			iTween.MoveTo(child1.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
-			iTween.ScaleTo(child1.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
+			Transform child = allPoses.transform.FindChild(poseNumber);
+			child.GetComponent<BoxCollider>().enabled = false;
+			child.parent = UsedPosed.transform;
+			child.localRotation = _rotation;
+			iTween.MoveTo(child.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
+			iTween.ScaleTo(child.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
 		}
 	}
 
@@ -191,7 +191,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 	{
 		try
 		{
-            int counter = 0;
+            int spriteIndex = 0;
 			Testinglabel.text = "Opponent B turn";
 			Transform child = opponentPoses1.transform.FindChild(poseNumber);
             
@@ -202,13 +202,13 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
             {
                 if (tileN.name == child.name)
                 {
-                    counter = _poseCounterForOpponent1;
-                    child.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[counter];
+                    spriteIndex = _poseCounterForOpponent1;
+                    child.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite1[spriteIndex];
 
                     // Removing the sprite keeps oppoPosesSprite1 aligned with the children. The
                     // played tile leaves opponentPoses1 just below, so every later tile's index
                     // drops by one in both places.
-                    oppoPosesSprite1.RemoveAt(counter);
+                    oppoPosesSprite1.RemoveAt(spriteIndex);
 
                 }
                 _poseCounterForOpponent1++;
@@ -223,12 +223,12 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 		catch(Exception)
 		{
 			Testinglabel.text = "PlayerB Exception Caught " + poseNumber;
-			Transform child1 = allPoses.transform.FindChild(poseNumber);
-			child1.GetComponent<BoxCollider>().enabled = false;
-			child1.parent = UsedPosed.transform;
-			child1.localRotation = _rotation;
-			iTween.MoveTo(child1.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
-			iTween.ScaleTo(child1.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
+			Transform child = allPoses.transform.FindChild(poseNumber);
+			child.GetComponent<BoxCollider>().enabled = false;
+			child.parent = UsedPosed.transform;
+			child.localRotation = _rotation;
+			iTween.MoveTo(child.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
+			iTween.ScaleTo(child.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
 
 		}
 	}
@@ -240,7 +240,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 	{
 		try
 		{
-            int counter = 0;
+            int spriteIndex = 0;
 			Testinglabel.text = "Opponent C turn";
 			Transform child = opponentPoses2.transform.FindChild(poseNumber);
 
@@ -249,11 +249,11 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                 
                 if (tileN.name == child.name)
                 {
-                    counter = _poseCounterForOpponent2;
-                    Debug.Log("This is the value" + counter);
-                    child.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[counter];
+                    spriteIndex = _poseCounterForOpponent2;
+                    Debug.Log("This is the value" + spriteIndex);
+                    child.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite2[spriteIndex];
                     
-                    oppoPosesSprite2.RemoveAt(counter);
+                    oppoPosesSprite2.RemoveAt(spriteIndex);
                     
                 }
                 _poseCounterForOpponent2++;
@@ -269,12 +269,12 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 		catch(Exception)
 		{
 			Testinglabel.text = "PlayerC Exception Caught " + poseNumber;
-			Transform child1 = allPoses.transform.FindChild(poseNumber);
-			child1.GetComponent<BoxCollider>().enabled = false;
-			child1.parent = UsedPosed.transform;
-			child1.localRotation = _rotation;
-			iTween.MoveTo(child1.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
-			iTween.ScaleTo(child1.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
+			Transform child = allPoses.transform.FindChild(poseNumber);
+			child.GetComponent<BoxCollider>().enabled = false;
+			child.parent = UsedPosed.transform;
+			child.localRotation = _rotation;
+			iTween.MoveTo(child.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
+			iTween.ScaleTo(child.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
 
 		}
 	}
@@ -286,7 +286,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 	{
 		try
 		{
-            int counter = 0;
+            int spriteIndex = 0;
 			Testinglabel.text = "Opponent D turn";
 			Transform child = opponentPoses3.transform.FindChild(poseNumber);
             foreach (Transform tileN in opponentPoses3.transform)
@@ -294,11 +294,11 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 
                 if (tileN.name == child.name)
                 {
-                    counter = _poseCounterForOpponent3;
-                    Debug.Log("This is the value" + counter);
-                    child.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite3[counter];
+                    spriteIndex = _poseCounterForOpponent3;
+                    Debug.Log("This is the value" + spriteIndex);
+                    child.GetComponent<SpriteRenderer>().sprite = oppoPosesSprite3[spriteIndex];
 
-                    oppoPosesSprite3.RemoveAt(counter);
+                    oppoPosesSprite3.RemoveAt(spriteIndex);
 
                 }
                 _poseCounterForOpponent3++;
@@ -314,12 +314,12 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 		catch(Exception)
 		{
 			Testinglabel.text = "PlayerD Exception Caught " + poseNumber;
-			Transform child1 = allPoses.transform.FindChild(poseNumber);
-			child1.GetComponent<BoxCollider>().enabled = false;
-			child1.parent = UsedPosed.transform;
-			child1.localRotation = _rotation;
-			iTween.MoveTo(child1.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
-			iTween.ScaleTo(child1.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
+			Transform child = allPoses.transform.FindChild(poseNumber);
+			child.GetComponent<BoxCollider>().enabled = false;
+			child.parent = UsedPosed.transform;
+			child.localRotation = _rotation;
+			iTween.MoveTo(child.gameObject,iTween.Hash("x",tile.localPosition.x,"y",tile.localPosition.y,"time",0.5f,"islocal",true));
+			iTween.ScaleTo(child.gameObject,iTween.Hash("x",tile.localScale.x,"y",tile.localScale.y,"time",0.5f,"islocal",true));
 
 		}
 	}
@@ -334,7 +334,6 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 	[RPC]
 	private void FilledPosition(string tileNumber,string poseNumber, Quaternion _rotation)
 	{
-        int counter = 0;
         // These counters must start at 0 on every play, because the DrawFromPlayer methods treat
         // them as sibling indexes.
         _poseCounterForOpponent1 = 0;
@@ -350,7 +349,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 		// Each block maps the absolute seat to a local hand by (_turnValue - seat) mod 4. Result 0
 		// is this client (A), 1 is opponent B, 2 is C and 3 is D. For example, at East (1) with
 		// turn 3, (3 - 1) = 2 gives C.
-		if((int)_myPlace == 0)
+		if(_myPlace == Position.North)
 		{
 			if(_turnValue == 0)
 			{
@@ -553,7 +552,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 
         //////PlayerTurns//////
 
-        if ((int)_myPlace == 0)
+        if (_myPlace == Position.North)
         {
             if (_turnValue == 0)
             {
@@ -734,65 +733,65 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 			// East keeps name2 and assigns the rest clockwise: name3 to opponent 1, name4 to
 			// opponent 2, name1 to opponent 3. This matches the mod-4 mapping used in
 			// FilledPosition.
-			int num = int.Parse(name2);
-			arrayList[num].transform.parent = PlayerMe.transform;
-			playerA.Add(arrayList[num]);
-            Debug.Log(arrayList[num]);
-            arrayList[num].transform.localScale = new Vector3(60f, 60f, 60f);
+			int myIndex = int.Parse(name2);
+			arrayList[myIndex].transform.parent = PlayerMe.transform;
+			playerA.Add(arrayList[myIndex]);
+            Debug.Log(arrayList[myIndex]);
+            arrayList[myIndex].transform.localScale = new Vector3(60f, 60f, 60f);
 			// oppoCount steps the hand layout once per round: 50 units for this client's tiles and
 			// 30 for opponents. For example, the third deal (oppoCount 2) puts this client's tile
 			// at x = -180 + 100 = -80.
-			arrayList[num].transform.localPosition = new Vector2(-180 + oppoCount * 50, -190);
+			arrayList[myIndex].transform.localPosition = new Vector2(-180 + oppoCount * 50, -190);
 			
-			int num1 = int.Parse(name3);
-			arrayList[num1].transform.parent = opponentPoses1.transform;
-			GameObject obj = arrayList[num1].gameObject;
-			playerB.Add(arrayList[num1]);
-			obj.transform.localScale = new Vector3(40f,40f,40f);
-			obj.transform.localRotation = Quaternion.Euler(0f,0f,90f);
-			obj.transform.localPosition = new Vector2(360,-100+oppoCount*30);
+			int oppoIndex1 = int.Parse(name3);
+			arrayList[oppoIndex1].transform.parent = opponentPoses1.transform;
+			GameObject oppoPose1 = arrayList[oppoIndex1].gameObject;
+			playerB.Add(arrayList[oppoIndex1]);
+			oppoPose1.transform.localScale = new Vector3(40f,40f,40f);
+			oppoPose1.transform.localRotation = Quaternion.Euler(0f,0f,90f);
+			oppoPose1.transform.localPosition = new Vector2(360,-100+oppoCount*30);
 			// The real sprite is saved before the face-down sprite replaces it. The save order
 			// follows the child order, which the DrawFromPlayer sibling-index lookup relies on.
-			oppoPosesSprite1.Add(obj.GetComponent<SpriteRenderer>().sprite);
+			oppoPosesSprite1.Add(oppoPose1.GetComponent<SpriteRenderer>().sprite);
             // A white back is used only in the "Facebook4Cut" scene with DominosColor set to 1;
             // every other case gets the black back.
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
-            int num2 = int.Parse(name4);
-			arrayList[num2].transform.parent = opponentPoses2.transform;
-			GameObject obj1 = arrayList[num2].gameObject;
-			playerC.Add(arrayList[num2]);
-			obj1.transform.localScale = new Vector3(40,40,40);
-			obj1.transform.localPosition = new Vector2(-150+oppoCount*30,220);
-			oppoPosesSprite2.Add(obj1.GetComponent<SpriteRenderer>().sprite);
+            int oppoIndex2 = int.Parse(name4);
+			arrayList[oppoIndex2].transform.parent = opponentPoses2.transform;
+			GameObject oppoPose2 = arrayList[oppoIndex2].gameObject;
+			playerC.Add(arrayList[oppoIndex2]);
+			oppoPose2.transform.localScale = new Vector3(40,40,40);
+			oppoPose2.transform.localPosition = new Vector2(-150+oppoCount*30,220);
+			oppoPosesSprite2.Add(oppoPose2.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj1.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj1.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
-            int num3 = int.Parse (name1);
-			arrayList[num3].transform.parent = opponentPoses3.transform;
-			GameObject obj2 = arrayList[num3].gameObject;
-			playerD.Add(arrayList[num3]);
-			obj2.transform.localScale = new Vector3(40f,40f,40f);
-			obj2.transform.localRotation = Quaternion.Euler(0f,0f,-90f);
-			obj2.transform.localPosition = new Vector2(-360,-100+oppoCount*30);
-			oppoPosesSprite3.Add(obj2.GetComponent<SpriteRenderer>().sprite);
+            int oppoIndex3 = int.Parse (name1);
+			arrayList[oppoIndex3].transform.parent = opponentPoses3.transform;
+			GameObject oppoPose3 = arrayList[oppoIndex3].gameObject;
+			playerD.Add(arrayList[oppoIndex3]);
+			oppoPose3.transform.localScale = new Vector3(40f,40f,40f);
+			oppoPose3.transform.localRotation = Quaternion.Euler(0f,0f,-90f);
+			oppoPose3.transform.localPosition = new Vector2(-360,-100+oppoCount*30);
+			oppoPosesSprite3.Add(oppoPose3.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj2.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj2.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
             oppoCount++;
@@ -803,59 +802,59 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 		if(PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 2)
 		{
 			_myPlace = Position.South;
-			int num = int.Parse(name3);
-			arrayList[num].transform.parent = PlayerMe.transform;
-			playerA.Add(arrayList[num]);
-			Debug.Log(arrayList[num]);
-			arrayList[num].transform.localScale = new Vector3(60f,60f,60f);
-			arrayList[num].transform.localPosition = new Vector2(-180+oppoCount*50,-190);
+			int myIndex = int.Parse(name3);
+			arrayList[myIndex].transform.parent = PlayerMe.transform;
+			playerA.Add(arrayList[myIndex]);
+			Debug.Log(arrayList[myIndex]);
+			arrayList[myIndex].transform.localScale = new Vector3(60f,60f,60f);
+			arrayList[myIndex].transform.localPosition = new Vector2(-180+oppoCount*50,-190);
 			
-			int num1 = int.Parse(name4);
-			arrayList[num1].transform.parent = opponentPoses1.transform;
-			GameObject obj = arrayList[num1].gameObject;
-			playerB.Add(arrayList[num1]);
-			Debug.Log(arrayList[num1]);
-			obj.transform.localScale = new Vector3(40f,40f,40f);
-			obj.transform.localRotation = Quaternion.Euler(0f,0f,90f);
-			obj.transform.localPosition = new Vector2(360,-100+oppoCount*30);
-			oppoPosesSprite1.Add(obj.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex1 = int.Parse(name4);
+			arrayList[oppoIndex1].transform.parent = opponentPoses1.transform;
+			GameObject oppoPose1 = arrayList[oppoIndex1].gameObject;
+			playerB.Add(arrayList[oppoIndex1]);
+			Debug.Log(arrayList[oppoIndex1]);
+			oppoPose1.transform.localScale = new Vector3(40f,40f,40f);
+			oppoPose1.transform.localRotation = Quaternion.Euler(0f,0f,90f);
+			oppoPose1.transform.localPosition = new Vector2(360,-100+oppoCount*30);
+			oppoPosesSprite1.Add(oppoPose1.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-            int num2 = int.Parse (name1);
-			arrayList[num2].transform.parent = opponentPoses2.transform;
-			GameObject obj1 = arrayList[num2].gameObject;
-			playerC.Add(arrayList[num2]);
-			Debug.Log(arrayList[num2]);
-			obj1.transform.localScale = new Vector3(40,40,40);
-			obj1.transform.localPosition = new Vector2(-150+oppoCount*30,220);
-			oppoPosesSprite2.Add(obj1.GetComponent<SpriteRenderer>().sprite);
+            int oppoIndex2 = int.Parse (name1);
+			arrayList[oppoIndex2].transform.parent = opponentPoses2.transform;
+			GameObject oppoPose2 = arrayList[oppoIndex2].gameObject;
+			playerC.Add(arrayList[oppoIndex2]);
+			Debug.Log(arrayList[oppoIndex2]);
+			oppoPose2.transform.localScale = new Vector3(40,40,40);
+			oppoPose2.transform.localPosition = new Vector2(-150+oppoCount*30,220);
+			oppoPosesSprite2.Add(oppoPose2.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj1.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj1.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-            int num3 = int.Parse(name2);
-			arrayList[num3].transform.parent = opponentPoses3.transform;
-			GameObject obj2 = arrayList[num3].gameObject;
-			playerD.Add(arrayList[num3]);
-			Debug.Log(arrayList[num3]);
-			obj2.transform.localScale = new Vector3(40f,40f,40f);
-			obj2.transform.localRotation = Quaternion.Euler(0f,0f,-90f);
-			obj2.transform.localPosition = new Vector2(-360,-100+oppoCount*30);
-			oppoPosesSprite3.Add(obj2.GetComponent<SpriteRenderer>().sprite);
+            int oppoIndex3 = int.Parse(name2);
+			arrayList[oppoIndex3].transform.parent = opponentPoses3.transform;
+			GameObject oppoPose3 = arrayList[oppoIndex3].gameObject;
+			playerD.Add(arrayList[oppoIndex3]);
+			Debug.Log(arrayList[oppoIndex3]);
+			oppoPose3.transform.localScale = new Vector3(40f,40f,40f);
+			oppoPose3.transform.localRotation = Quaternion.Euler(0f,0f,-90f);
+			oppoPose3.transform.localPosition = new Vector2(-360,-100+oppoCount*30);
+			oppoPosesSprite3.Add(oppoPose3.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj2.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj2.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
 
             oppoCount++;
@@ -864,59 +863,59 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 		if(PhotonNetwork.player.ID == PhotonNetwork.masterClient.ID + 3)
 		{
 			_myPlace = Position.West;
-			int num = int.Parse(name4);
-			arrayList[num].transform.parent = PlayerMe.transform;
-			playerA.Add(arrayList[num]);
-			Debug.Log(arrayList[num]);
-			arrayList[num].transform.localScale = new Vector3(60f,60f,60f);
-			arrayList[num].transform.localPosition = new Vector2(-180+oppoCount*50,-190);
+			int myIndex = int.Parse(name4);
+			arrayList[myIndex].transform.parent = PlayerMe.transform;
+			playerA.Add(arrayList[myIndex]);
+			Debug.Log(arrayList[myIndex]);
+			arrayList[myIndex].transform.localScale = new Vector3(60f,60f,60f);
+			arrayList[myIndex].transform.localPosition = new Vector2(-180+oppoCount*50,-190);
 			
-			int num1 = int.Parse(name1);
-			arrayList[num1].transform.parent = opponentPoses1.transform;
-			GameObject obj = arrayList[num1].gameObject;
-			playerB.Add(arrayList[num1]);
-			Debug.Log(arrayList[num1]);
-			obj.transform.localScale = new Vector3(40f,40f,40f);
-			obj.transform.localRotation = Quaternion.Euler(0f,0f,90f);
-			obj.transform.localPosition = new Vector2(360,-100+oppoCount*30);
-			oppoPosesSprite1.Add (obj.GetComponent<SpriteRenderer>().sprite);
+			int oppoIndex1 = int.Parse(name1);
+			arrayList[oppoIndex1].transform.parent = opponentPoses1.transform;
+			GameObject oppoPose1 = arrayList[oppoIndex1].gameObject;
+			playerB.Add(arrayList[oppoIndex1]);
+			Debug.Log(arrayList[oppoIndex1]);
+			oppoPose1.transform.localScale = new Vector3(40f,40f,40f);
+			oppoPose1.transform.localRotation = Quaternion.Euler(0f,0f,90f);
+			oppoPose1.transform.localPosition = new Vector2(360,-100+oppoCount*30);
+			oppoPosesSprite1.Add (oppoPose1.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose1.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-            int num2 = int.Parse(name2);
-			arrayList[num2].transform.parent = opponentPoses2.transform;
-			GameObject obj1 = arrayList[num2].gameObject;
-			playerC.Add(arrayList[num2]);
-			Debug.Log(arrayList[num2]);
-			obj1.transform.localScale = new Vector3(40,40,40);
-			obj1.transform.localPosition = new Vector2(-150+oppoCount*30,220);
-			oppoPosesSprite2.Add(obj1.GetComponent<SpriteRenderer>().sprite);
+            int oppoIndex2 = int.Parse(name2);
+			arrayList[oppoIndex2].transform.parent = opponentPoses2.transform;
+			GameObject oppoPose2 = arrayList[oppoIndex2].gameObject;
+			playerC.Add(arrayList[oppoIndex2]);
+			Debug.Log(arrayList[oppoIndex2]);
+			oppoPose2.transform.localScale = new Vector3(40,40,40);
+			oppoPose2.transform.localPosition = new Vector2(-150+oppoCount*30,220);
+			oppoPosesSprite2.Add(oppoPose2.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj1.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj1.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose2.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
-            int num3 = int.Parse(name3);
-			arrayList[num3].transform.parent = opponentPoses3.transform;
-			GameObject obj2 = arrayList[num3].gameObject;
-			playerD.Add(arrayList[num3]);
-			Debug.Log(arrayList[num3]);
-			obj2.transform.localScale = new Vector3(40f,40f,40f);
-			obj2.transform.localRotation = Quaternion.Euler(0f,0f,-90f);
-			obj2.transform.localPosition = new Vector2(-360,-100+oppoCount*30);
-			oppoPosesSprite3.Add(obj2.GetComponent<SpriteRenderer>().sprite);
+            int oppoIndex3 = int.Parse(name3);
+			arrayList[oppoIndex3].transform.parent = opponentPoses3.transform;
+			GameObject oppoPose3 = arrayList[oppoIndex3].gameObject;
+			playerD.Add(arrayList[oppoIndex3]);
+			Debug.Log(arrayList[oppoIndex3]);
+			oppoPose3.transform.localScale = new Vector3(40f,40f,40f);
+			oppoPose3.transform.localRotation = Quaternion.Euler(0f,0f,-90f);
+			oppoPose3.transform.localPosition = new Vector2(-360,-100+oppoCount*30);
+			oppoPosesSprite3.Add(oppoPose3.GetComponent<SpriteRenderer>().sprite);
             if (Application.loadedLevelName == "Facebook4Cut" && PlayerPrefs.GetInt("DominosColor") == 1)
             {
-                obj2.GetComponent<SpriteRenderer>().sprite = whitePose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = whitePose;
             }
             else {
-                obj2.GetComponent<SpriteRenderer>().sprite = blackPose;
+                oppoPose3.GetComponent<SpriteRenderer>().sprite = blackPose;
             }
             
             oppoCount++;
