@@ -622,7 +622,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	}
 
 	public void PlaceHereClicked(GameObject go){
-		int turnFactor = 1;		
+		int rotateMultiple = 1;		
 		Quaternion _rotation = UnityEngine.Quaternion.Euler(0,0,0);
 		int currentUp = (int)_currentPose.GetComponent<PoseRankScript> ().LeftRank;
 		int currentDown =(int)_currentPose.GetComponent<PoseRankScript> ().RightRank;
@@ -651,9 +651,9 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			// 7, 15 and 18.
 			if((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17)
 			{
-				turnFactor = -2;
+				rotateMultiple = -2;
 			}else{
-				turnFactor = 1;
+				rotateMultiple = 1;
 			}
 			// _matchWith says which face of the played tile touches the chain. That decides
 			// whether it is turned 0 or 180 degrees and which face becomes the new open end.
@@ -703,7 +703,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 						{
 							_rotation = UnityEngine.Quaternion.Euler(0,0,90);				
 						}else{
-							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*turnFactor));
+							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*rotateMultiple));
 						}
 						print ("The match Up middle");
 					}
@@ -736,7 +736,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					{
 						_rotation = UnityEngine.Quaternion.Euler(0,0,90);				
 					}else{
-						_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*turnFactor));
+						_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*rotateMultiple));
 					}
 					print ("The match Up middle");
 				}
@@ -763,13 +763,13 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 			}else{
 				_rightSide++;
 			}
-			// The right chain uses the same count bands as the left, with turnFactor set to 2 instead
+			// The right chain uses the same count bands as the left, with rotateMultiple set to 2 instead
 			// of -2 for the turned segments.
 			if(_rightSide >= 5 && _rightSide < 7 || _rightSide == 16 || _rightSide == 17)
 			{
-				turnFactor = 2;
+				rotateMultiple = 2;
 			}else{
-				turnFactor = 1;
+				rotateMultiple = 1;
 			}
 			if (_matchWith == MATCH.Down) {
 				if(currentUp == currentDown && (_rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)){
@@ -782,7 +782,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					{
 						_rotation = UnityEngine.Quaternion.Euler(0,0,90);				
 					}else{
-						_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*turnFactor));
+						_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*rotateMultiple));
 					}
 					print ("The down middle");
 				}
@@ -799,7 +799,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 						{
 							_rotation = UnityEngine.Quaternion.Euler(0,0,-90);				
 						}else{
-							_rotation = UnityEngine.Quaternion.Euler(0,0,(90*turnFactor));
+							_rotation = UnityEngine.Quaternion.Euler(0,0,(90*rotateMultiple));
 						}
 						print ("The match Up middle");
 					}
@@ -815,7 +815,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 						{
 							_rotation = UnityEngine.Quaternion.Euler(0,0,90);				
 						}else{
-							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*turnFactor));
+							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*rotateMultiple));
 						}
 						print ("The down middle");
 					}
@@ -831,7 +831,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 						{
 							_rotation = UnityEngine.Quaternion.Euler(0,0,90);				
 						}else{
-							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*turnFactor));
+							_rotation = UnityEngine.Quaternion.Euler(0,0,(-90*rotateMultiple));
 						}
 						print ("The down middle");
 					}
@@ -848,7 +848,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					{
 						_rotation = UnityEngine.Quaternion.Euler(0,0,-90);				
 					}else{
-						_rotation = UnityEngine.Quaternion.Euler(0,0,(90*turnFactor));
+						_rotation = UnityEngine.Quaternion.Euler(0,0,(90*rotateMultiple));
 					}
 					print ("The match Up middle");
 				}
@@ -4032,7 +4032,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 	}
 	[RPC]
 	public void RotatePoses(){
-		int turnFactor= 1;
+		int rotateMultiple= 1;
 
 		if (side == "left") {
 			// Offline, the left count is raised here only once a tile is already on the board.
@@ -4040,9 +4040,9 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 				_leftSide++;
 			}
 			if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17) {
-				turnFactor = -2;
+				rotateMultiple = -2;
 			} else {
-				turnFactor = 1;
+				rotateMultiple = 1;
 			}
 			if (_matchWith == MATCH.Down) {
 				if (currentUp == currentDown && (_leftSide != 4 && _leftSide != 7 && _leftSide != 15 && _leftSide != 18)) {
@@ -4066,7 +4066,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					} else if (_leftSide >= 7 && _leftSide < 16) {
 						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, 90);
 					} else {
-						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * turnFactor));
+						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * rotateMultiple));
 					}
 				}
 				_lastUp = currentDown;
@@ -4076,9 +4076,9 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 				_rightSide++;
 			}
 			if ((_rightSide >= 5 && _rightSide < 7) || _rightSide == 16 || _rightSide == 17) {
-				turnFactor = 2;
+				rotateMultiple = 2;
 			} else {
-				turnFactor = 1;
+				rotateMultiple = 1;
 			}
 			if (_matchWith == MATCH.Down) {
 				if (currentUp == currentDown && (_rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)) {
@@ -4089,7 +4089,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					} else if (_rightSide >= 7 && _rightSide < 16) {
 						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, 90);
 					} else {
-						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * turnFactor));
+						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * rotateMultiple));
 					}
 				}
 				_lastDown = currentUp;
@@ -4102,7 +4102,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
 					} else if (_rightSide >= 7 && _rightSide < 16) {
 						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, -90);
 					} else {
-						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (90 * turnFactor));
+						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (90 * rotateMultiple));
 					}
 				}
 				_lastDown = currentDown;
@@ -4117,17 +4117,17 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
     {
         if (PhotonNetwork.isMasterClient)
         {
-            int turnFactor = 1;
+            int rotateMultiple = 1;
 
             if (side == "left")
             {
                 if ((_leftSide >= 5 && _leftSide < 7))
                 {
-                    turnFactor = -2;
+                    rotateMultiple = -2;
                 }
                 else
                 {
-                    turnFactor = 1;
+                    rotateMultiple = 1;
                 }
                 if (PhotonNetwork.isMasterClient)
                 {
@@ -4161,7 +4161,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * rotateMultiple));
                     }
                     _lastUp = currentDown;
                 }
@@ -4170,11 +4170,11 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
             {
                 if ((_rightSide >= 5 && _rightSide < 7))
                 {
-                    turnFactor = 2;
+                    rotateMultiple = 2;
                 }
                 else
                 {
-                    turnFactor = 1;
+                    rotateMultiple = 1;
                 }
                 if (PhotonNetwork.isMasterClient)
                 {
@@ -4192,7 +4192,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * rotateMultiple));
                     }
                     _lastDown = currentUp;
                 }
@@ -4208,7 +4208,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * turnFactor));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * rotateMultiple));
                     }
                     _lastDown = currentDown;
                 }
@@ -4216,17 +4216,17 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
         }
         else
         {
-            int turnFactor = 1;
+            int rotateMultiple = 1;
 
             if (side == "left")
             {
                 if ((_leftSide >= 5 && _leftSide < 7))
                 {
-                    turnFactor = -2;
+                    rotateMultiple = -2;
                 }
                 else
                 {
-                    turnFactor = 1;
+                    rotateMultiple = 1;
                 }
                 if (_matchWith == MATCH.Up)
                 {
@@ -4256,7 +4256,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * rotateMultiple));
                     }
                     _lastUp = currentUp;
                 }
@@ -4265,11 +4265,11 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
             {
                 if ((_rightSide >= 5 && _rightSide < 7))
                 {
-                    turnFactor = 2;
+                    rotateMultiple = 2;
                 }
                 else
                 {
-                    turnFactor = 1;
+                    rotateMultiple = 1;
                 }
                 if (_matchWith == MATCH.Up)
                 {
@@ -4283,7 +4283,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * rotateMultiple));
                     }
                     _lastDown = currentDown;
                 }
@@ -4299,7 +4299,7 @@ public class CutthroatGameplay : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * turnFactor));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * rotateMultiple));
                     }
                     _lastDown = currentUp;
                 }

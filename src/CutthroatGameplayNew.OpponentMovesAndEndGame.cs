@@ -108,7 +108,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 	}
 	[RPC]
 	public void RotatePoses(){
-		int turnFactor= 1;
+		int rotateMultiple= 1;
 
 		if (side == "left") {
 			// Offline, the left count is raised here only once a tile is already on the board.
@@ -116,9 +116,9 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 				_leftSide++;
 			}
 			if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17) {
-				turnFactor = -2;
+				rotateMultiple = -2;
 			} else {
-				turnFactor = 1;
+				rotateMultiple = 1;
 			}
 			if (_matchWith == MATCH.Down) {
 				if (currentUp == currentDown && (_leftSide != 4 && _leftSide != 7 && _leftSide != 15 && _leftSide != 18)) {
@@ -142,7 +142,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 					} else if (_leftSide >= 7 && _leftSide < 16) {
 						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, 90);
 					} else {
-						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * turnFactor));
+						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * rotateMultiple));
 					}
 				}
 				_lastUp = currentDown;
@@ -152,9 +152,9 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 				_rightSide++;
 			}
 			if ((_rightSide >= 5 && _rightSide < 7) || _rightSide == 16 || _rightSide == 17) {
-				turnFactor = 2;
+				rotateMultiple = 2;
 			} else {
-				turnFactor = 1;
+				rotateMultiple = 1;
 			}
 			if (_matchWith == MATCH.Down) {
 				if (currentUp == currentDown && (_rightSide != 4 && _rightSide != 7 && _rightSide != 15 && _rightSide != 18)) {
@@ -165,7 +165,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 					} else if (_rightSide >= 7 && _rightSide < 16) {
 						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, 90);
 					} else {
-						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * turnFactor));
+						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (-90 * rotateMultiple));
 					}
 				}
 				_lastDown = currentUp;
@@ -178,7 +178,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
 					} else if (_rightSide >= 7 && _rightSide < 16) {
 						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, -90);
 					} else {
-						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (90 * turnFactor));
+						opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler (0, 0, (90 * rotateMultiple));
 					}
 				}
 				_lastDown = currentDown;
@@ -193,17 +193,17 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
     {
         if (PhotonNetwork.isMasterClient)
         {
-            int turnFactor = 1;
+            int rotateMultiple = 1;
 
             if (side == "left")
             {
                 if ((_leftSide >= 5 && _leftSide < 7))
                 {
-                    turnFactor = -2;
+                    rotateMultiple = -2;
                 }
                 else
                 {
-                    turnFactor = 1;
+                    rotateMultiple = 1;
                 }
                 if (PhotonNetwork.isMasterClient)
                 {
@@ -237,7 +237,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * rotateMultiple));
                     }
                     _lastUp = currentDown;
                 }
@@ -246,11 +246,11 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
             {
                 if ((_rightSide >= 5 && _rightSide < 7))
                 {
-                    turnFactor = 2;
+                    rotateMultiple = 2;
                 }
                 else
                 {
-                    turnFactor = 1;
+                    rotateMultiple = 1;
                 }
                 if (PhotonNetwork.isMasterClient)
                 {
@@ -268,7 +268,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * rotateMultiple));
                     }
                     _lastDown = currentUp;
                 }
@@ -284,7 +284,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * turnFactor));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * rotateMultiple));
                     }
                     _lastDown = currentDown;
                 }
@@ -292,17 +292,17 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
         }
         else
         {
-            int turnFactor = 1;
+            int rotateMultiple = 1;
 
             if (side == "left")
             {
                 if ((_leftSide >= 5 && _leftSide < 7))
                 {
-                    turnFactor = -2;
+                    rotateMultiple = -2;
                 }
                 else
                 {
-                    turnFactor = 1;
+                    rotateMultiple = 1;
                 }
                 if (_matchWith == MATCH.Up)
                 {
@@ -332,7 +332,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * rotateMultiple));
                     }
                     _lastUp = currentUp;
                 }
@@ -341,11 +341,11 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
             {
                 if ((_rightSide >= 5 && _rightSide < 7))
                 {
-                    turnFactor = 2;
+                    rotateMultiple = 2;
                 }
                 else
                 {
-                    turnFactor = 1;
+                    rotateMultiple = 1;
                 }
                 if (_matchWith == MATCH.Up)
                 {
@@ -359,7 +359,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * turnFactor));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (-90 * rotateMultiple));
                     }
                     _lastDown = currentDown;
                 }
@@ -375,7 +375,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                     }
                     else
                     {
-                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * turnFactor));
+                        opponentCurrentPos.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, (90 * rotateMultiple));
                     }
                     _lastDown = currentUp;
                 }

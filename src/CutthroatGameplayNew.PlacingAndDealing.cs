@@ -10,7 +10,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
     /// </summary>
     public void PlaceHereClicked(GameObject go)
     {
-        var turnFactor = 1;
+        var rotateMultiple = 1;
         Quaternion rotationOfMatchedPoses = Quaternion.Euler(0, 0, 0);
         int leftRank = (int)_currentPose.GetComponent<PoseRankScript>().LeftRank;
         int rightRank = (int)_currentPose.GetComponent<PoseRankScript>().RightRank;
@@ -36,12 +36,12 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                 _leftSide++;
 			print("Its on Left Side" + _leftSide + "matching with" + _matchWith);
 			print("Left side " + _leftSide );
-            // The ranges 5–6 and 16–17 are the slots where the line runs the other way. There turnFactor
-            // = -2 turns the closing -90 * turnFactor into 180, and any other count gives -90.
+            // The ranges 5–6 and 16–17 are the slots where the line runs the other way. There rotateMultiple
+            // = -2 turns the closing -90 * rotateMultiple into 180, and any other count gives -90.
             if ((_leftSide >= 5 && _leftSide < 7) || _leftSide == 16 || _leftSide == 17)
-                turnFactor = -2;
+                rotateMultiple = -2;
             else
-                turnFactor = 1;
+                rotateMultiple = 1;
 
             if (_matchWith == MATCH.Down)
             {
@@ -114,7 +114,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                         else if (_leftSide >= 7 && _leftSide < 16)
                             rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90);
                         else
-                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * turnFactor);
+                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * rotateMultiple);
 
                         print("The match Up middle");
                     }
@@ -162,7 +162,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                         rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90);
 
                     else
-                        rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * turnFactor);
+                        rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * rotateMultiple);
 
                     print("The match Up middle");
                 }
@@ -203,12 +203,12 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
             }
             else
                 _rightSide++;
-            // On the right the factor is +2 rather than -2, so -90 * turnFactor becomes -180 in the turn
+            // On the right the factor is +2 rather than -2, so -90 * rotateMultiple becomes -180 in the turn
             // slots and matches the left side's 180.
             if ((_rightSide >= 5 && _rightSide < 7) || _rightSide == 16 || _rightSide == 17)
-                turnFactor = 2;
+                rotateMultiple = 2;
             else
-                turnFactor = 1;
+                rotateMultiple = 1;
 
             if (_matchWith == MATCH.Down)
             {
@@ -224,7 +224,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                     else if (_rightSide >= 7 && _rightSide < 16)
                         rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90);
                     else
-                        rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * turnFactor);
+                        rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * rotateMultiple);
 
                     print("The down middle");
                 }
@@ -249,7 +249,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                         else if (_rightSide >= 7 && _rightSide < 16)
                             rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90);
                         else
-                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90 * turnFactor);
+                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90 * rotateMultiple);
 
                         print("The match Up middle");
                     }
@@ -269,7 +269,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                         else if (_rightSide >= 7 && _rightSide < 16)
                             rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90);
                         else
-                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * turnFactor);
+                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * rotateMultiple);
 
                         print("The down middle");
                     }
@@ -289,7 +289,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                         else if (_rightSide >= 7 && _rightSide < 16)
                             rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90);
                         else
-                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * turnFactor);
+                            rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90 * rotateMultiple);
 
                         print("The down middle");
                     }
@@ -312,7 +312,7 @@ public partial class CutthroatGameplayNew : Photon.MonoBehaviour {
                     else if (_rightSide >= 7 && _rightSide < 16)
                         rotationOfMatchedPoses = Quaternion.Euler(0, 0, -90);
                     else
-                        rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90 * turnFactor);
+                        rotationOfMatchedPoses = Quaternion.Euler(0, 0, 90 * rotateMultiple);
 
                     print("The match Up middle");
                 }
