@@ -1413,7 +1413,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	
 	public void PlaceHereClicked(GameObject go)
 	{
-		int posesPosition = 1;
+		int rotateMultiple = 1;
 
 		
 		Quaternion nextPosition = Quaternion.Euler(0,0,0);
@@ -1461,13 +1461,13 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				if((_leftSide >= 5 && _leftSide <7)||_leftSide == 16 || _leftSide == 17)
 				{
 					
-					posesPosition = -2;
+					rotateMultiple = -2;
 				}
 				
 				else
 				{
 					
-					posesPosition = 1;
+					rotateMultiple = 1;
 				}
 				
 				if(_matchWith == MATCH.Down)
@@ -1571,7 +1571,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 							else 
 							{
 								
-								nextPosition = Quaternion.Euler(0,0,-90*posesPosition);
+								nextPosition = Quaternion.Euler(0,0,-90*rotateMultiple);
 							}
 							
 							print("The match Up middle");
@@ -1644,7 +1644,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 						else 
 						{
 							
-							nextPosition = Quaternion.Euler(0,0,-90*posesPosition);
+							nextPosition = Quaternion.Euler(0,0,-90*rotateMultiple);
 						}
 						
 						print("The match Up middle");
@@ -1709,11 +1709,11 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				// The right chain uses the same count bands as the left, but the corner multiplier
 				// is +2 instead of -2.
 				if((_rightSide >= 5 && _rightSide <7)||_rightSide == 16 || _rightSide == 17)
-					posesPosition = 2;
+					rotateMultiple = 2;
 				
 				
 				else
-					posesPosition = 1;
+					rotateMultiple = 1;
 				
 				
 				if(_matchWith == MATCH.Down)
@@ -1742,7 +1742,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 						else 
 						{
 							
-							nextPosition = Quaternion.Euler(0,0,-90*posesPosition);
+							nextPosition = Quaternion.Euler(0,0,-90*rotateMultiple);
 						}
 						
 						print("The down middle");
@@ -1779,7 +1779,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 							else 
 							{
 								
-								nextPosition = Quaternion.Euler(0,0,90*posesPosition);
+								nextPosition = Quaternion.Euler(0,0,90*rotateMultiple);
 							}
 							
 							print("The match Up middle");
@@ -1815,7 +1815,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 							else 
 							{
 								
-								nextPosition = Quaternion.Euler(0,0,-90*posesPosition);
+								nextPosition = Quaternion.Euler(0,0,-90*rotateMultiple);
 							}
 							
 							print("The down middle");
@@ -1850,7 +1850,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 							else 
 							{
 								
-								nextPosition = Quaternion.Euler(0,0,-90*posesPosition);
+								nextPosition = Quaternion.Euler(0,0,-90*rotateMultiple);
 							}
 							
 							print("The down middle");
@@ -1889,7 +1889,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 						else 
 						{
 							
-							nextPosition = Quaternion.Euler(0,0,90*posesPosition);
+							nextPosition = Quaternion.Euler(0,0,90*rotateMultiple);
 						}
 						
 						print("The match Up middle");
@@ -6084,16 +6084,16 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 	public void RotatePoses()
 	{
 		
-		int posesPosition = 1;
+		int rotateMultiple = 1;
 		
 		
 		if(side == "left")
 		{
 			if(_leftSide >= 5 && _leftSide < 7)
-				posesPosition = -2;
+				rotateMultiple = -2;
 			
 			else
-				posesPosition = 1;
+				rotateMultiple = 1;
 
 			// Offline only, the side count moves here. Online, sideupdateDC moves it on every
 			// client.
@@ -6144,7 +6144,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				else 
 				{
-					opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,-90*posesPosition);
+					opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,-90*rotateMultiple);
 				}
 				
 				
@@ -6159,11 +6159,11 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		{
 			
 			if(_rightSide >= 5 && _rightSide < 7)
-				posesPosition = 2;
+				rotateMultiple = 2;
 			
 			
 			else
-				posesPosition = 1;
+				rotateMultiple = 1;
 
 			
 			if(PhotonNetwork.offlineMode)
@@ -6190,7 +6190,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				else 
 				{
-					opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,-90*posesPosition);
+					opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,-90*rotateMultiple);
 				}
 				
 				
@@ -6211,7 +6211,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 				
 				else 
 				{
-					opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,90*posesPosition);
+					opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,90*rotateMultiple);
 				}
 				
 				
@@ -6230,16 +6230,16 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		if(PhotonNetwork.isMasterClient)
 		{
 			
-			int posesPosition = 1;
+			int rotateMultiple = 1;
 			
 			
 			if(side == "left")
 			{
 				if(_leftSide >= 5 && _leftSide < 7)
-					posesPosition = -2;
+					rotateMultiple = -2;
 				
 				else
-					posesPosition = 1;
+					rotateMultiple = 1;
 				
 				
 				if(_matchWith == MATCH.Down)
@@ -6279,7 +6279,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					else 
 					{
-						opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,-90*posesPosition);
+						opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,-90*rotateMultiple);
 					}
 					
 					
@@ -6294,11 +6294,11 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			{
 				
 				if(_rightSide >= 5 && _rightSide < 7)
-					posesPosition = 2;
+					rotateMultiple = 2;
 				
 				
 				else
-					posesPosition = 1;
+					rotateMultiple = 1;
 				
 				
 				
@@ -6316,7 +6316,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					else 
 					{
-						opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,-90*posesPosition);
+						opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,-90*rotateMultiple);
 					}
 					
 					
@@ -6337,7 +6337,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					else 
 					{
-						opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,90*posesPosition);
+						opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,90*rotateMultiple);
 					}
 					
 					
@@ -6353,16 +6353,16 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 		else
 		{
 			
-			int posesPosition = 1;
+			int rotateMultiple = 1;
 			
 			
 			if(side == "left")
 			{
 				if(_leftSide >= 5 && _leftSide < 7)
-					posesPosition = -2;
+					rotateMultiple = -2;
 				
 				else
-					posesPosition = 1;
+					rotateMultiple = 1;
 				
 				
 				// Off the master the rotation table swaps Up and Down relative to the master's
@@ -6404,7 +6404,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					else 
 					{
-						opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,-90*posesPosition);
+						opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,-90*rotateMultiple);
 					}
 					
 					
@@ -6421,11 +6421,11 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 			{
 				
 				if(_rightSide >= 5 && _rightSide < 7)
-					posesPosition = 2;
+					rotateMultiple = 2;
 				
 				
 				else
-					posesPosition = 1;
+					rotateMultiple = 1;
 				
 				
 				if(_matchWith == MATCH.Up)
@@ -6442,7 +6442,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					else 
 					{
-						opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,-90*posesPosition);
+						opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,-90*rotateMultiple);
 					}
 					
 					
@@ -6465,7 +6465,7 @@ public class ThreeDrawPackGameplay : MonoBehaviour {
 					
 					else 
 					{
-						opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,90*posesPosition);
+						opponentCurrentPos.transform.rotation = Quaternion.Euler(0,0,90*rotateMultiple);
 					}
 					
 					
