@@ -1243,8 +1243,7 @@ public class DistributePoses : Photon.MonoBehaviour
     GameObject GetCard()
     {
         random = (int)(UnityEngine.Random.value * 45461) % arrayList.Count;
-        GameObject go = null;
-            go = arrayList[random];
+        GameObject go = arrayList[random];
             arrayList.RemoveAt(random);
 
         return go;

@@ -1148,9 +1148,7 @@ public class DistributeSpaces : Photon.MonoBehaviour
     {
         random = (int)(UnityEngine.Random.value * 45461) % arrayList.Count;
 
-        GameObject go = null;
-
-        go = arrayList[random];
+        GameObject go = arrayList[random];
         arrayList.RemoveAt(random);
         return go;
     }

@@ -1395,8 +1395,7 @@ public class ThreeNineRandomGameplay : Photon.MonoBehaviour
         // valid index. With 27 tiles left and a value of 0.5, (int)22730.5 is 22730, and 22730 %
         // 27 = 23.
         random = (int)(UnityEngine.Random.value * 45461) % arrayList.Count;
-        GameObject holdPose = null;
-        holdPose = arrayList[random];
+        GameObject holdPose = arrayList[random];
         // Removing the drawn tile stops it being dealt twice. Only the master ever draws, so other
         // clients keep arrayList in its original order, which OpponentPosesRecieved relies on.
         arrayList.RemoveAt(random);

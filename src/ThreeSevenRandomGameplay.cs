@@ -1366,8 +1366,7 @@ public class ThreeSevenRandomGameplay : Photon.MonoBehaviour
         // the drawn tile means no tile can be dealt twice. The deck must hold at least 21 tiles
         // before the three seven-tile hands are dealt.
         random = (int)(Random.value * 45461) % arrayList.Count;
-        GameObject holdPose = null;
-        holdPose = arrayList[random];
+        GameObject holdPose = arrayList[random];
         arrayList.RemoveAt(random);
         return holdPose;
     }

@@ -1319,8 +1319,7 @@ public class TwoPackGameplay : Photon.MonoBehaviour {
     // The random pick is bounded by arrayList.Count, so each dealt tile is removed and can never
     // be dealt twice. The list must not be empty here, or the modulo divides by zero.
     random = (int)(UnityEngine.Random.value * 45461) % arrayList.Count;
-    GameObject pose = null;
-    pose = arrayList[random];
+    GameObject pose = arrayList[random];
     arrayList.RemoveAt(random);
     return pose;
   }
