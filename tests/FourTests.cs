@@ -117,6 +117,9 @@ public class FourTests
 				foreach (int seat in winners.Length < 4 ? winners : new int[0])
 					points[seat]++;
 				Assert.True(points.Max() < 6, "the set ended before a round's winner trailed on points");
+				// CutthroatGameplayNew ends the set on a four-way tie: no round follows.
+				if (winners.Length == 4 && found is CutthroatGameplayNew cutthroat && cutthroat.gamebreak)
+					break;
 				if (winners.Length == 1)
 				{
 					Assert.True(poses.RoundCompletePanel.activeSelf);
